@@ -73,7 +73,7 @@ namespace GladiatorGame.AI
             m_nameText.text = GetRandomName();
             // The level was computed just above with integer division: stats 10, 12 and 8 give 30
             // / 4 = 7. Death experience scales with it too.
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH) {
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH) {
                 m_nameText.text += " (Level " + m_level + ")";
             } else {
                 m_nameText.text += " (Niveau " + m_level + ")";
@@ -205,7 +205,7 @@ namespace GladiatorGame.AI
             t_attackInfo[6] = 0;
             // Set Slash attack
             if (t_random == 0) {
-                if (m_weaponSubType == e_WEAPONSUBTYPE.BLUNT || m_weaponSubType == e_WEAPONSUBTYPE.ONEHAND) {
+                if (m_weaponSubType == e_WEAPONSUBTYPE.BLUNT || m_weaponSubType == e_WEAPONSUBTYPE.SWORD) {
                     m_anim.SetTrigger("SlashAttack");
                 } else {
                     m_anim.SetTrigger("PokeAttack");
@@ -290,7 +290,7 @@ namespace GladiatorGame.AI
                 // Check if attack is from player (-1) & if stab upgrade is unlocked
                 if (p_attackInfo[2] == -1 && p_attackInfo[5] < 2 && ObjectList.Instance.Character.StabUpgrade > 0) {
                     // Check if hero class matches the attack type
-                    if (((ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.MURMILLO && p_attackInfo[1] == 1) || (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.SPARTAN && p_attackInfo[1] == 0))) {
+                    if (((ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR && p_attackInfo[1] == 1) || (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.SPARTAN && p_attackInfo[1] == 0))) {
                         // Check if three stacks are set and deal double damage
                         if (ObjectList.Instance.Character.StabStacks == 3 && !t_critFlag) {
                             // Needs a player hit (attacker -1) with no facing reduction, a
@@ -429,7 +429,7 @@ namespace GladiatorGame.AI
                         // Play sound effect
                         m_audioSource.Play();
                         // Check for bleeding effect (heavy knife) && slash thrown upgrade
-                        if ((ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.MURMILLO && p_attackInfo[1] == 0 && ObjectList.Instance.Character.SlashThrowUpgrade > 0) && !m_isBoss) {
+                        if ((ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR && p_attackInfo[1] == 0 && ObjectList.Instance.Character.SlashThrowUpgrade > 0) && !m_isBoss) {
                             // A new qualifying slash restarts bleeding instead of stacking a
                             // second one, resetting it to five ticks.
                             if (m_bleedingCoroutine != null) {
@@ -525,13 +525,13 @@ namespace GladiatorGame.AI
             m_feetAnim.SetBool("IsAlive", false);
             // Check type for EXP
             if (!m_isBoss) {
-                // If basic is dead
-                if (this.GetComponent<BaseGladiator>()) {
+                // If elite is dead. An elite is a BaseGladiator too, so it is tested first.
+                if (this.GetComponent<EliteGladiator>()) {
                     // Experience is 25, 50 or 100 per level. A level 7 boss gives 700.
-                    ObjectList.Instance.MainManager.ExpGainedEvent(25 * m_level);
-                // If elite is dead
-                } else if (this.GetComponent<EliteGladiator>()) {
                     ObjectList.Instance.MainManager.ExpGainedEvent(50 * m_level);
+                // If basic is dead
+                } else if (this.GetComponent<BaseGladiator>()) {
+                    ObjectList.Instance.MainManager.ExpGainedEvent(25 * m_level);
                 }
             } else {
                 ObjectList.Instance.MainManager.ExpGainedEvent(100 * m_level);

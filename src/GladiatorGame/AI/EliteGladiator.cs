@@ -51,7 +51,7 @@ namespace GladiatorGame.AI
             m_level = (m_vitality + m_strength + m_agility) / 4;
 
             m_nameText.text = GetRandomName();
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 m_nameText.text += " (Level " + m_level + ")";
             else
                 m_nameText.text += " (Niveau " + m_level + ")";

@@ -5,6 +5,7 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 
 using GladiatorGame.Manager;
+using GladiatorGame.Character;
 
 namespace GladiatorGame.AI
 {
@@ -48,7 +49,7 @@ namespace GladiatorGame.AI
             m_pushButton = m_canvasPivot.GetChild(2).GetChild(0).GetComponent<Button>();
             /*******************    Base end    *******************/
 
-            if(ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+            if(ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 m_nameText.text = "Bubble, the Emperor";
             else
                 m_nameText.text = "Bubble, l'Emperor";
@@ -302,7 +303,7 @@ namespace GladiatorGame.AI
                 t_attackInfo[0] = m_shadowSpearman.GetComponent<SemiChampion>().TotalHP;
                 m_shadowSpearman.SendMessage("TakingDamage", t_attackInfo);
 
-                m_shadowGladiator.SendMessage("TakingDamage", t_attackInfo);
+                m_shadowSpearman.SendMessage("TakingDamage", t_attackInfo);
 
                 m_damage += (int)(m_damage * 0.25f);
                 m_currentHP += (int)(m_totalHP * 0.25f);
@@ -394,8 +395,8 @@ namespace GladiatorGame.AI
             int[] t_attackInfo = new int[7];
             // The stun hit deals 15% of the player's total hit points, for example 200 HP gives 30
             // damage.
-            t_attackInfo[(int)e_ATTACKINFO.DAMAGE] = (int)(ObjectList.Instance.Character.TotalHitPoints * 0.15f);
-            t_attackInfo[(int)e_ATTACKINFO.DAMAGE_EFFECT] = (int)e_DAMAGEEFFECT.STUN;
+            t_attackInfo[(int)ATTACKINFO.DAMAGE] = (int)(ObjectList.Instance.Character.TotalHitPoints * 0.15f);
+            t_attackInfo[(int)ATTACKINFO.ATTACKTYPE] = (int)e_DAMAGEEFFECT.STUN;
 
             m_anim.SetTrigger("SlashAttack");
 

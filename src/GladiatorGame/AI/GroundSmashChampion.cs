@@ -36,7 +36,7 @@ namespace GladiatorGame.AI
             m_damageInfoText = m_canvasPivot.GetChild(0).GetChild(0).GetComponent<Text>();
             m_damageInfoTextDefaultSize = m_damageInfoText.transform.localScale;
             m_pushButton = m_canvasPivot.GetChild(2).GetChild(0).GetComponent<Button>();
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 m_nameText.text = "Titus, the Ground Smasher";
             }

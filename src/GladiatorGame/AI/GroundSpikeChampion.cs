@@ -39,7 +39,7 @@ namespace GladiatorGame.AI
             // Child 3 is also the feet animator object, so its collider bounds define where spikes
             // may appear.
             m_spawnSpikesZone = transform.GetChild(3).GetComponent<Collider>();
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 m_nameText.text = "Spikecus, the Painbringer";
             }

@@ -73,7 +73,7 @@ namespace GladiatorGame.AI
             {
                 // GLAD_BOSS_1_BOOMERANG
                 case "BoomerangChampion":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Ulius, the Boomerang Master";
                     else
                         m_nameText.text = "Ulius, le Maître du Boomerang";
@@ -82,7 +82,7 @@ namespace GladiatorGame.AI
 
                 // GLAD_BOSS_2_DARTS
                 case "DartsChampion":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Dartillius, the Dart Knight";
                     else
                         m_nameText.text = "Dartillius, le Chevalier aux Darts";
@@ -91,7 +91,7 @@ namespace GladiatorGame.AI
 
                 // GLAD_BOSS_3_ENERGYSLASH
                 case "EnergySlashChampion":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Roman, the Fast Slasher";
                     else
                         m_nameText.text = "Roman, le Slasheur rapide";
@@ -109,7 +109,7 @@ namespace GladiatorGame.AI
 
                 // GLAD_BOSS_4_HOOK
                 case "HookChampion":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Hank, the Harpoon Master";
                     else
                         m_nameText.text = "Hank, le Maître du Harpon";
@@ -118,7 +118,7 @@ namespace GladiatorGame.AI
 
                 // GLAD_BOSS_5_PLASMA
                 case "PlasmaChampion":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Arcanus, Master of the Orb";
                     else
                         m_nameText.text = "Arcanus, Maître de l'Orbe";
@@ -130,7 +130,7 @@ namespace GladiatorGame.AI
 
                 // GLAD_BOSS_6_GROUNDSPIKES
                 case "PlagueChampion":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Morbius, the Deathbringer";
                     else
                         m_nameText.text = "Morbius, le Macabre";
@@ -150,7 +150,7 @@ namespace GladiatorGame.AI
 
                 // GLAD_BOSS_7_GROUNDSLAM
                 case "ShadowGladiator":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Shadow Gladiator";
                     else
                         m_nameText.text = "Ombre de gladiateur";
@@ -159,7 +159,7 @@ namespace GladiatorGame.AI
 
                 // GLAD_BOSS_8_RAPIDATTACKS
                 case "ShadowSpearman":
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         m_nameText.text = "Shadow Spartan";
                     else
                         m_nameText.text = "Ombre de spartiate";
@@ -192,7 +192,7 @@ namespace GladiatorGame.AI
             else
             {
                 // City 0 Boss
-                if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY0)
+                if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                 {
                     // With 0 wins the weakest boss starts at 20 vitality, 10 strength and 10
                     // agility.

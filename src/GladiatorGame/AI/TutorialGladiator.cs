@@ -41,7 +41,7 @@ namespace GladiatorGame.AI
             // Integer division; for example 4 + 1 + 1 gives level 1.
             m_level = (m_vitality + m_strength + m_agility) / 4;
 
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENG)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 m_nameText.text = "Tutorial Gladiator";
                 m_nameText.text += " (Level " + m_level + ")";

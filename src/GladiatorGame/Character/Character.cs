@@ -1546,7 +1546,7 @@ namespace GladiatorGame.Character
 
             if (m_name != string.Empty)
             {
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == AVAILABLELANGUAGES.ENGLISH)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.NameLevelText.text = m_name + " (Level " +
                         ObjectList.Instance.MainManager.CurrentLevel + ")";
                 else
@@ -1557,7 +1557,7 @@ namespace GladiatorGame.Character
             {
                 if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == AVAILABLELANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.NameLevelText.text = "Gladiator" + " (Level " +
                             ObjectList.Instance.MainManager.CurrentLevel + ")";
                     else
@@ -1566,7 +1566,7 @@ namespace GladiatorGame.Character
                 }
                 else
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == AVAILABLELANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.NameLevelText.text = "Spartan" + " (Level " +
                             ObjectList.Instance.MainManager.CurrentLevel + ")";
                     else

@@ -200,7 +200,7 @@ namespace GladiatorGame.Equipment
 
             float l_damageReductionFloat;
 
-            if (m_armorType == e_ARMORTYPE.ARMORSET1)
+            if (m_armorType == e_ARMORTYPE.ARMOR)
             {
                 l_damageReductionFloat = 1.75f;
             }
@@ -266,7 +266,7 @@ namespace GladiatorGame.Equipment
             switch (m_armorQuality)
             {
                 case 0: // Common
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_armorQualityName = "Common";
                     }
@@ -277,7 +277,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 1: // Uncommon
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_armorQualityName = "Uncommon";
                     }
@@ -288,7 +288,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 2: // Rare
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_armorQualityName = "Rare";
                     }
@@ -299,7 +299,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 3: // Epic
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_armorQualityName = "Epic";
                     }
@@ -310,7 +310,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 4: // Legendary
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_armorQualityName = "Legendary";
                     }
@@ -321,7 +321,7 @@ namespace GladiatorGame.Equipment
                     break;
             }
 
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 m_armorSecondaryStat1Name = m_secondaryStat1.ToString();
                 m_armorSecondaryStat2Name = m_secondaryStat2.ToString();

@@ -200,7 +200,7 @@ namespace GladiatorGame.Equipment
             switch (m_weaponQuality)
             {
                 case 0: // Common
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_weaponQualityName = "Common";
                     }
@@ -211,7 +211,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 1: // Uncommon
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_weaponQualityName = "Uncommon";
                     }
@@ -222,7 +222,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 2: // Rare
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_weaponQualityName = "Rare";
                     }
@@ -233,7 +233,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 3: // Epic
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_weaponQualityName = "Epic";
                     }
@@ -244,7 +244,7 @@ namespace GladiatorGame.Equipment
                     break;
 
                 case 4: // Legendary
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         m_weaponQualityName = "Legendary";
                     }
@@ -255,7 +255,7 @@ namespace GladiatorGame.Equipment
                     break;
             }
 
-            if(ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+            if(ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 m_weaponSecondaryStat1Name = m_secondaryStat1.ToString();
                 m_weaponSecondaryStat2Name = m_secondaryStat2.ToString();

@@ -201,7 +201,7 @@ namespace GladiatorGame.Manager
         {
             float t_time = ObjectList.Instance.ShopManager.BlacksmithChallengeTime;
 
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 ObjectList.Instance.BlacksmithChallengeTimerText.text = "Time Left: " + t_time + " seconds";
             }
@@ -220,7 +220,7 @@ namespace GladiatorGame.Manager
             {
                 yield return new WaitForSeconds(1f);
                 t_time--;
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGES.ENGLISH)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     ObjectList.Instance.BlacksmithChallengeTimerText.text = "Time Left: " + t_time + " seconds";
                 }
@@ -243,7 +243,7 @@ namespace GladiatorGame.Manager
             // Wave-1 mob i goes to spawn i + 1, so spawn 0 is never used for a mob here.
             for (int i = 0; i < m_wave1Mobs.Count; i++)
             {
-                if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.BIRTHCITY)
+                if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                 {
                     m_wave1Mobs[i].transform.position = ObjectList.Instance.FreeForAllSpawns[i + 1].position;
                 }
@@ -266,7 +266,7 @@ namespace GladiatorGame.Manager
             {
                 t_rng++;
             }
-            if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.BIRTHCITY)
+            if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
             {
                 // m_challengeKills counts mobs spawned so far, not mobs killed. This mob is
                 // LastWaveMobs[m_challengeKills], and the count is raised only after it appears.
@@ -324,7 +324,7 @@ namespace GladiatorGame.Manager
                     // A city's tournament restores the player and puts them back at the start only
                     // until that city's tournament has been won once. After that, the player
                     // carries their damage from wave to wave.
-                    if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.BIRTHCITY && ObjectList.Instance.MainManager.FirstTournamentWins < 1)
+                    if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1 && ObjectList.Instance.MainManager.FirstTournamentWins < 1)
                     {
                         ObjectList.Instance.Character.SendMessage("RestoreHealthStamina");
                         StartCoroutine(ObjectList.Instance.SpawnManager.SpawnEntitiesInZones(ObjectList.Instance.PlayersInScene, e_SPAWNTYPE.PLAYER, 0));
@@ -360,7 +360,7 @@ namespace GladiatorGame.Manager
                 {
                     StartCoroutine(BossIntroduction(3));
 
-                    if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.BIRTHCITY && ObjectList.Instance.MainManager.FirstTournamentWins < 1)
+                    if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1 && ObjectList.Instance.MainManager.FirstTournamentWins < 1)
                     {
                         ObjectList.Instance.Character.SendMessage("RestoreHealthStamina");
                         StartCoroutine(ObjectList.Instance.SpawnManager.SpawnEntitiesInZones(ObjectList.Instance.PlayersInScene, e_SPAWNTYPE.PLAYER, 0));

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using GladiatorGame.Input;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -204,7 +203,7 @@ namespace GladiatorGame.Manager
                     ObjectList.Instance.SaveManager.NewGame();
 
                     ObjectList.Instance.EquipmentManager.ReturnEquipmentToShop();
-                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == Stats.HeroClass.Gladiator)
+                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     {
                         ObjectList.Instance.EquipmentManager.GladiatorStartingEquipment();
                     }

@@ -610,7 +610,7 @@ namespace GladiatorGame.Manager
                 }
             }
 
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 ObjectList.Instance.FightTimerCountdownText.text = "FIGHT!";
             }
@@ -869,7 +869,7 @@ namespace GladiatorGame.Manager
                     ObjectList.Instance.Character.WeaponCollider.SendMessage("UpdateWeaponQuality", 3);
                     m_blacksmithChallengeWins += 1;
 
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         ObjectList.Instance.ChallengeWinText.text = "Congratulations! " + ObjectList.Instance.Character.WeaponCollider.gameObject.name + " is now EPIC";
                     }
@@ -947,7 +947,7 @@ namespace GladiatorGame.Manager
                 // then shows the welcome banner with total gold instead of winnings.
                 ObjectList.Instance.WelcomeBanner.gameObject.SetActive(true);
 
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     ObjectList.Instance.ExpGainedText.text = "Experience Gained: " + 0;
                 }
@@ -965,7 +965,7 @@ namespace GladiatorGame.Manager
                 m_hasClaimedReward = true;
             }
 
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 // Wins counts only the three city counters, not tournament or champion wins.
                 ObjectList.Instance.WinLoseText.text = "Wins: " + (m_combatWonCity1 + m_combatWonCity2 + m_combatWonCity3) + "\nLosses: " + m_combatLost;
@@ -1045,7 +1045,7 @@ namespace GladiatorGame.Manager
                         // For 75 of 150 it gives 50.
                         ObjectList.Instance.ExpSlider.value = (int)(((double)m_currentEXPGained / m_expRequiredToLevel) * 100);
                         ObjectList.Instance.ExpBarInfoText.text = m_currentEXPGained + "/" + m_expRequiredToLevel + " (" + ObjectList.Instance.ExpSlider.value + "%)";
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.LevelText.text = "Level " + m_currentLevel;
                         }
@@ -1059,7 +1059,7 @@ namespace GladiatorGame.Manager
                         // the next out-of-combat EXP gain, which is the one CombatOver grants.
                         if (!m_combatIsOn)
                         {
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             {
                                 ObjectList.Instance.ExpGainedText.text = "Experience Gained: " + p_amount + "(Leveled Up!)";
                             }
@@ -1083,7 +1083,7 @@ namespace GladiatorGame.Manager
                         ObjectList.Instance.ExpSlider.value = (int)(((double)m_currentEXPGained / m_expRequiredToLevel) * 100);
                         ObjectList.Instance.ExpBarInfoText.text = m_currentEXPGained + "/" + m_expRequiredToLevel + " (" + ObjectList.Instance.ExpSlider.value + "%)";
 
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.LevelText.text = "Level " + m_currentLevel;
                             ObjectList.Instance.ExpGainedText.text = "Experience Gained: " + p_amount;
@@ -1107,7 +1107,7 @@ namespace GladiatorGame.Manager
 
                 else
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         ObjectList.Instance.ExpGainedText.text = "Experience Gained: " + 0;
                     }
@@ -1370,7 +1370,7 @@ namespace GladiatorGame.Manager
                     // needs at least one tournament win there.
                     if (m_combatWonCity1 < 10)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.TournamentFightText.text = "Gladiator Peak Tournament (" + (10 - m_combatWonCity1) + " more wins to participate)";
                         }
@@ -1389,7 +1389,7 @@ namespace GladiatorGame.Manager
                         t_tournamentTextColor.a = 1.0f;
                         t_tournamentImageColor.a = 1.0f;
 
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.TournamentFightText.text = "Gladiator Peak Tournament";
                         }
@@ -1427,7 +1427,7 @@ namespace GladiatorGame.Manager
                     // tournament.
                     if (m_combatWonCity2 < 20)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.TournamentFightText.text = "Imperial City Tournament (" + (20 - m_combatWonCity2) + " more wins to participate)";
                         }
@@ -1446,7 +1446,7 @@ namespace GladiatorGame.Manager
                         t_tournamentTextColor.a = 1.0f;
                         t_tournamentImageColor.a = 1.0f;
 
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.TournamentFightText.text = "Imperial City Tournament";
                         }
@@ -1479,7 +1479,7 @@ namespace GladiatorGame.Manager
                 {
                     if (m_combatWonCity3 < 20)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.TournamentFightText.text = "Royal Capital Tournament (" + (20 - m_combatWonCity3) + " more wins to participate)";
                         }
@@ -1498,7 +1498,7 @@ namespace GladiatorGame.Manager
                         t_tournamentTextColor.a = 1.0f;
                         t_tournamentImageColor.a = 1.0f;
 
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.TournamentFightText.text = "Royal Capital Tournament";
                         }
@@ -1587,7 +1587,7 @@ namespace GladiatorGame.Manager
                     ObjectList.Instance.ExpBarInfoText.transform.parent.gameObject.SetActive(false);
                     ObjectList.Instance.LevelText.gameObject.SetActive(false);
 
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         ObjectList.Instance.NameLevelText.text = ObjectList.Instance.Character.Name + " (Level " + m_currentLevel + ")";
                     }
@@ -1646,7 +1646,7 @@ namespace GladiatorGame.Manager
                     // Forfeit and pauses the fight.
                     if (!m_combatIsOn)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.MainMenuOptionsText.text = "Return to Main Menu";
                         }
@@ -1662,7 +1662,7 @@ namespace GladiatorGame.Manager
 
                     else
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.MainMenuOptionsText.text = "Forfeit";
                         }
@@ -1799,7 +1799,7 @@ namespace GladiatorGame.Manager
         {
             if (!m_combatIsOn)
             {
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     ObjectList.Instance.ForfeitText.text = "Do you wish to return to the main menu?";
                 }
@@ -1813,7 +1813,7 @@ namespace GladiatorGame.Manager
             
             else if (ObjectList.Instance.CombatManager.CurrentCombatType == e_COMBATTYPES.TOURNAMENT)
             {
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     // The fine shown is (city value + 1) * 500, the same amount GoldSpent(6)
                     // takes.
@@ -1829,7 +1829,7 @@ namespace GladiatorGame.Manager
 
             else if (ObjectList.Instance.CombatManager.CurrentCombatType == e_COMBATTYPES.TUTORIAL)
             {
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     ObjectList.Instance.ForfeitText.text = "Are you sure you want to forfeit the combat tutorial? You will not receive your reward!";
                 }
@@ -1843,7 +1843,7 @@ namespace GladiatorGame.Manager
             
             else
             {
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     ObjectList.Instance.ForfeitText.text = "Are you sure you want to forfeit this match? This will result in a loss.";
                 }
@@ -1883,7 +1883,7 @@ namespace GladiatorGame.Manager
                 // A stat total of 16 is treated as no points spent, so a reset is refused.
                 if (ObjectList.Instance.Character.Vitality + ObjectList.Instance.Character.Endurance + ObjectList.Instance.Character.Strength + ObjectList.Instance.Character.Agility == 16)
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         ObjectList.Instance.ClearStatsText.text = "Try spending points first!";
                     }
@@ -1900,7 +1900,7 @@ namespace GladiatorGame.Manager
 
                 else if (m_goldAmount < (50 * m_currentLevel))
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         ObjectList.Instance.ClearStatsText.text = "You don't have the required gold amount to reset your stats!\n" + (50 * m_currentLevel);
                     }
@@ -1918,7 +1918,7 @@ namespace GladiatorGame.Manager
 
                 else
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         ObjectList.Instance.ClearStatsText.text = "Do you want to reset your stats? The cost is\n" + (50 * m_currentLevel);
                     }
@@ -2019,7 +2019,7 @@ namespace GladiatorGame.Manager
                 m_tutorialCompletionState = p_generalInfo[17];
                 m_blacksmithChallengeWins = p_generalInfo[18];
 
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     ObjectList.Instance.WinLoseText.text = "Wins/Loses: " + (m_combatWonCity1 + m_combatWonCity2 + m_combatWonCity3) + "/" + m_combatLost;
                 }
@@ -2033,7 +2033,7 @@ namespace GladiatorGame.Manager
                 ObjectList.Instance.ExpSlider.value = (int)(((double)m_currentEXPGained / m_expRequiredToLevel) * 100);
                 ObjectList.Instance.ExpBarInfoText.text = m_currentEXPGained + "/" + m_expRequiredToLevel + " (" + ObjectList.Instance.ExpSlider.value + "%)";
 
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_GAMELANGUAGE.ENG)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {
                     ObjectList.Instance.LevelText.text = "Level " + m_currentLevel;
                 }

@@ -1,4 +1,5 @@
 using GladiatorGame.Character;
+using GladiatorGame.Equipment;
 using GladiatorGame.Others;
 using GladiatorGame.Pooling;
 using GladiatorGame.UI;

@@ -43,7 +43,7 @@ namespace GladiatorGame.Manager
                 // indices depend on the prefab's hierarchy order.
                 if (!ObjectList.Instance.MainManager.HasAlreadyWatchedRewardVideo)
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     {
                         if(ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                             ObjectList.Instance.WeirdGuyText.text = "Hey Gladiator! If you watch this short video, I will give you a Lootbox as a reward!";
@@ -64,7 +64,7 @@ namespace GladiatorGame.Manager
                 }
                 else
                 {
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.WeirdGuyText.text = "*Stares deeply at you*";
                     else
                         ObjectList.Instance.WeirdGuyText.text = "*Vous regarde profondément*";
@@ -111,7 +111,7 @@ namespace GladiatorGame.Manager
                 
                 // "Open" and "Ouvrir" put RewardEvent into its first phase. They must match the
                 // strings compared there exactly.
-                if(ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                if(ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.RewardAdButtonText.text = "Open";
                 else
                     ObjectList.Instance.RewardAdButtonText.text = "Ouvrir";
@@ -150,7 +150,7 @@ namespace GladiatorGame.Manager
 
                 // The label is switched to "Claim" before rolling, so a second press claims
                 // instead of rolling again.
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.RewardAdButtonText.text = "Claim";
                 else
                     ObjectList.Instance.RewardAdButtonText.text = "Réclamer";
@@ -375,7 +375,7 @@ namespace GladiatorGame.Manager
                 if (cityNb == 1)
                 {
                     ObjectList.Instance.RewardAdText.color = Color.green;
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.RewardAdText.text = "You can now travel to Imperial City! You can also upgrade one of your basic attack from the Talents panel.";
                     else
                         ObjectList.Instance.RewardAdText.text = "Vous pouvez maintenant voyager à la Cité Impériale! Vous pouvez également améliorer une de vos attaques de base directement du menu de Talents.";
@@ -387,14 +387,14 @@ namespace GladiatorGame.Manager
                     // already has the class.
                     if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.SPARTAN)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.RewardAdText.text = "You can now travel to the Royal Capital! You can also upgrade your other basic attack from the Talents panel.";
                         else
                             ObjectList.Instance.RewardAdText.text = "Vous pouvez maintenant voyager à la Capitale Royale! Vous avez également reçu un autre point pour améliorer une de vos attaques.";
                     }
                     else
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.RewardAdText.text = "You can now travel to the Royal Capital! You have unlocked the Spartan class and can also upgrade your other basic attack from the Talents panel.";
                         else
                             ObjectList.Instance.RewardAdText.text = "Vous pouvez maintenant voyager à la Capitale Royale! Vous avez débloqué la classe du Spartiate et un autre point pour améliorer une de vos attaques!";
@@ -403,7 +403,7 @@ namespace GladiatorGame.Manager
                 else if (cityNb == 3)
                 {
                     ObjectList.Instance.RewardAdText.color = new Color(0.96f, 0.44f, 0.04f);
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.RewardAdText.text = "Congratulations on defeating the Emperor! You can now upgrade your special attack and show everybody who's the Ultimate Champion!";
                     else
                         ObjectList.Instance.RewardAdText.text = "Félicitations pour avoir vaincu l'Empereur! Vous pouvez maintenant améliorer votre attaque spéciale et montrer à tout le monde qui est le Champion Ultime!";
@@ -411,7 +411,7 @@ namespace GladiatorGame.Manager
 
                 ObjectList.Instance.RewardAdText.gameObject.SetActive(true);
 
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.RewardAdButtonText.text = "Claim";
                 else
                     ObjectList.Instance.RewardAdButtonText.text = "Réclamer";
@@ -475,7 +475,7 @@ namespace GladiatorGame.Manager
                                 ObjectList.Instance.RewardAdText.text = temporaryArmor.name;
                                 ObjectList.Instance.RewardAdText.gameObject.SetActive(true);
 
-                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                     ObjectList.Instance.RewardAdButtonText.text = "Claim";
                                 else
                                     ObjectList.Instance.RewardAdButtonText.text = "Réclamer";

@@ -197,7 +197,7 @@ namespace GladiatorGame.Manager
                     // Only a warrior starts on swords or blunt weapons, depending on the subtype
                     // currently held. Every other case opens the spear list with both subtype
                     // buttons disabled.
-                    if (ObjectList.Instance.Character.WeaponSubType == e_WEAPONSUBTYPE.SWORD && ObjectList.Instance.SaveManager.CurrentHeroClass == e_HERO.WARRIOR)
+                    if (ObjectList.Instance.Character.WeaponSubType == e_WEAPONSUBTYPE.SWORD && ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     {
                         ObjectList.Instance.ShopCamera.transform.LookAt(ObjectList.Instance.ShopEquipmentPos[p_categoryID].position + new Vector3(0.75f, -1f, 1.75f));
                         for (int i = 0; i < m_swordList.Count; i++)
@@ -215,7 +215,7 @@ namespace GladiatorGame.Manager
                         ObjectList.Instance.PreviousSubTypeWeaponButton.interactable = false;
                         ObjectList.Instance.NextSubTypeWeaponButton.interactable = true;
                     }
-                    else if (ObjectList.Instance.Character.WeaponSubType == e_WEAPONSUBTYPE.BLUNT && ObjectList.Instance.SaveManager.CurrentHeroClass == e_HERO.WARRIOR)
+                    else if (ObjectList.Instance.Character.WeaponSubType == e_WEAPONSUBTYPE.BLUNT && ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     {
                         ObjectList.Instance.ShopCamera.transform.LookAt(ObjectList.Instance.ShopEquipmentPos[p_categoryID].position + new Vector3(0.75f, -1f, 1.75f));
                         for (int i = 0; i < m_bluntList.Count; i++)
@@ -300,14 +300,14 @@ namespace GladiatorGame.Manager
                 // above 1.
                 if (t_weapon.WeaponQuality < 1)
                 {
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Damage";
 					else
 						ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Dégât";
                 }
                 else if (t_weapon.WeaponQuality < 2)
                 {
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Damage\n" + "+" + t_weapon.SecondaryStat1Amount + " " + t_weapon.WeaponSecondaryStat1Name;
 					else
 						ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Dégât\n" + "+" + t_weapon.SecondaryStat1Amount + " " + t_weapon.WeaponSecondaryStat1Name;
@@ -316,21 +316,21 @@ namespace GladiatorGame.Manager
                 {
                     if (t_weapon.CityUnlock > 1)
                     {
-						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 							ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Damage\n" + "+" + t_weapon.SecondaryStat1Amount + " " + t_weapon.WeaponSecondaryStat1Name + "\n" + "+" + t_weapon.SecondaryStat2Amount + " " + t_weapon.WeaponSecondaryStat2Name;
 						else
 							ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Dégât\n" + "+" + t_weapon.SecondaryStat1Amount + " " + t_weapon.WeaponSecondaryStat1Name + "\n" + "+" + t_weapon.SecondaryStat2Amount + " " + t_weapon.WeaponSecondaryStat2Name;
                     }
                     else
                     {
-						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 							ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Damage\n" + "+" + t_weapon.SecondaryStat1Amount + " " + t_weapon.WeaponSecondaryStat1Name;
 						else
 							ObjectList.Instance.ItemStatsText.text = "+" + t_weapon.WeaponDamage + " Dégât\n" + "+" + t_weapon.SecondaryStat1Amount + " " + t_weapon.WeaponSecondaryStat1Name;
                     }
                 }
                 ObjectList.Instance.ItemNameText.color = t_weapon.WeaponQualityColor;
-				if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+				if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 					ObjectList.Instance.QualityButtonText.text = "Current quality: " + t_weapon.WeaponQualityName + " (UPGRADE)";
 				else
 					ObjectList.Instance.QualityButtonText.text = "Qualité actuelle: " + t_weapon.WeaponQualityName + " (AMÉLIORER)";
@@ -347,14 +347,14 @@ namespace GladiatorGame.Manager
                 Armor t_armor = m_currentSelectedList[m_selectedItemIDInList].GetComponent<Armor>();
                 if (t_armor.ArmorQuality < 1)
                 {
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durability";
 					else
 						ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durabilité";
                 }
                 else if (t_armor.ArmorQuality < 2)
                 {
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durability\n" + "+" + t_armor.SecondaryStat1Amount + " " + t_armor.ArmorSecondaryStat1Name;
 					else
 						ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durabilité\n" + "+" + t_armor.SecondaryStat1Amount + " " + t_armor.ArmorSecondaryStat1Name;
@@ -363,21 +363,21 @@ namespace GladiatorGame.Manager
                 {
                     if (t_armor.CityUnlock > 1)
                     {
-						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 							ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durability\n" + "+" + t_armor.SecondaryStat1Amount + " " + t_armor.ArmorSecondaryStat1Name + "\n" + "+" + t_armor.SecondaryStat2Amount + " " + t_armor.ArmorSecondaryStat2Name;
 						else
 							ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durabilité\n" + "+" + t_armor.SecondaryStat1Amount + " " + t_armor.ArmorSecondaryStat1Name + "\n" + "+" + t_armor.SecondaryStat2Amount + " " + t_armor.ArmorSecondaryStat2Name;
                     }
                     else
                     {
-						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 							ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durability\n" + "+" + t_armor.SecondaryStat1Amount + " " + t_armor.ArmorSecondaryStat1Name;
 						else
 							ObjectList.Instance.ItemStatsText.text = "+" + t_armor.ArmorMaxDurability + " Durabilité\n" + "+" + t_armor.SecondaryStat1Amount + " " + t_armor.ArmorSecondaryStat1Name;
                     }
                 }
                 ObjectList.Instance.ItemNameText.color = t_armor.ArmorQualityColor;
-				if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+				if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 					ObjectList.Instance.QualityButtonText.text = "Current quality: " + t_armor.ArmorQualityName + " (UPGRADE)";
 				else
 					ObjectList.Instance.QualityButtonText.text = "Qualité actuelle: " + t_armor.ArmorQualityName + " (AMÉLIORER)";
@@ -430,19 +430,19 @@ namespace GladiatorGame.Manager
 						switch (m_currentSelectedList[m_selectedItemIDInList].GetComponent<Armor>().CityUnlock)
 						{
 							case 1:
-								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 									ObjectList.Instance.BuyButtonText.text = "Available in Gladiator Peak!";
 								else
 									ObjectList.Instance.BuyButtonText.text = "Disponible dans Gladiator Peak!";
 								break;
 							case 2:
-								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 									ObjectList.Instance.BuyButtonText.text = "Available in Imperial City!";
 								else
 									ObjectList.Instance.BuyButtonText.text = "Disponible dans la Cité Impériale!";
 								break;
 							case 3:
-								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 									ObjectList.Instance.BuyButtonText.text = "Available in Royal Capital!";
 								else
 									ObjectList.Instance.BuyButtonText.text = "Disponible dans la Capitale Royale!";
@@ -462,7 +462,7 @@ namespace GladiatorGame.Manager
                         }
                         ObjectList.Instance.EquipButton.gameObject.SetActive(false);
                         ObjectList.Instance.UnEquipButton.gameObject.SetActive(false);
-						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+						if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 							ObjectList.Instance.BuyButtonText.text = "Buy (" + m_purchaseCost + "g)";
 						else
                         	ObjectList.Instance.BuyButtonText.text = "Acheter (" + m_purchaseCost + "g)";
@@ -477,19 +477,19 @@ namespace GladiatorGame.Manager
 					switch (m_currentSelectedList[m_selectedItemIDInList].GetComponent<Weapon>().CityUnlock)
 					{
 						case 1:
-							if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+							if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 								ObjectList.Instance.BuyButtonText.text = "Available in Gladiator Peak!";
 							else
 								ObjectList.Instance.BuyButtonText.text = "Disponible dans Gladiator Peak!";
 							break;
 						case 2:
-							if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+							if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 								ObjectList.Instance.BuyButtonText.text = "Available in Imperial City!";
 							else
 								ObjectList.Instance.BuyButtonText.text = "Disponible dans la Cité Impériale!";
 							break;
 						case 3:
-							if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+							if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 								ObjectList.Instance.BuyButtonText.text = "Available in Royal Capital!";
 							else
 								ObjectList.Instance.BuyButtonText.text = "Disponible dans la Capitale Royale!";
@@ -509,7 +509,7 @@ namespace GladiatorGame.Manager
                     }
                     ObjectList.Instance.EquipButton.gameObject.SetActive(false);
                     ObjectList.Instance.UnEquipButton.gameObject.SetActive(false);
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.BuyButtonText.text = "Buy (" + m_purchaseCost + "g)";
 					else
                     	ObjectList.Instance.BuyButtonText.text = "Acheter (" + m_purchaseCost + "g)";
@@ -780,7 +780,7 @@ namespace GladiatorGame.Manager
 				// quality 2 move on to the epic challenge instead.
 				if (m_currentSelectedList[m_selectedItemIDInList].GetComponent<Armor>().ArmorQuality < 2)
 				{
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.UpgradeInfoText.text = "I can try to upgrade this equipment for\n" + t_upgradeCost;
 					else
 						ObjectList.Instance.UpgradeInfoText.text = "Je peux essayer d'améliorer cet équipement pour la somme de\n" + t_upgradeCost;
@@ -795,7 +795,7 @@ namespace GladiatorGame.Manager
 				}
 				else
 				{
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.UpgradeInfoText.text = "I can't upgrade this armor any more!";
 					else
 						ObjectList.Instance.UpgradeInfoText.text = "Je ne peux plus améliorer cet armure davantage!";
@@ -811,7 +811,7 @@ namespace GladiatorGame.Manager
                     // city. Every other branch clears it, so TryUpgradingItem does the chance
                     // roll.
                     m_isInChallengeOption = false;
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.UpgradeInfoText.text = "I can try to upgrade this weapon for\n" + t_upgradeCost;
 					else
 						ObjectList.Instance.UpgradeInfoText.text = "Je peux essayer d'améliorer cette arme pour la somme de\n" + t_upgradeCost;
@@ -834,19 +834,19 @@ namespace GladiatorGame.Manager
 						switch (t_weapon.CityUnlock)
 						{
 							case 1:
-								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 									ObjectList.Instance.UpgradeInfoText.text = "If you want to try the challenge for this weapon, please go to Gladiator Peak!";
 								else
 									ObjectList.Instance.UpgradeInfoText.text = "Pour essayer le défi de cette arme, tu dois être à Gladiator Peak!";
 								break;
 							case 2:
-								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 									ObjectList.Instance.UpgradeInfoText.text = "If you want to try the challenge for this weapon, please go to Imperial City!";
 								else
 									ObjectList.Instance.UpgradeInfoText.text = "Pour essayer le défi de cette arme, tu dois être dans la Cité Impériale!";
 								break;
 							case 3:
-								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+								if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 									ObjectList.Instance.UpgradeInfoText.text = "If you want to try the challenge for this weapon, please go to the Royal Capital!";
 								else
 									ObjectList.Instance.UpgradeInfoText.text = "Pour essayer le défi de cette arme, tu dois être dans la Capitale Royale!";
@@ -862,7 +862,7 @@ namespace GladiatorGame.Manager
                         m_blacksmithChallengeKills = (((int)t_weapon.WeaponTier + 1) * 4);
                         m_blacksmithChallengeTime = (((int)t_weapon.WeaponTier + 1) * 15) + 30;
 
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.UpgradeInfoText.text = "If you defeat: " + m_blacksmithChallengeKills + " gladiators in " + m_blacksmithChallengeTime + " seconds, I will make this weapon Epic for you! It will cost you " + t_upgradeCost + " golds to try.";
                         else
                             ObjectList.Instance.UpgradeInfoText.text = "Si tu réussis à vaincre: " + m_blacksmithChallengeKills + " gladiateurs en " + m_blacksmithChallengeTime + " secondes, je vais rendre cette arme Épique juste pour toi! Le coût est de " + t_upgradeCost + " pièces d'or pour essayer.";
@@ -881,7 +881,7 @@ namespace GladiatorGame.Manager
                 else
 				{
                     m_isInChallengeOption = false;
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.UpgradeInfoText.text = "I can't upgrade this weapon any more!";
 					else
 						ObjectList.Instance.UpgradeInfoText.text = "Je ne peux plus améliorer cette arme davantage!";
@@ -1031,7 +1031,7 @@ namespace GladiatorGame.Manager
 				if (p_quality == 1)
 				{
 					ObjectList.Instance.UpgradeResultText.color = Color.green;
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.UpgradeResultText.text = "Congratulations! " + m_currentSelectedList[m_selectedItemIDInList].name + " is now UNCOMMON!";
 					else
 						ObjectList.Instance.UpgradeResultText.text = "Félicitations! " + m_currentSelectedList[m_selectedItemIDInList].name + " est maintenant PEU COMMUN!";
@@ -1039,7 +1039,7 @@ namespace GladiatorGame.Manager
 				else if (p_quality == 2)
 				{
 					ObjectList.Instance.UpgradeResultText.color = Color.blue;
-					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+					if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 						ObjectList.Instance.UpgradeResultText.text = "Congratulations! " + m_currentSelectedList[m_selectedItemIDInList].name + " is now RARE!";
 					else
 						ObjectList.Instance.UpgradeResultText.text = "Félicitations! " + m_currentSelectedList[m_selectedItemIDInList].name + " est maintenant RARE!";
@@ -1048,7 +1048,7 @@ namespace GladiatorGame.Manager
 			else if (p_result == 2)
 			{
 				ObjectList.Instance.UpgradeResultText.color = Color.white;
-				if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANG.ENGLISH)
+				if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
 					ObjectList.Instance.UpgradeResultText.text = "Better luck next time!";
 				else
 					ObjectList.Instance.UpgradeResultText.text = "Meilleure chance la prochaine fois!";

@@ -45,7 +45,7 @@ namespace GladiatorGame.Manager
         /// </summary>
         public void TutorialRequest()
         {
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 ObjectList.Instance.TutorialText.text = "Will you take part in the tutorial to show you the basics of the game combat? (You will gain a reward!)";
             }
@@ -81,7 +81,7 @@ namespace GladiatorGame.Manager
                     // again.
                     ObjectList.Instance.TotalGoldImage.gameObject.SetActive(false);
                     ObjectList.Instance.GoldAmountText[0].gameObject.SetActive(false);
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.TutorialText.text = "Welcome to the arena! This is where you'll spend most of your time. Defeating ennemies will grant experience and" +
                             " winning matches will grant golds!";
                     else
@@ -91,9 +91,9 @@ namespace GladiatorGame.Manager
                     break;
                 case 1:
                     m_fightStage = 1;
-                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == SaveManager.CurrentHeroClasses.GLADIATOR)
+                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "The first attack of the Gladiator is the Slash. Go to the middle of the arena and defeat your opponent with Slash!";
                         else
                             ObjectList.Instance.TutorialText.text = "La première attaque du Gladiateur est le Slash. Allez vaincre votre ennemi, qui se situe dans le milieu de l'Arène, avec votre Slash";
@@ -105,7 +105,7 @@ namespace GladiatorGame.Manager
                     }
                     else
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "One of the abilities of the Spartan is being able to throw his spear to hit enemies. Defeat the AI in the middle with your Throw!";
                         else
                             ObjectList.Instance.TutorialText.text = "Une des habiletés du Spartiate est d'être capable de lancer sa lance pour atteindre des ennemis. Utilisez votre Lancer pour vaincre l'ennemi dans le milieu!";
@@ -118,9 +118,9 @@ namespace GladiatorGame.Manager
                     break;
                 case 2:
                     m_fightStage = 2;
-                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == SaveManager.CurrentHeroClasses.GLADIATOR)
+                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "The second attack of the Gladiator is the Stab. Defeat the opponent that is coming towards you with Stab!";
                         else
                             ObjectList.Instance.TutorialText.text = "La deuxième attaque du Gladiateur est le Stab. Utilisez votre Stab pour vaincre l'ennemi qui se dirige vers vous!";
@@ -130,7 +130,7 @@ namespace GladiatorGame.Manager
                     }
                     else
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "The main attack of the Spartan is the Stab. Use your Stab to defeat the enemy that is coming towards you!";
                         else
                             ObjectList.Instance.TutorialText.text = "L'attaque principale du Spartiate est le Stab. Utilisez votre Stab pour vaincre l'ennemi qui se dirige vers vous!";
@@ -141,9 +141,9 @@ namespace GladiatorGame.Manager
                     break;
                 case 3:
                     m_fightStage = 3;
-                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == SaveManager.CurrentHeroClasses.GLADIATOR)
+                    if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "You will now face two gladiators at the same time." +
                                 " Don't forget you can push enemies that are too close of you by pressing on them!";
                         else
@@ -153,7 +153,7 @@ namespace GladiatorGame.Manager
                     }
                     else
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "The good thing with the Spartan is that you get to use his special attack right away!" +
                                 " Use it when close to ennemies to easily defeat them!";
                         else
@@ -175,7 +175,7 @@ namespace GladiatorGame.Manager
                     // health restore still run.
                     if (m_combatRevives == 2)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "You are taking too much damage" +
                                 ", try dodging or blocking incoming attacks!";
                         else
@@ -184,7 +184,7 @@ namespace GladiatorGame.Manager
                     }
                     else if (m_combatRevives == 1)
                     {
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.TutorialText.text = "This is your last revive." +
                                 " If you are having trouble aiming your attacks, try enabling auto target in the Settings panel!";
                         else
@@ -201,7 +201,7 @@ namespace GladiatorGame.Manager
                 case 5:
                     // Case 5 does not change the stage either, so FightStage still reads 3 after
                     // completion.
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.TutorialText.text = "You completed the combat tutorial!" +
                             " IF you ever need more help, use the HELP button in the top right corner of your screen in the town or when talking to a NPC to get more information.";
                     else
@@ -274,31 +274,31 @@ namespace GladiatorGame.Manager
                     switch (m_currentPanelID)
                     {
                         case 0:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "To talk to one of the NPC, go near him and, when you see an exclamation mark, press directly on him.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Pour parler à l'un des PNJ, approchez-vous de lui et, quand vous voyez un point d'exclamation, appuyez directement sur lui.";
                             break;
                         case 1:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Press this button when talking to one of the NPC to get more information about what they do!";
                             else
                                 ObjectList.Instance.TutorialText.text = "Appuyez sur ce bouton lorsque vous parlez à l'un des PNJ pour obtenir plus d'informations sur ce qu'il fait!";
                             break;
                         case 2:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The special attack of the Gladiator is unlocked after beating the tournament of Gladiator Peak for the first time!";
                             else
                                 ObjectList.Instance.TutorialText.text = "L'attaque spéciale du Gladiateur est débloquée après avoir battu le tournoi de Gladiator Peak pour la première fois!";
                             break;
                         case 3:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "You can push enemies that are too close of you by pressing on them!";
                             else
                                 ObjectList.Instance.TutorialText.text = "Vous pouvez appuyez sur les ennemis trop près de vous pour les pousser!";
                             break;
                         case 4:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "If you don't like the current combat camera view," +
                                     " you can change it to a closer view in the Settings panel!";
                             else
@@ -312,7 +312,7 @@ namespace GladiatorGame.Manager
                     switch (m_currentPanelID)
                     {
                         case 0:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "In here, you will find all the different combat modes." +
                                     " You unlock the tournament mode after a certain amount of wins and the" +
                                     " Challenge Arena Champion mode after winning the tournament for the first time in the city you're currently in.";
@@ -322,25 +322,25 @@ namespace GladiatorGame.Manager
                                     " après avoir remporté le tournoi pour la première fois dans la ville où vous êtes actuellement.";
                             break;
                         case 1:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Normal combats consist of waves of ennemies that you must defeat in order to win the match.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Les combats normaux consistent en des vagues d'ennemis que vous devez vaincre pour gagner le match.";
                             break;
                         case 2:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "In Free For All mode, every man is on is own. You and 9 AI fight each other to be the last one standing!";
                             else
                                 ObjectList.Instance.TutorialText.text = "En mode Chacun pour soi, il n'y a pas d'alliés! Vous et 9 IA se battent pour être le dernier debout!";
                             break;
                         case 3:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Tournament mode makes you fight two Semi Champions and the Champion of the Arena. You need to defeat them all to win!";
                             else
                                 ObjectList.Instance.TutorialText.text = "Le mode Tournoi vous permet de combattre deux Semi Champions et le Champion de l'Arène. Vous devez les vaincre tous pour gagner!";
                             break;
                         case 4:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "When you Challenge the Arena Champion, you only fight him but he is better and harder to defeat.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Lorsque vous défiez le Champion de l'Arène, vous êtes seul contre lui, mais il est meilleur et plus difficile à vaincre.";
@@ -352,7 +352,7 @@ namespace GladiatorGame.Manager
                     switch (m_currentPanelID)
                     {
                         case 0:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "This is where you will buy, manage and upgrade all the equipment you need!" +
                                     " Just press on one of the categories buttons and use the white arrows to navigate through all the equipment!";
                             else
@@ -360,19 +360,19 @@ namespace GladiatorGame.Manager
                                     "Appuyez simplement sur l'un des boutons de catégories et utilisez les flèches blanches pour naviguer dans tout l'équipement!";
                             break;
                         case 1:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "There is three types of equipment: Helmet, Armor and Shield.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Il y a trois types d'équipement: Casque, Armure et Bouclier.";
                             break;
                         case 2:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Some equipment may require you to be in an another city to buy.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Certains équipements peuvent exiger que vous soyez dans une autre ville pour acheter.";
                             break;
                         case 3:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Trying to upgrade an common equipment to an Uncommon has a 33% chance to succeed." +
                                     " Uncommon to Rare quality has a 20% chance to work.";
                             else
@@ -380,7 +380,7 @@ namespace GladiatorGame.Manager
                                     " La qualité Peu Commun à Rare a 20% de chances de fonctionner.";
                             break;
                         case 4:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "When one of your weapon is Rare quality, you can try the Blacksmith's Challenge!" +
                                     " It costs you some golds, but if you complete the Challenge, the Blacksmith will upgrade your weapon to Epic quality!";
                             else
@@ -388,7 +388,7 @@ namespace GladiatorGame.Manager
                                     " Cela vous coûte de l'or, mais si vous complétez le Défi, le Forgeron va améliorer votre arme à une qualité Épique!!";
                             break;
                         case 5:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "There is two types of weapons for the Gladiator class: sword and blunt. " +
                                     "As for the Spartan class, he only uses spears.";
                             else
@@ -402,25 +402,25 @@ namespace GladiatorGame.Manager
                     switch (m_currentPanelID)
                     {
                         case 0:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The Alchemist will sell you potions for the price of 50 golds each. You can have a maximum of 5 potions of each type.";
                             else
                                 ObjectList.Instance.TutorialText.text = "L'alchimiste vous vendra des potions pour le prix de 50 pièces d'or chacune. Vous pouvez avoir un maximum de 5 potions de chaque type.";
                             break;
                         case 1:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Health potions can be used in combat to restore 25% of the hero's health.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Les potions de santé peuvent être utilisées en combat pour restaurer 25 % de la santé du héro.";
                             break;
                         case 2:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Stamina potions will restore all of your hero's stamina and will remove the cost of any action for 10 seconds.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Les potions d'endurance restaurent toute l'endurance de votre héro et suppriment le coût de toute action pendant 10 secondes.";
                             break;
                         case 3:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "There is a 10 seconds usage cooldown during combat for each potion type.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Il y a un temps de recharge de dix secondes pendant le combat pour chaque type de potion après utilisation.";
@@ -432,13 +432,13 @@ namespace GladiatorGame.Manager
                     switch (m_currentPanelID)
                     {
                         case 0:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The Traveler will let you travel from a city to an another, if you have unlocked it and have at least 50 golds.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Le Voyageur vous permettra de voyager d'une ville à l'autre, si vous l'avez débloqué et si vous avez au moins 50 pièces d'or.";
                             break;
                         case 1:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "You can open the panel of the city you're currently in for more of your combat statistics in the city.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Vous pouvez ouvrir le panneau de la ville où vous êtes actuellement pour plus de vos statistiques de combat dans la ville.";
@@ -452,19 +452,19 @@ namespace GladiatorGame.Manager
                     switch (m_currentPanelID)
                     {
                         case 0:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The Training menu will let you spend points that you earned when leveling up to augment your stats.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Le menu Entraînement vous permettra de dépenser les points que vous avez gagnés en augmentant vos statistiques.";
                             break;
                         case 1:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Vitality will directly increase your health.";
                             else
                                 ObjectList.Instance.TutorialText.text = "La vitalité augmentera directement votre santé.";
                             break;
                         case 2:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Endurance will increase your total stamina and decrease the cost of your attacks." +
                                     " It will also reduce the time you start to recover with a faster recovery rate!";
                             else
@@ -472,34 +472,34 @@ namespace GladiatorGame.Manager
                                     " Il permettra également de réduire le temps que vous commencez à récupérer avec un taux de récupération plus rapide!";
                             break;
                         case 3:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Strength will increase the damage you deal.";
                             else
                                 ObjectList.Instance.TutorialText.text = "La force va augmentera les dégâts que vous infligez.";
                             break;
                         case 4:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "Agility will make you run faster and attack faster! You can have a maximum of 50 Agility points.";
                             else
                                 ObjectList.Instance.TutorialText.text = "L'agilité vous fera courir plus vite et attaquer plus vite! Vous pouvez avoir un maximum de 50 points d'agilité.";
                             break;
                         case 5:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The Talent menu will let you spend points to get passives and upgrade your attacks after winning tournaments for the first time.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Le menu Talent vous permettra de dépenser des points pour obtenir des passifs et améliorer vos attaques après avoir remporté des tournois pour la première fois.";
                             break;
                         case 6:
-                            if (ObjectList.Instance.SaveManager.CurrentHeroClass == SaveManager.CurrentHeroClasses.GLADIATOR)
+                            if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                             {
-                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                     ObjectList.Instance.TutorialText.text = "With the slash attack upgrade, your slash will apply a buff to the enemy that will slow him and make him lose 1% of his total health every second for 5 seconds.";
                                 else
                                     ObjectList.Instance.TutorialText.text = "Avec l'amélioration du Slash, ce dernier applique un buff à l'ennemi qui le ralenti et lui fait perdre 1% de son total de points de vie toutes les secondes pendant 5 secondes.";
                             }
                             else
                             {
-                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                     ObjectList.Instance.TutorialText.text = "With the stab upgrade, every successful stab on an enemy adds an orange square." +
                                         " When you reach 3 orange square, the next successful stab in the next 10 seconds will do double damage!";
                                 else
@@ -508,16 +508,16 @@ namespace GladiatorGame.Manager
                             }
                             break;
                         case 7:
-                            if (ObjectList.Instance.SaveManager.CurrentHeroClass == SaveManager.CurrentHeroClasses.GLADIATOR)
+                            if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                             {
-                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                     ObjectList.Instance.TutorialText.text = "With the stab upgrade, every successful stab on an enemy adds an orange square. When you reach 3 orange squares, the next successful stab before the 10 seconds countdown will do double damage!";
                                 else
                                     ObjectList.Instance.TutorialText.text = "Avec l'amélioration du Stab, chaque coup réussi sur un ennemi ajoute un carré orange. Lorsque vous atteignez 3 carrés oranges, le prochain coup réussi dans un délai de 10 secondes fera le double de dégâts!";
                             }
                             else
                             {
-                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                     ObjectList.Instance.TutorialText.text = "With the throw upgrade, as soon as your spear is thrown, it becomes bigger and a particle effect gets activated." +
                                         " You can also recall instantly your spear by repressing on the THROW attack button!";
                                 else
@@ -526,29 +526,29 @@ namespace GladiatorGame.Manager
                             }
                             break;
                         case 8:
-                            if (ObjectList.Instance.SaveManager.CurrentHeroClass == SaveManager.CurrentHeroClasses.GLADIATOR)
+                            if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                             {
-                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                     ObjectList.Instance.TutorialText.text = "The special attack upgrade will launch a second wave after the first one ends.";
                                 else
                                     ObjectList.Instance.TutorialText.text = "L'amélioration de l'attaque spéciale vas envoyer une deuxième vague après que la première sois terminée";
                             }
                             else
                             {
-                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                     ObjectList.Instance.TutorialText.text = "The special attack upgrade will make the rapid attacks last longer and will also let you rotate while doing it.";
                                 else
                                     ObjectList.Instance.TutorialText.text = "L'amélioration de l'attaque spéciale vas faire durer l'attaque plus longtemps et vous permettra également de faire une rotation tout en la faisant.";
                             }
                             break;
                         case 9:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The Hero Stats panel shows information about your Hero with and without equipment!";
                             else
                                 ObjectList.Instance.TutorialText.text = "Le panneau Statistiques du Héro affiche des informations sur votre héros avec et sans équipement!";
                             break;
                         case 10:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "There is a clear button in the top left corner of the Training Menu. You can use it to clear your main stats and get the points back.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Il y a un bouton dans le coin supérieur gauche du menu d'entraînement que vous pouvez utiliser pour réinitialiser vos attributs principaux et récupérer les points.";
@@ -560,19 +560,19 @@ namespace GladiatorGame.Manager
                     switch (m_currentPanelID)
                     {
                         case 0:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The weird guy will let you watch a video to get a reward after each combat.";
                             else
                                 ObjectList.Instance.TutorialText.text = "L'homme mystérieux vous laissera regarder une vidéo pour recevoir une récompense après chaque combat.";
                             break;
                         case 1:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "The reward is a loot box that contains either golds, or a better quality version of an equipment you already own!";
                             else
                                 ObjectList.Instance.TutorialText.text = "La récompense est une boîte de butin qui contient soit de l'or, ou une version de meilleure qualité d'un équipement que vous possédez déjà!";
                             break;
                         case 2:
-                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageManager.CurrentLanguages.ENGLISH)
+                            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                                 ObjectList.Instance.TutorialText.text = "You can't watch a video when you enter the town from the Main Menu.";
                             else
                                 ObjectList.Instance.TutorialText.text = "Vous ne pouvez pas regarder une vidéo lorsque vous entrez dans la ville à partir du menu principal.";

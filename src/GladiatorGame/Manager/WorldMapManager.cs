@@ -181,7 +181,7 @@ namespace GladiatorGame.Manager
                 switch (ObjectList.Instance.WorldMapManager.CurrentCityLocation)
                 {
                     case e_CITIES.CITY1:
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.CurrentLocationText.text = "Current Location: Gladiator Peak";
                         }
@@ -191,7 +191,7 @@ namespace GladiatorGame.Manager
                         }
                         break;
                     case e_CITIES.CITY2:
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.CurrentLocationText.text = "Current Location: Imperial City";
                         }
@@ -201,7 +201,7 @@ namespace GladiatorGame.Manager
                         }
                         break;
                     case e_CITIES.CITY3:
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_LANGUAGE.ENGLISH)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         {
                             ObjectList.Instance.CurrentLocationText.text = "Current Location: Royal Capital";
                         }

@@ -16,6 +16,7 @@ namespace GladiatorGame.Manager
         TRAVELER,
         TRAINER,
         SOLDIER,
-        WEIRDGUY
+        WEIRDGUY,
+        BESTIARYQUEST
     }
 }

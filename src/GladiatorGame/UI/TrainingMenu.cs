@@ -1,6 +1,7 @@
 using UnityEngine;
 using GladiatorGame.Manager;
 using GladiatorGame.Equipment;
+using GladiatorGame.Character;
 
 namespace GladiatorGame.UI
 {
@@ -93,16 +94,16 @@ namespace GladiatorGame.UI
                 switch (p_trainingName)
                 {
                     case "TrainVitality":
-                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)StatsId.vitality);
+                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)GAMESTATS.VITALITY);
                         break;
                     case "TrainEndurance":
-                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)StatsId.endurance);
+                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)GAMESTATS.ENDURANCE);
                         break;
                     case "TrainStrength":
-                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)StatsId.strength);
+                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)GAMESTATS.STRENGTH);
                         break;
                     case "TrainAgility":
-                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)StatsId.agility);
+                        ObjectList.Instance.Character.SendMessage("AugmentStat", (int)GAMESTATS.AGILITY);
                         break;
                 }
                 ObjectList.Instance.MainManager.GoldSpent(0);
@@ -136,7 +137,7 @@ namespace GladiatorGame.UI
         /// </summary>
         public void UpdateTalentsStatus()
         {
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageState.English)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 // The displayed rank is the stored value divided by 2 out of 25, e.g. 24% shows
                 // "(12/25)". Life Steal and Thorn Damage are capped at 10 and shown unhalved.
@@ -149,7 +150,7 @@ namespace GladiatorGame.UI
                 ObjectList.Instance.StabBonusDamageText.text = "Stab Bonus Damage " + ObjectList.Instance.Character.StabBonusDamage + "% (" + ObjectList.Instance.Character.StabBonusDamage / 2 + "/25)";
                 // One field, SlashThrowBonusDamage, serves both classes. Only the label changes:
                 // slashers see Slash, every other class sees Throw.
-                if (ObjectList.Instance.SaveManager.CurrentHeroClass == HeroClass.slasher)
+                if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     ObjectList.Instance.SlashBonusDamageText.text = "Slash Bonus Damage " + ObjectList.Instance.Character.SlashThrowBonusDamage + "% (" + ObjectList.Instance.Character.SlashThrowBonusDamage / 2 + "/25)";
                 else
                     ObjectList.Instance.SlashBonusDamageText.text = "Throw Bonus Damage " + ObjectList.Instance.Character.SlashThrowBonusDamage + "% (" + ObjectList.Instance.Character.SlashThrowBonusDamage / 2 + "/25)";
@@ -163,7 +164,7 @@ namespace GladiatorGame.UI
                 ObjectList.Instance.ArmorBonusDamageText.text = "Bonus de dégâts contre armure " + ObjectList.Instance.Character.ArmorBonusDamage + "% (" + ObjectList.Instance.Character.ArmorBonusDamage / 2 + "/25)";
                 ObjectList.Instance.HalfLifeBonusDamageText.text = "Bonus de dégâts moitié de vie " + ObjectList.Instance.Character.HalfLifeBonusDamage + "% (" + ObjectList.Instance.Character.HalfLifeBonusDamage / 2 + "/25)";
                 ObjectList.Instance.StabBonusDamageText.text = "Bonus de dégâts du Stab " + ObjectList.Instance.Character.StabBonusDamage + "% (" + ObjectList.Instance.Character.StabBonusDamage / 2 + "/25)";
-                if (ObjectList.Instance.SaveManager.CurrentHeroClass == HeroClass.slasher)
+                if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     ObjectList.Instance.SlashBonusDamageText.text = "Bonus de dégâts du Slash " + ObjectList.Instance.Character.SlashThrowBonusDamage + "% (" + ObjectList.Instance.Character.SlashThrowBonusDamage / 2 + "/25)";
                 else
                     ObjectList.Instance.SlashBonusDamageText.text = "Bonus de dégâts du Lancer " + ObjectList.Instance.Character.SlashThrowBonusDamage + "% (" + ObjectList.Instance.Character.SlashThrowBonusDamage / 2 + "/25)";
@@ -304,10 +305,10 @@ namespace GladiatorGame.UI
             }
 
             // Updates Special Attack text
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageState.English)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 ObjectList.Instance.StabUpgradeText.text = "Stab Attack Upgrade (" + ObjectList.Instance.Character.StabUpgrade + "/1)";
-                if (ObjectList.Instance.SaveManager.CurrentHeroClass == HeroClass.slasher)
+                if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     ObjectList.Instance.SlashThrowUpgradeText.text = "Slash Attack Upgrade (" + ObjectList.Instance.Character.SlashThrowUpgrade + "/1)";
                 else
                     ObjectList.Instance.SlashThrowUpgradeText.text = "Throw Attack Upgrade (" + ObjectList.Instance.Character.SlashThrowUpgrade + "/1)";
@@ -317,7 +318,7 @@ namespace GladiatorGame.UI
             else
             {
                 ObjectList.Instance.StabUpgradeText.text = "Amélioration du Stab (" + ObjectList.Instance.Character.StabUpgrade + "/1)";
-                if (ObjectList.Instance.SaveManager.CurrentHeroClass == HeroClass.slasher)
+                if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
                     ObjectList.Instance.SlashThrowUpgradeText.text = "Amélioration du Slash (" + ObjectList.Instance.Character.SlashThrowUpgrade + "/1)";
                 else
                     ObjectList.Instance.SlashThrowUpgradeText.text = "Amélioration du Lancer (" + ObjectList.Instance.Character.SlashThrowUpgrade + "/1)";
@@ -360,7 +361,7 @@ namespace GladiatorGame.UI
             // stale values.
             UpdateTalentsStatus();
             ObjectList.Instance.HeroTalentsPanel.gameObject.SetActive(true);
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageState.English)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 ObjectList.Instance.TalentPointsAvailableText.text = "Talent Points Available: " + ObjectList.Instance.MainManager.TalentPointsAvailable;
             }
@@ -409,7 +410,7 @@ namespace GladiatorGame.UI
                 else ObjectList.Instance.HelpButton.gameObject.SetActive(false);
             }
             // Runs on both opening and closing, with the training menu id.
-            ObjectList.Instance.MainManager.MenuHandler((int)MenuList.trainingMenu);
+            ObjectList.Instance.MainManager.MenuHandler((int)e_MENU_TYPE.TRAINING_MENU);
         }
 
         /// <summary>
@@ -420,7 +421,7 @@ namespace GladiatorGame.UI
             // Reuses the clear-stats confirmation panel as a notice. Only the close button is
             // left, and the yes/no buttons and gold cost are hidden.
             ObjectList.Instance.ClearStatsConfirmationPanel.gameObject.SetActive(true);
-            if (ObjectList.Instance.TranslationManager.CurrentLanguage == LanguageState.English)
+            if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
             {
                 ObjectList.Instance.ClearStatsText.text = "You have maxed out Agility!";
             }
