@@ -25,6 +25,8 @@ namespace StandIn
         /// <summary>Methods found by type and name, most derived first.</summary>
         private static readonly Dictionary<(Type, string), List<MethodInfo>> s_methods = new Dictionary<(Type, string), List<MethodInfo>>();
 
+        /// <summary>The texts of the errors already written to stderr.</summary>
+        private static readonly HashSet<string> s_printed = new HashSet<string>();
         /// <summary>Exceptions thrown by messages, coroutines, invokes and SendMessage receivers, and logged engine errors.</summary>
         public static List<Exception> Errors { get; } = new List<Exception>();
         /// <summary>The live GameObjects, in creation order.</summary>
@@ -130,11 +132,14 @@ namespace StandIn
             return t_found;
         }
 
-        /// <summary>Records an error: added to Errors and written to stderr.</summary>
+        /// <summary>Records an error: added to Errors, and written to stderr the first time its text is seen.</summary>
         internal static void LogError(Exception p_exception)
         {
             Errors.Add(p_exception);
-            Console.Error.WriteLine(p_exception);
+            if (s_printed.Add(p_exception.ToString()))
+            {
+                Console.Error.WriteLine(p_exception);
+            }
         }
 
         /// <summary>Resumes at once the coroutines that yielded p_finished, which just ended (as Unity does).</summary>
