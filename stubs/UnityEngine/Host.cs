@@ -100,7 +100,7 @@ namespace StandIn
             }
         }
 
-        /// <summary>Destroys every object at once; clears time, errors, coroutines, invokes and pending destroys.</summary>
+        /// <summary>Destroys every object at once; clears time, errors, the quit request, coroutines, invokes and pending destroys.</summary>
         public static void Reset()
         {
             foreach (GameObject l_object in s_objects)
@@ -114,6 +114,7 @@ namespace StandIn
             s_destroys.Clear();
             PhysicsStep.Reset();
             Errors.Clear();
+            Application.HasQuit = false;
             FrameCount = 0;
             Time.time = 0f;
         }
