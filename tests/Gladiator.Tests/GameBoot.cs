@@ -1,10 +1,12 @@
 using GladiatorGame.Core;
+using GladiatorGame.Equipment;
 using GladiatorGame.Manager;
 using GoogleMobileAds.Api;
 using StandIn;
 using System;
 using System.IO;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -29,8 +31,9 @@ namespace Gladiator.Tests
         /// boots the game and runs p_seconds of frames. The real scene holds the results panel, the
         /// main menu panel, the shop canvas and the customization canvas closed until the game
         /// opens them; a blank scene has them open, so the boot builds those four closed first.
+        /// p_buildScene builds what else a test needs the scene to hold before the first frame.
         /// </summary>
-        public static ObjectList Boot(string p_dataPath = null, float p_seconds = 3.0f)
+        public static ObjectList Boot(string p_dataPath = null, float p_seconds = 3.0f, Action<Transform> p_buildScene = null)
         {
             Host.Reset();
             DataPath = p_dataPath ?? Directory.CreateTempSubdirectory("gladiator").FullName;
@@ -47,6 +50,7 @@ namespace Gladiator.Tests
             l_root.transform.GetChild(2).GetChild(27).gameObject.SetActive(false);
             l_root.transform.GetChild(3).gameObject.SetActive(false);
             l_root.transform.GetChild(4).gameObject.SetActive(false);
+            p_buildScene?.Invoke(l_root.transform);
             l_root.AddComponent<ObjectList>();
             l_root.AddComponent<GameOwner>();
             // The first frame runs the owning code's Start. The texture painter's brush container,
@@ -67,6 +71,76 @@ namespace Gladiator.Tests
             ObjectList.Instance.CustomizationManager.m_brushTypes.Add(new Sprite());
             Host.RunFor(p_seconds - 0.02f);
             return ObjectList.Instance;
+        }
+
+        /// <summary>
+        /// Boots a new game, writes p_values into the fields of its game.dat, then boots that
+        /// save, as the game loads one.
+        /// </summary>
+        public static ObjectList BootSaved(params (string, int)[] p_values)
+        {
+            Boot();
+            string l_path = DataPath + "/game.dat";
+            JsonObject l_save = JsonNode.Parse(File.ReadAllText(l_path)).AsObject();
+            foreach ((string l_field, int l_value) in p_values)
+            {
+                l_save[l_field] = l_value;
+            }
+            File.WriteAllText(l_path, l_save.ToJsonString());
+            return Boot(DataPath);
+        }
+
+        /// <summary>
+        /// The equipment parent that ObjectList.Initialize reads (root child 0/1), where the
+        /// scene holds the items that the shop sorts at the end of the first frame.
+        /// </summary>
+        public static Transform EquipmentParent(Transform p_root)
+        {
+            return p_root.GetChild(0).GetChild(1);
+        }
+
+        /// <summary>
+        /// An armor piece as the scene holds it: its serialized type, tier, city and stats set as
+        /// the scene's data sets them, its sound source beside it.
+        /// </summary>
+        public static Armor MakeArmor(Transform p_parent, string p_name, e_ARMORTYPE p_type, e_ARMORTIER p_tier, int p_city)
+        {
+            GameObject l_item = new GameObject(p_name);
+            l_item.transform.parent = p_parent;
+            l_item.AddComponent<AudioSource>();
+            Armor l_armor = l_item.AddComponent<Armor>();
+            SetField(l_armor, "m_armorType", p_type);
+            SetField(l_armor, "m_armorTier", p_tier);
+            SetField(l_armor, "m_cityUnlock", p_city);
+            SetField(l_armor, "m_secondaryStat1", e_SECONDARYSTATS.VITALITY);
+            SetField(l_armor, "m_secondaryStat2", e_SECONDARYSTATS.ENDURANCE);
+            return l_armor;
+        }
+
+        /// <summary>
+        /// A first-tier weapon as the scene holds it, with its collider, body and sound source.
+        /// </summary>
+        public static Weapon MakeWeapon(Transform p_parent, string p_name, e_WEAPONSUBTYPE p_subType, int p_city)
+        {
+            GameObject l_item = new GameObject(p_name);
+            l_item.transform.parent = p_parent;
+            l_item.AddComponent<AudioSource>();
+            l_item.AddComponent<Rigidbody>();
+            l_item.AddComponent<Collider>();
+            Weapon l_weapon = l_item.AddComponent<Weapon>();
+            SetField(l_weapon, "m_weaponSubType", p_subType);
+            SetField(l_weapon, "m_cityUnlock", p_city);
+            SetField(l_weapon, "m_secondaryStat1", e_SECONDARYSTATS.STRENGTH);
+            SetField(l_weapon, "m_secondaryStat2", e_SECONDARYSTATS.AGILITY);
+            return l_weapon;
+        }
+
+        /// <summary>
+        /// Sets a private [SerializeField] field, as the engine fills it from the scene.
+        /// </summary>
+        public static void SetField(object p_target, string p_field, object p_value)
+        {
+            p_target.GetType().GetField(p_field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(p_target, p_value);
         }
     }
 }

@@ -303,6 +303,7 @@ namespace GladiatorGame.AI
                 t_attackInfo[0] = m_shadowSpearman.GetComponent<SemiChampion>().TotalHP;
                 m_shadowSpearman.SendMessage("TakingDamage", t_attackInfo);
 
+                // The second hit goes to the spearman too, as both hits above go to the gladiator.
                 m_shadowSpearman.SendMessage("TakingDamage", t_attackInfo);
 
                 m_damage += (int)(m_damage * 0.25f);

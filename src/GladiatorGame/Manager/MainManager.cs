@@ -538,15 +538,15 @@ namespace GladiatorGame.Manager
             ObjectList.Instance.Character.UpdateWeaponReferences();
             // Equipment bonus stats are skipped in the blacksmith challenge, so that fight uses
             // the weapon references set on the line above without the equipment bonuses.
-            if (ObjectList.Instance.CombatManager.CurrentCombatType != e_COMBATTYPES.BLACKSMITHCHALLENGE)
+            // The check reads this fight's type: CombatManager's current type still holds the
+            // previous fight's until PrepareCombat below.
+            if (p_combatType != e_COMBATTYPES.BLACKSMITHCHALLENGE)
             {
                 ObjectList.Instance.EquipmentManager.UpdateEquipmentBonusStats();
                 ObjectList.Instance.Character.SendMessage("UpdateCharacterStatsCombat");
             }
 
-            // PrepareCombat receives the combat type from RequestCombat. The check above reads
-            // CombatManager's current type, which may still hold the previous fight's value at
-            // that point.
+            // PrepareCombat receives the combat type from RequestCombat.
             ObjectList.Instance.CombatManager.PrepareCombat(p_combatType);
 
             // The countdown runs alongside this coroutine. Its 6 ticks plus the 0.5 s after them
