@@ -13,7 +13,7 @@ namespace Gladiator.Tests
         [Fact]
         public void ANewGladiatorOwnsAndWearsTheFirstArmorHelmetShieldAndSword()
         {
-            ObjectList l_list = GameBoot.Boot(null, 3.0f, BuildGear);
+            ObjectList l_list = GameBoot.Boot(null, 3.0f, GameBoot.BuildGear);
             Assert.Equal(new[] { "Wooden Armor", "Wooden Helmet", "Wooden Shield", "Wooden Sword" }, l_list.EquipmentManager.EquippedGearNames);
             Assert.Equal(new[] { true, true, true, true }, l_list.EquipmentManager.EquipmentSlotsStatus);
             Assert.Equal(4, l_list.PlayerOwnedEquipment.Count);
@@ -49,7 +49,7 @@ namespace Gladiator.Tests
             ObjectList l_list = BootSaved(l_save =>
             {
                 l_save.m_playerOwnedEquipmentQuality[0] = 1;
-                l_save.m_playerOwnedEquipmentQuality[4] = 1;
+                l_save.m_playerOwnedEquipmentQuality[5] = 1;
             }, e_HEROCLASS.GLADIATOR);
             BuildEnemyPrefab(l_list);
             // The real scene holds the battle menu closed until its button opens it.
@@ -100,30 +100,14 @@ namespace Gladiator.Tests
         /// </summary>
         private ObjectList BootSaved(Action<PlayerInfo> p_edit, e_HEROCLASS p_class)
         {
-            GameBoot.Boot(null, 2.1f, BuildGear);
+            GameBoot.Boot(null, 2.1f, GameBoot.BuildGear);
             PlayerInfo l_save = JsonUtility.FromJson<PlayerInfo>(File.ReadAllText(GameBoot.DataPath + "/game.dat"));
             p_edit(l_save);
             File.WriteAllText(GameBoot.DataPath + "/game.dat", JsonUtility.ToJson(l_save));
             PlayerPrefs l_prefs = JsonUtility.FromJson<PlayerPrefs>(File.ReadAllText(GameBoot.DataPath + "/game2.dat"));
             l_prefs.m_playerClass = (int)p_class;
             File.WriteAllText(GameBoot.DataPath + "/game2.dat", JsonUtility.ToJson(l_prefs));
-            return GameBoot.Boot(GameBoot.DataPath, 1.5f, BuildGear);
-        }
-
-        /// <summary>
-        /// The items the real scene holds under the equipment parent, which the blank scene
-        /// lacks: two armors, a helmet, a shield, a sword, a mace and a spear, all of city 1.
-        /// </summary>
-        private static void BuildGear(Transform p_root)
-        {
-            Transform l_parent = GameBoot.EquipmentParent(p_root);
-            GameBoot.MakeArmor(l_parent, "Wooden Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set01, 1);
-            GameBoot.MakeArmor(l_parent, "Bronze Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set02, 1);
-            GameBoot.MakeArmor(l_parent, "Wooden Helmet", e_ARMORTYPE.HELMET, e_ARMORTIER.Set01, 1);
-            GameBoot.MakeArmor(l_parent, "Wooden Shield", e_ARMORTYPE.SHIELD, e_ARMORTIER.Set01, 1);
-            GameBoot.MakeWeapon(l_parent, "Wooden Sword", e_WEAPONSUBTYPE.SWORD, 1);
-            GameBoot.MakeWeapon(l_parent, "Wooden Mace", e_WEAPONSUBTYPE.BLUNT, 1);
-            GameBoot.MakeWeapon(l_parent, "Wooden Spear", e_WEAPONSUBTYPE.SPEAR, 1);
+            return GameBoot.Boot(GameBoot.DataPath, 1.5f, GameBoot.BuildGear);
         }
     }
 }

@@ -91,6 +91,47 @@ namespace Gladiator.Tests
         }
 
         /// <summary>
+        /// Boots a new save and names the hero, as character creation does: the main menu is open.
+        /// </summary>
+        public static ObjectList BootToMainMenu()
+        {
+            ObjectList l_list = Boot();
+            l_list.NameInput.text = "Spartacus";
+            l_list.CustomizationManager.SaveStep();
+            l_list.CustomizationManager.CustomizationMenu(false);
+            return l_list;
+        }
+
+        /// <summary>
+        /// Plays from the main menu and closes the welcome results screen: the hero is in town.
+        /// </summary>
+        public static ObjectList BootToTown()
+        {
+            ObjectList l_list = BootToMainMenu();
+            l_list.MainManager.MainMenu();
+            l_list.MainManager.CloseCombatOverMenu();
+            return l_list;
+        }
+
+        /// <summary>
+        /// The items the real scene holds under the equipment parent, which the blank scene
+        /// lacks: three armors (the third from city 2), a helmet, a shield, a sword, a mace and
+        /// a spear.
+        /// </summary>
+        public static void BuildGear(Transform p_root)
+        {
+            Transform l_parent = EquipmentParent(p_root);
+            MakeArmor(l_parent, "Wooden Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set01, 1);
+            MakeArmor(l_parent, "Bronze Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set02, 1);
+            MakeArmor(l_parent, "Iron Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set01, 2);
+            MakeArmor(l_parent, "Wooden Helmet", e_ARMORTYPE.HELMET, e_ARMORTIER.Set01, 1);
+            MakeArmor(l_parent, "Wooden Shield", e_ARMORTYPE.SHIELD, e_ARMORTIER.Set01, 1);
+            MakeWeapon(l_parent, "Wooden Sword", e_WEAPONSUBTYPE.SWORD, 1);
+            MakeWeapon(l_parent, "Wooden Mace", e_WEAPONSUBTYPE.BLUNT, 1);
+            MakeWeapon(l_parent, "Wooden Spear", e_WEAPONSUBTYPE.SPEAR, 1);
+        }
+
+        /// <summary>
         /// The equipment parent that ObjectList.Initialize reads (root child 0/1), where the
         /// scene holds the items that the shop sorts at the end of the first frame.
         /// </summary>

@@ -11,7 +11,7 @@ namespace Gladiator.Tests
         [Fact]
         public void FrenchSwitchesTheTextsAndIsKeptForTheNextLaunchThenEnglishSwitchesBack()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
 
             l_list.TranslationManager.ChangeToFrenchText(false);
             Assert.Equal(e_Languages.FRENCH, l_list.TranslationManager.CurrentLanguage);
@@ -34,7 +34,7 @@ namespace Gladiator.Tests
         [Fact]
         public void EnglishAndFrenchWriteTheSameLabels()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
 
             List<string> l_english = Written(l_list, () => l_list.TranslationManager.ChangeToEnglishText(false));
             List<string> l_french = Written(l_list, () => l_list.TranslationManager.ChangeToFrenchText(false));
@@ -47,7 +47,7 @@ namespace Gladiator.Tests
         [Fact]
         public void InTownTheNameLabelWaitsForTheMainMenuToOpen()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
             l_list.MainManager.MainMenu();
             l_list.MainManager.CloseCombatOverMenu();
 
@@ -62,25 +62,13 @@ namespace Gladiator.Tests
         [Fact]
         public void ALanguageAppliedWhileLoadingIsNotSaved()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
 
             l_list.TranslationManager.ChangeToFrenchText(true);
             Assert.Equal("JOUER", l_list.PlayButtonText.text);
             l_list = GameBoot.Boot(GameBoot.DataPath);
             Assert.Equal(e_Languages.ENGLISH, l_list.TranslationManager.CurrentLanguage);
             Assert.Equal("PLAY", l_list.PlayButtonText.text);
-        }
-
-        /// <summary>
-        /// Boots a new save and names the hero, as character creation does: the main menu is open.
-        /// </summary>
-        private static ObjectList BootToMainMenu()
-        {
-            ObjectList l_list = GameBoot.Boot();
-            l_list.NameInput.text = "Spartacus";
-            l_list.CustomizationManager.SaveStep();
-            l_list.CustomizationManager.CustomizationMenu(false);
-            return l_list;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Gladiator.Tests
         [Fact]
         public void MainMenuShowsTheHeroThenPlayGoesToTownAndTheMenuComesBack()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
             MainManager l_main = l_list.MainManager;
             Assert.True(l_list.MainMenuImage.gameObject.activeInHierarchy);
             Assert.Equal("Spartacus (Level 1)", l_list.NameLevelText.text);
@@ -36,7 +36,7 @@ namespace Gladiator.Tests
         [Fact]
         public void HelpPagesTurnForwardAndBackWithinTheirBoundsThenClose()
         {
-            ObjectList l_list = BootToTown();
+            ObjectList l_list = GameBoot.BootToTown();
             TutorialManager l_tutorial = l_list.TutorialManager;
             List<Button> l_buttons = l_list.TutorialPanelButtons;
 
@@ -65,7 +65,7 @@ namespace Gladiator.Tests
         [Fact]
         public void HelpInTheShopHidesItStopsOnItsSixthPageAndClosingReopensIt()
         {
-            ObjectList l_list = BootToTown();
+            ObjectList l_list = GameBoot.BootToTown();
             TutorialManager l_tutorial = l_list.TutorialManager;
             l_list.ShopManager.ShopMenu();
             Assert.Equal(2, l_list.MainManager.HelpPanelID);
@@ -87,7 +87,7 @@ namespace Gladiator.Tests
         [Fact]
         public void QuitSavesTheGameThenQuits()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
             l_list.SoundToggle.isOn = false;
             l_list.MainManager.ToggleSettings(0);
             Assert.False(Application.HasQuit);
@@ -112,7 +112,7 @@ namespace Gladiator.Tests
         [InlineData(8, 0)]
         public void EachMenuOpensInMenuWithItsHelpPageAndClosesOutOfMenu(int p_menu, int p_helpPanelID)
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
             GameObject l_panel = Panel(l_list, p_menu);
 
             l_panel.SetActive(true);
@@ -124,29 +124,6 @@ namespace Gladiator.Tests
             l_list.MainManager.MenuHandler(p_menu);
             Assert.False(l_list.MainManager.IsInMenu);
             Assert.Equal(0, l_list.MainManager.HelpPanelID);
-        }
-
-        /// <summary>
-        /// Boots a new save and names the hero, as character creation does: the main menu is open.
-        /// </summary>
-        private static ObjectList BootToMainMenu()
-        {
-            ObjectList l_list = GameBoot.Boot();
-            l_list.NameInput.text = "Spartacus";
-            l_list.CustomizationManager.SaveStep();
-            l_list.CustomizationManager.CustomizationMenu(false);
-            return l_list;
-        }
-
-        /// <summary>
-        /// Plays from the main menu and closes the welcome results screen: the hero is in town.
-        /// </summary>
-        private static ObjectList BootToTown()
-        {
-            ObjectList l_list = BootToMainMenu();
-            l_list.MainManager.MainMenu();
-            l_list.MainManager.CloseCombatOverMenu();
-            return l_list;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace Gladiator.Tests
         [Fact]
         public void OptionsFromTownOfferTheMainMenuAndClosingBringsBackTheTownControls()
         {
-            ObjectList l_list = BootToTown();
+            ObjectList l_list = GameBoot.BootToTown();
             MainManager l_main = l_list.MainManager;
 
             l_main.OptionsMenu();
@@ -33,7 +33,7 @@ namespace Gladiator.Tests
         [Fact]
         public void OptionsFromTheMainMenuHideReturnAndQuitAndClosingLeavesTheTownControlsHidden()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
 
             l_list.MainManager.OptionsMenu();
             Assert.False(l_list.ReturnMainMenuButton.gameObject.activeInHierarchy);
@@ -48,7 +48,7 @@ namespace Gladiator.Tests
         [Fact]
         public void SettingsTurnSoundAndMusicOffAndChooseTheCloserViewAndAutoTarget()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
             MainManager l_main = l_list.MainManager;
 
             l_list.SoundToggle.isOn = false;
@@ -72,7 +72,7 @@ namespace Gladiator.Tests
         [Fact]
         public void TurningSoundAndMusicBackOnRestoresTheirVolumeWithAClick()
         {
-            ObjectList l_list = BootToMainMenu();
+            ObjectList l_list = GameBoot.BootToMainMenu();
             MainManager l_main = l_list.MainManager;
             AudioSource l_click = l_list.Character.AudioSource;
             l_list.SoundToggle.isOn = false;
@@ -99,7 +99,7 @@ namespace Gladiator.Tests
         [Fact]
         public void AutoTargetOutsideCombatLeavesTheAutoTargetObjectAlone()
         {
-            ObjectList l_list = BootToTown();
+            ObjectList l_list = GameBoot.BootToTown();
             GameObject l_autoTarget = l_list.Character.transform.GetChild(13).gameObject;
             l_autoTarget.SetActive(false);
 
@@ -107,29 +107,6 @@ namespace Gladiator.Tests
             l_list.MainManager.ToggleSettings(3);
             Assert.Equal(1, l_list.MainManager.AutoTargetStatus);
             Assert.False(l_autoTarget.activeSelf);
-        }
-
-        /// <summary>
-        /// Boots a new save and names the hero, as character creation does: the main menu is open.
-        /// </summary>
-        private static ObjectList BootToMainMenu()
-        {
-            ObjectList l_list = GameBoot.Boot();
-            l_list.NameInput.text = "Spartacus";
-            l_list.CustomizationManager.SaveStep();
-            l_list.CustomizationManager.CustomizationMenu(false);
-            return l_list;
-        }
-
-        /// <summary>
-        /// Plays from the main menu and closes the welcome results screen: the hero is in town.
-        /// </summary>
-        private static ObjectList BootToTown()
-        {
-            ObjectList l_list = BootToMainMenu();
-            l_list.MainManager.MainMenu();
-            l_list.MainManager.CloseCombatOverMenu();
-            return l_list;
         }
     }
 }

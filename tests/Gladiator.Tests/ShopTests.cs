@@ -221,31 +221,15 @@ namespace Gladiator.Tests
         /// </summary>
         private ObjectList OpenShop(int p_gold, Action<PlayerInfo> p_edit)
         {
-            GameBoot.Boot(null, 2.1f, BuildGear);
+            GameBoot.Boot(null, 2.1f, GameBoot.BuildGear);
             PlayerInfo l_save = JsonUtility.FromJson<PlayerInfo>(File.ReadAllText(GameBoot.DataPath + "/game.dat"));
             l_save.m_playerGoldAmount = p_gold;
             p_edit?.Invoke(l_save);
             File.WriteAllText(GameBoot.DataPath + "/game.dat", JsonUtility.ToJson(l_save));
-            ObjectList l_list = GameBoot.Boot(GameBoot.DataPath, 1.5f, BuildGear);
+            ObjectList l_list = GameBoot.Boot(GameBoot.DataPath, 1.5f, GameBoot.BuildGear);
             l_list.ShopManager.ShopMenu();
             Host.Frame();
             return l_list;
-        }
-
-        /// <summary>
-        /// The items the real scene holds under the equipment parent, which the blank scene
-        /// lacks: three armors (the third from city 2), a helmet, a shield, a sword and a mace.
-        /// </summary>
-        private static void BuildGear(Transform p_root)
-        {
-            Transform l_parent = GameBoot.EquipmentParent(p_root);
-            GameBoot.MakeArmor(l_parent, "Wooden Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set01, 1);
-            GameBoot.MakeArmor(l_parent, "Bronze Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set02, 1);
-            GameBoot.MakeArmor(l_parent, "Iron Armor", e_ARMORTYPE.ARMOR, e_ARMORTIER.Set01, 2);
-            GameBoot.MakeArmor(l_parent, "Wooden Helmet", e_ARMORTYPE.HELMET, e_ARMORTIER.Set01, 1);
-            GameBoot.MakeArmor(l_parent, "Wooden Shield", e_ARMORTYPE.SHIELD, e_ARMORTIER.Set01, 1);
-            GameBoot.MakeWeapon(l_parent, "Wooden Sword", e_WEAPONSUBTYPE.SWORD, 1);
-            GameBoot.MakeWeapon(l_parent, "Wooden Mace", e_WEAPONSUBTYPE.BLUNT, 1);
         }
     }
 }
