@@ -16,8 +16,8 @@ using Xunit;
 namespace Gladiator.Tests
 {
     /// <summary>
-    /// Boots the blank scene as the start program does: the scene's root with ObjectList and the
-    /// owning code, then frames on simulated time.
+    /// Boots the blank scene as the start program does: ObjectList and the owning code on the
+    /// scene root's first child, then frames on simulated time.
     /// </summary>
     internal static class GameBoot
     {
@@ -51,8 +51,12 @@ namespace Gladiator.Tests
             l_root.transform.GetChild(3).gameObject.SetActive(false);
             l_root.transform.GetChild(4).gameObject.SetActive(false);
             p_buildScene?.Invoke(l_root.transform);
-            l_root.AddComponent<ObjectList>();
-            l_root.AddComponent<GameOwner>();
+            // ObjectList and the managers sit on the root's first child, as the code's paths show:
+            // their children 0, 1, 3, 9 and 10 are also reached as root child 0's, and 2, 4 to 8
+            // are cameras, which on the root would be the canvases and the arenas.
+            GameObject l_owner = l_root.transform.GetChild(0).gameObject;
+            l_owner.AddComponent<ObjectList>();
+            l_owner.AddComponent<GameOwner>();
             // The first frame runs the owning code's Start. The texture painter's brush container,
             // cursor and base material, the six skin materials and two brush sprites are what the
             // fields point at in the scene; the blank scene leaves those fields empty, so the boot

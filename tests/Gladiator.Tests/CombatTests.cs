@@ -1,0 +1,403 @@
+using GladiatorGame.AI;
+using GladiatorGame.Equipment;
+using GladiatorGame.Manager;
+using StandIn;
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Gladiator.Tests
+{
+    public class CombatTests
+    {
+        [Fact]
+        public void NormalFightCountsDownFightsThreeWavesAndPaysTheWin()
+        {
+            ObjectList l_list = BootInTown(null);
+
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Assert.False(l_list.BattleMenuImage.gameObject.activeInHierarchy);
+            Assert.True(l_list.MainManager.CombatIsStarting);
+            Assert.True(l_list.Arenas[0].activeInHierarchy);
+            Assert.False(l_list.Cities[0].activeInHierarchy);
+            Assert.Equal("6", l_list.FightTimerCountdownText.text);
+            Host.RunFor(3.0f);
+            Assert.Equal("3", l_list.FightTimerCountdownText.text);
+            Host.RunFor(3.0f);
+            Assert.True(l_list.MainManager.CombatIsOn);
+            Assert.Equal("FIGHT!", l_list.FightTimerCountdownText.text);
+            Assert.Equal(new[] { 1, 1, 1 }, WaveSizes(l_list));
+
+            WinWaves(l_list);
+            Assert.Equal(1, l_list.MainManager.CombatWonCity1);
+            Assert.Equal(100, l_list.MainManager.GoldAmount);
+            Assert.Equal("100", l_list.GoldGainedText.text);
+            Assert.True(l_list.VictoryBanner.gameObject.activeSelf);
+            Assert.StartsWith("Experience Gained: 75", l_list.ExpGainedText.text);
+            Host.RunFor(2.2f);
+            Assert.True(l_list.CombatOverMenuImage.gameObject.activeInHierarchy);
+            Assert.True(l_list.Cities[0].activeInHierarchy);
+            Assert.False(l_list.Arenas[0].activeInHierarchy);
+            // The kills' EXP levelled the hero up during the fight; the training panel opens after the win.
+            Assert.True(l_list.TrainingMenuImage.gameObject.activeInHierarchy);
+        }
+
+        [Fact]
+        public void FreeForAllSetsNineElitesLooseAtOnceAndEndsWhenAllFall()
+        {
+            ObjectList l_list = BootInTown(null);
+
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("FreeForAll");
+            Host.RunFor(6.0f);
+            Assert.Equal(new[] { 9, 0, 0 }, WaveSizes(l_list));
+            Assert.All(l_list.CombatManager.Wave1Mobs, l_mob => Assert.True(l_mob.activeInHierarchy));
+
+            WinWaves(l_list);
+            Assert.Equal(1, l_list.MainManager.CombatWonCity1);
+            Assert.Equal(100, l_list.MainManager.GoldAmount);
+        }
+
+        [Fact]
+        public void TournamentFightsTwoSemiChampionsThenTheChampionForNoGold()
+        {
+            ObjectList l_list = BootInTown(l_info => l_info.m_playerCombatWonCity1 = 10);
+
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("Tournament");
+            Host.RunFor(6.0f);
+            Assert.Equal(new[] { "BoomerangChampion", "HookChampion", "GroundSmashChampion" }, l_list.CombatManager.Wave1Mobs.Concat(l_list.CombatManager.Wave2Mobs).Concat(l_list.CombatManager.LastWaveMobs).Select(l_mob => l_mob.name));
+
+            WinWaves(l_list);
+            Assert.Equal(1, l_list.MainManager.FirstTournamentWins);
+            Assert.Equal(10, l_list.MainManager.CombatWonCity1);
+            Assert.Equal(0, l_list.MainManager.GoldAmount);
+        }
+
+        [Fact]
+        public void ChampionFightPaysFiveHundredAndTwentyFivePerEarlierChampionWin()
+        {
+            ObjectList l_list = BootInTown(l_info =>
+            {
+                l_info.m_playerCombatWonCity1 = 10;
+                l_info.m_firstTournamentWins = 1;
+                l_info.m_firstCityChampionWins = 2;
+            });
+
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("Champion");
+            Host.RunFor(6.0f);
+            Assert.Equal("GroundSmashChampion", l_list.CombatManager.Wave1Mobs.Single().name);
+
+            WinWaves(l_list);
+            Assert.Equal(3, l_list.MainManager.FirstCityChampionWins);
+            // (500 + 2 * 25) gold, doubled for full health.
+            Assert.Equal(1100, l_list.MainManager.GoldAmount);
+        }
+
+        [Fact]
+        public void BlacksmithChallengeBringsOneGladiatorPerKillAndMakesTheWeaponEpic()
+        {
+            ObjectList l_list = BootInTown(null);
+            // The blacksmith offers the challenge for the hero's sword once it is of quality 2.
+            l_list.Character.WeaponCollider.SendMessage("UpdateWeaponQuality", 2);
+            l_list.ShopManager.SelectedCategoryOptions(3);
+            l_list.ShopManager.ShowUpgradeInfo();
+            Assert.Equal(4, l_list.ShopManager.BlacksmithChallengeKills);
+
+            // The shop starts the fight as its PrepareChallengeFight does.
+            l_list.MainManager.RequestCombat("BlacksmithChallenge");
+            Host.RunFor(6.0f);
+            Assert.Equal("Time Left: 45 seconds", l_list.BlacksmithChallengeTimerText.text);
+            Assert.Equal(new[] { 0, 0, 4 }, WaveSizes(l_list));
+            Assert.Single(l_list.CombatManager.LastWaveMobs, l_mob => l_mob.activeInHierarchy);
+
+            WinWaves(l_list);
+            Assert.Equal(1, l_list.MainManager.BlacksmithChallengeWins);
+            Assert.Equal("4/4", l_list.BlacksmithChallengeKillAmountText.text);
+            Assert.Equal(3, l_list.Character.WeaponCollider.GetComponent<Weapon>().WeaponQuality);
+            Assert.Equal(0, l_list.MainManager.GoldAmount);
+        }
+
+        [Fact]
+        public void TutorialFightFromTheOfferCompletesTheTutorialForFlatFiftyGold()
+        {
+            ObjectList l_list = BootInTown(l_info => l_info.m_tutorialCompletionState = 0);
+            Host.RunFor(1.0f);
+            Assert.StartsWith("Will you take part in the tutorial", l_list.TutorialText.text);
+
+            l_list.MainManager.RequestCombat("Tutorial");
+            Host.RunFor(6.0f);
+            Assert.Equal(new[] { 1, 1, 2 }, WaveSizes(l_list));
+
+            WinWaves(l_list);
+            Assert.Equal(1, l_list.MainManager.TutorialCompletionState);
+            Assert.Equal(0, l_list.MainManager.CombatWonCity1);
+            Assert.Equal(100, l_list.MainManager.GoldAmount);
+            Assert.StartsWith("You completed the combat tutorial!", l_list.TutorialText.text);
+        }
+
+        [Theory]
+        [InlineData("NormalCombat", 0, 1000, 1)]
+        [InlineData("Tournament", 10, 500, 0)]
+        public void ForfeitLosesTheFightWithoutExpAndFinesATournament(string p_fight, int p_wins, int p_goldLeft, int p_losses)
+        {
+            ObjectList l_list = BootInTown(l_info =>
+            {
+                l_info.m_playerCombatWonCity1 = p_wins;
+                l_info.m_playerGoldAmount = 1000;
+            });
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat(p_fight);
+            Host.RunFor(6.0f);
+
+            l_list.MainManager.OptionsMenu();
+            Assert.True(l_list.MainManager.CombatIsPaused);
+            Assert.Equal("Forfeit", l_list.MainMenuOptionsText.text);
+            l_list.MainManager.Forfeit();
+            Assert.False(l_list.MainManager.CombatIsOn);
+            Assert.True(l_list.DefeatBanner.gameObject.activeSelf);
+            Assert.Equal("Experience Gained: 0", l_list.ExpGainedText.text);
+            Assert.Equal(0, l_list.MainManager.CurrentEXPGained);
+            Assert.Equal(p_goldLeft, l_list.MainManager.GoldAmount);
+            Assert.Equal(p_losses, l_list.MainManager.CombatLost);
+            Host.RunFor(1.0f);
+            Assert.Empty(l_list.CombatManager.Wave1Mobs);
+        }
+
+        [Fact]
+        public void DyingLosesTheFightForNoGoldAndAQuarterOfTheWinExp()
+        {
+            ObjectList l_list = BootInTown(null);
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Host.RunFor(6.0f);
+
+            HitPlayer(l_list, 100000);
+            Host.RunFor(2.1f);
+            Assert.False(l_list.MainManager.CombatIsOn);
+            Assert.True(l_list.DefeatBanner.gameObject.activeSelf);
+            Assert.Equal(1, l_list.MainManager.CombatLost);
+            Assert.Equal("0", l_list.GoldGainedText.text);
+            Assert.Equal(0, l_list.MainManager.GoldAmount);
+            // A quarter of the win's 75, truncated.
+            Assert.Equal(18, l_list.MainManager.CurrentEXPGained);
+        }
+
+        // A win's gold is doubled at full health, times 1.5 from 75 %, times 1.25 above 49 %.
+        [Theory]
+        [InlineData(100, 100)]
+        [InlineData(80, 75)]
+        [InlineData(60, 62)]
+        [InlineData(40, 50)]
+        public void AWinPaysMoreGoldTheMoreHealthIsLeft(int p_percentLeft, int p_gold)
+        {
+            ObjectList l_list = BootInTown(null);
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Host.RunFor(6.0f);
+
+            HitPlayer(l_list, l_list.Character.TotalHitPoints * (100 - p_percentLeft) / 100);
+            WinWaves(l_list);
+            Assert.Equal(p_gold, l_list.MainManager.GoldAmount);
+        }
+
+        // Level L needs 25 * L * (L + 1) EXP, the rest carries over, each level gives 1 talent and 4 stat points; no EXP out of a fight.
+        [Theory]
+        [InlineData(49, 1, 49, 50, 0, 0)]
+        [InlineData(50, 2, 0, 150, 1, 4)]
+        [InlineData(520, 4, 20, 500, 3, 12)]
+        public void ExpLevelsUpByTwentyFiveTimesLevelTimesNextLevel(int p_exp, int p_level, int p_expLeft, int p_expRequired, int p_talents, int p_stats)
+        {
+            ObjectList l_list = BootInTown(null);
+            l_list.MainManager.ExpGainedEvent(p_exp);
+            Assert.Equal(0, l_list.MainManager.CurrentEXPGained);
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Host.RunFor(6.0f);
+
+            l_list.MainManager.ExpGainedEvent(p_exp);
+            Assert.Equal(p_level, l_list.MainManager.CurrentLevel);
+            Assert.Equal(p_expLeft, l_list.MainManager.CurrentEXPGained);
+            Assert.Equal(p_expRequired, l_list.MainManager.EXPRequiredToLevel);
+            Assert.Equal(p_talents, l_list.MainManager.TalentPointsAvailable);
+            Assert.Equal(p_stats, l_list.MainManager.StatsPointsAvailable);
+            Assert.Equal("Level " + p_level, l_list.LevelText.text);
+        }
+
+        // DeactivateEntity used to test BaseGladiator first, which an elite also is, so an elite gave 25 x level instead of 50.
+        [Theory]
+        [InlineData("NormalCombat", 50)]
+        [InlineData("FreeForAll", 100)]
+        public void AKilledGladiatorGivesTwentyFiveAndAnEliteFiftyExpPerLevel(string p_fight, int p_exp)
+        {
+            ObjectList l_list = BootInTown(l_info =>
+            {
+                l_info.m_currentLevel = 3;
+                l_info.m_expRequiredToLevel = 300;
+            });
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat(p_fight);
+            Host.RunFor(6.0f);
+
+            // A hero without wins in the first city meets level 2 enemies: 8 stat points over 4.
+            BaseGladiator l_enemy = l_list.CombatManager.Wave1Mobs[0].GetComponent<BaseGladiator>();
+            Assert.Equal(8, l_enemy.Vitality + l_enemy.Strength + l_enemy.Agility);
+            Kill(l_enemy.gameObject);
+            Assert.Equal(p_exp, l_list.MainManager.CurrentEXPGained);
+        }
+
+        /// <summary>
+        /// Boots a new game in the scene's gear (below), gives its save p_edit's changes, boots
+        /// that save and leaves the main menu for town. The hero has done the tutorial and fights
+        /// in his sword alone, so that blows reach his health. The scene tags the player (enemies
+        /// look for it by tag), holds the battle menu and the training panel closed and gives the
+        /// pooler its enemy prefabs; the blank scene has none of that, so it is built here.
+        /// </summary>
+        private static ObjectList BootInTown(Action<PlayerInfo> p_edit)
+        {
+            GameBoot.Boot(null, 2.1f, BuildScene);
+            PlayerInfo l_save = JsonUtility.FromJson<PlayerInfo>(File.ReadAllText(GameBoot.DataPath + "/game.dat"));
+            l_save.m_tutorialCompletionState = 1;
+            l_save.m_playerEquippedGearStatus[0] = 0;
+            l_save.m_playerEquippedGearStatus[1] = 0;
+            p_edit?.Invoke(l_save);
+            File.WriteAllText(GameBoot.DataPath + "/game.dat", JsonUtility.ToJson(l_save));
+            ObjectList l_list = GameBoot.Boot(GameBoot.DataPath, 1.5f, BuildScene);
+            UnityEngine.Random.InitState(6);
+
+            l_list.Player.tag = "Player";
+            l_list.BattleMenuImage.gameObject.SetActive(false);
+            l_list.TrainingMenuImage.gameObject.SetActive(false);
+            GameObject l_prefabs = new GameObject("Prefabs");
+            l_prefabs.SetActive(false);
+            l_list.WavesMobPooler.m_basicGladiator = Enemy<BaseGladiator>(l_prefabs, "Trash", false);
+            l_list.WavesMobPooler.m_eliteGladiator = Enemy<EliteGladiator>(l_prefabs, "Elite", false);
+            l_list.WavesMobPooler.m_tutorialGladiator = Enemy<TutorialGladiator>(l_prefabs, "Trash", false);
+            l_list.WavesMobPooler.m_boomerangChampion = Enemy<SemiChampion>(l_prefabs, "SemiChampion", true);
+            l_list.WavesMobPooler.m_hookChampion = Enemy<SemiChampion>(l_prefabs, "SemiChampion", true);
+            l_list.WavesMobPooler.m_groundSlamChampion = Enemy<GroundSmashChampion>(l_prefabs, "Champion", true);
+
+            l_list.MainManager.MainMenu();
+            l_list.MainManager.CloseCombatOverMenu();
+            return l_list;
+        }
+
+        /// <summary>
+        /// What the scene holds before the first frame: its gear, with a second sword and mace that
+        /// elites may carry, the introduction cameras off until an introduction aims them, and ten
+        /// free-for-all spawn points under the spawn manager (root child 0/0/5), 20 apart.
+        /// </summary>
+        private static void BuildScene(Transform p_root)
+        {
+            GameBoot.BuildGear(p_root);
+            GameBoot.MakeWeapon(GameBoot.EquipmentParent(p_root), "Bronze Sword", e_WEAPONSUBTYPE.SWORD, 1);
+            GameBoot.MakeWeapon(GameBoot.EquipmentParent(p_root), "Bronze Mace", e_WEAPONSUBTYPE.BLUNT, 1);
+            p_root.GetChild(0).GetChild(6).gameObject.SetActive(false);
+            p_root.GetChild(0).GetChild(7).gameObject.SetActive(false);
+            for (int i = 0; i < 10; i++)
+            {
+                p_root.GetChild(0).GetChild(0).GetChild(5).GetChild(i).position = new Vector3(20.0f * (i + 1), 0.0f, 0.0f);
+            }
+        }
+
+        /// <summary>
+        /// An enemy prefab: the components and child slots its code reads (feet animator 3, canvas
+        /// 9, weapon slot 2/0/2, shield slot 1/0/2, helmet slot 0/0/1, body slot 0/1); a boss
+        /// carries its own weapon and gear in those slots.
+        /// </summary>
+        private static GameObject Enemy<T>(GameObject p_prefabs, string p_tag, bool p_isBoss) where T : Component
+        {
+            GameObject l_enemy = Slot(p_prefabs, p_prefabs.transform.childCount);
+            l_enemy.tag = p_tag;
+            l_enemy.AddComponent<NavMeshAgent>();
+            l_enemy.AddComponent<Animator>();
+            l_enemy.AddComponent<AudioSource>();
+            Slot(l_enemy, 3).AddComponent<Animator>();
+            Slot(l_enemy, 3).AddComponent<AudioSource>();
+            Slot(l_enemy, 9, 1, 0).AddComponent<Image>();
+            Slot(l_enemy, 9, 1, 1).AddComponent<Text>();
+            Slot(l_enemy, 9, 0, 0).AddComponent<Text>();
+            Slot(l_enemy, 9, 2, 0).AddComponent<Button>();
+            Slot(l_enemy, 1, 0, 2);
+            Slot(l_enemy, 0, 0, 1);
+            Slot(l_enemy, 0, 1);
+            Slot(l_enemy, 2, 0, 2);
+            if (p_isBoss)
+            {
+                Slot(l_enemy, 2, 0, 2, 0).AddComponent<Collider>();
+                Slot(l_enemy, 2, 0, 2, 0).AddComponent<Weapon>();
+                Slot(l_enemy, 1, 0, 2, 0);
+                Slot(l_enemy, 0, 0, 1, 0);
+                Slot(l_enemy, 0, 1, 0);
+            }
+            l_enemy.AddComponent<T>();
+            return l_enemy;
+        }
+
+        /// <summary>
+        /// The child of p_root at p_path, adding empty children up to each index.
+        /// </summary>
+        private static GameObject Slot(GameObject p_root, params int[] p_path)
+        {
+            Transform l_at = p_root.transform;
+            foreach (int l_index in p_path)
+            {
+                while (l_at.childCount <= l_index)
+                {
+                    new GameObject("Slot").transform.parent = l_at;
+                }
+                l_at = l_at.GetChild(l_index);
+            }
+            return l_at.gameObject;
+        }
+
+        private static int[] WaveSizes(ObjectList p_list)
+        {
+            return new[] { p_list.CombatManager.Wave1Mobs.Count, p_list.CombatManager.Wave2Mobs.Count, p_list.CombatManager.LastWaveMobs.Count };
+        }
+
+        /// <summary>
+        /// Kills each enemy as soon as it stands in the arena, until the fight is over.
+        /// </summary>
+        private static void WinWaves(ObjectList p_list)
+        {
+            for (int i = 0; i < 3000 && p_list.MainManager.CombatIsOn; i++)
+            {
+                foreach (GameObject l_mob in p_list.CombatManager.Wave1Mobs.Concat(p_list.CombatManager.Wave2Mobs).Concat(p_list.CombatManager.LastWaveMobs).ToList())
+                {
+                    if (l_mob && l_mob.activeInHierarchy && l_mob.GetComponent<Animator>().GetBool("IsAlive"))
+                    {
+                        Kill(l_mob);
+                    }
+                }
+                Host.Frame();
+            }
+        }
+
+        /// <summary>
+        /// Blows from the player (attack info: damage, type, attacker -1, side, strength, facing,
+        /// critical) until p_mob falls; worn armour takes a blow each.
+        /// </summary>
+        private static void Kill(GameObject p_mob)
+        {
+            for (int i = 0; i < 4 && p_mob.GetComponent<Animator>().GetBool("IsAlive"); i++)
+            {
+                p_mob.SendMessage("TakingDamage", new int[] { 100000, 0, -1, 0, 4, 0, 0 });
+            }
+        }
+
+        /// <summary>
+        /// A front blow of p_damage on the player's body, as an enemy weapon delivers it.
+        /// </summary>
+        private static void HitPlayer(ObjectList p_list, int p_damage)
+        {
+            p_list.Player.SendMessage("TakingDamage", new int[] { p_damage, 0, 0, 0, 0, 0, 0 });
+        }
+    }
+}
