@@ -1,6 +1,6 @@
 // Stand-in for the Fingers touch package (DigitalRubyShared), which no registry serves:
 // FingersJoystickScript, GestureRecognizer and GestureTouch. GestureRecognizerState and the other
-// types of src/DigitalRubyShared stay there. No touch screen exists: the host drives the joystick.
+// types of src/DigitalRubyShared stay there. No touch screen exists, so nothing moves the joystick.
 using System;
 using UnityEngine;
 
@@ -17,24 +17,11 @@ namespace DigitalRubyShared
     }
 
     /// <summary>
-    /// An on-screen joystick that reports its amount through JoystickExecuted. The host moves it with
-    /// Execute.
+    /// An on-screen joystick that reports its amount through JoystickExecuted.
     /// </summary>
     public class FingersJoystickScript : MonoBehaviour
     {
         /// <summary>Called with the joystick and its amount, each axis from -1 to 1.</summary>
         public Action<FingersJoystickScript, Vector2> JoystickExecuted;
-
-        /// <summary>
-        /// Stand-in (not the package's): the player holds the stick at p_amount. A hidden or disabled
-        /// joystick cannot be touched, so nothing happens then.
-        /// </summary>
-        public void Execute(Vector2 p_amount)
-        {
-            if (enabled && gameObject.activeInHierarchy && JoystickExecuted != null)
-            {
-                JoystickExecuted(this, p_amount);
-            }
-        }
     }
 }

@@ -43,9 +43,6 @@ namespace UnityEngine
     {
         /// <summary>Writes the message to standard output.</summary>
         public static void Log(object p_message) => Console.Out.WriteLine(p_message);
-
-        /// <summary>Writes the message to standard error.</summary>
-        public static void LogError(object p_message) => Console.Error.WriteLine(p_message);
     }
 
     /// <summary>The app: its save folder and the quit request.</summary>

@@ -1,5 +1,4 @@
 using GladiatorGame.Manager;
-using GladiatorGame.UI;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
