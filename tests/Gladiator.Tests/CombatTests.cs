@@ -313,49 +313,33 @@ namespace Gladiator.Tests
         /// </summary>
         private static GameObject Enemy<T>(GameObject p_prefabs, string p_tag, bool p_isBoss) where T : Component
         {
-            GameObject l_enemy = Slot(p_prefabs, p_prefabs.transform.childCount);
+            GameObject l_enemy = GameBoot.Part(p_prefabs.transform, p_prefabs.transform.childCount);
             l_enemy.tag = p_tag;
             l_enemy.AddComponent<NavMeshAgent>();
             l_enemy.AddComponent<Animator>();
             l_enemy.AddComponent<AudioSource>();
-            Slot(l_enemy, 3).AddComponent<Animator>();
-            Slot(l_enemy, 3).AddComponent<AudioSource>();
-            Slot(l_enemy, 9, 1, 0).AddComponent<Image>();
-            Slot(l_enemy, 9, 1, 1).AddComponent<Text>();
-            Slot(l_enemy, 9, 0, 0).AddComponent<Text>();
-            Slot(l_enemy, 9, 2, 0).AddComponent<Button>();
-            Slot(l_enemy, 1, 0, 2);
-            Slot(l_enemy, 0, 0, 1);
-            Slot(l_enemy, 0, 1);
-            Slot(l_enemy, 2, 0, 2);
+            GameBoot.Part(l_enemy.transform, 3).AddComponent<Animator>();
+            GameBoot.Part(l_enemy.transform, 3).AddComponent<AudioSource>();
+            GameBoot.Part(l_enemy.transform, 9, 1, 0).AddComponent<Image>();
+            GameBoot.Part(l_enemy.transform, 9, 1, 1).AddComponent<Text>();
+            GameBoot.Part(l_enemy.transform, 9, 0, 0).AddComponent<Text>();
+            GameBoot.Part(l_enemy.transform, 9, 2, 0).AddComponent<Button>();
+            GameBoot.Part(l_enemy.transform, 1, 0, 2);
+            GameBoot.Part(l_enemy.transform, 0, 0, 1);
+            GameBoot.Part(l_enemy.transform, 0, 1);
+            GameBoot.Part(l_enemy.transform, 2, 0, 2);
             if (p_isBoss)
             {
-                Slot(l_enemy, 2, 0, 2, 0).AddComponent<Collider>();
-                Slot(l_enemy, 2, 0, 2, 0).AddComponent<Weapon>();
-                Slot(l_enemy, 1, 0, 2, 0);
-                Slot(l_enemy, 0, 0, 1, 0);
-                Slot(l_enemy, 0, 1, 0);
+                GameBoot.Part(l_enemy.transform, 2, 0, 2, 0).AddComponent<Collider>();
+                GameBoot.Part(l_enemy.transform, 2, 0, 2, 0).AddComponent<Weapon>();
+                GameBoot.Part(l_enemy.transform, 1, 0, 2, 0);
+                GameBoot.Part(l_enemy.transform, 0, 0, 1, 0);
+                GameBoot.Part(l_enemy.transform, 0, 1, 0);
             }
             l_enemy.AddComponent<T>();
             return l_enemy;
         }
 
-        /// <summary>
-        /// The child of p_root at p_path, adding empty children up to each index.
-        /// </summary>
-        private static GameObject Slot(GameObject p_root, params int[] p_path)
-        {
-            Transform l_at = p_root.transform;
-            foreach (int l_index in p_path)
-            {
-                while (l_at.childCount <= l_index)
-                {
-                    new GameObject("Slot").transform.parent = l_at;
-                }
-                l_at = l_at.GetChild(l_index);
-            }
-            return l_at.gameObject;
-        }
 
         private static int[] WaveSizes(ObjectList p_list)
         {

@@ -3,7 +3,6 @@ using GladiatorGame.Character;
 using GladiatorGame.Equipment;
 using GladiatorGame.Manager;
 using StandIn;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
@@ -264,11 +263,11 @@ namespace Gladiator.Tests
             l_prefabs.SetActive(false);
             l_list.WavesMobPooler.m_shadowGladiator = Gladiator<SemiChampion>(l_prefabs.transform, "Shadow", true);
             l_list.WavesMobPooler.m_shadowSpearman = Gladiator<SemiChampion>(l_prefabs.transform, "Shadow", true);
-            Part(l_list.WavesMobPooler.m_shadowSpearman.transform, 1, 0, 2, 0);
+            GameBoot.Part(l_list.WavesMobPooler.m_shadowSpearman.transform, 1, 0, 2, 0);
             GameObject l_emperor = Gladiator<Emperor>(null, "Emperor", true);
-            Part(l_emperor.transform, 0, 0, 1, 0);
-            Part(l_emperor.transform, 0, 1, 0);
-            Part(l_emperor.transform, 1, 0, 2, 0);
+            GameBoot.Part(l_emperor.transform, 0, 0, 1, 0);
+            GameBoot.Part(l_emperor.transform, 0, 1, 0);
+            GameBoot.Part(l_emperor.transform, 1, 0, 2, 0);
             Host.RunFor(0.6f);
             l_emperor.GetComponent<Emperor>().StartCoroutine("SpawnShadow", 1);
             Host.RunFor(0.6f);
@@ -321,17 +320,17 @@ namespace Gladiator.Tests
             l_body.AddComponent<NavMeshAgent>();
             l_body.AddComponent<Animator>();
             l_body.AddComponent<AudioSource>();
-            Part(l_body.transform, 0, 0, 1);
-            Part(l_body.transform, 0, 1);
-            Part(l_body.transform, 2, 0, 2);
-            Part(l_body.transform, 1, 0, 2);
-            Part(l_body.transform, 3).AddComponent<Animator>();
-            Part(l_body.transform, 3).AddComponent<AudioSource>();
-            Part(l_body.transform, 9, 0, 0).AddComponent<Text>();
-            Part(l_body.transform, 9, 1, 0).AddComponent<Image>();
-            Part(l_body.transform, 9, 1, 1).AddComponent<Text>();
-            Part(l_body.transform, 9, 2, 0).AddComponent<Button>();
-            Part(l_body.transform, 15);
+            GameBoot.Part(l_body.transform, 0, 0, 1);
+            GameBoot.Part(l_body.transform, 0, 1);
+            GameBoot.Part(l_body.transform, 2, 0, 2);
+            GameBoot.Part(l_body.transform, 1, 0, 2);
+            GameBoot.Part(l_body.transform, 3).AddComponent<Animator>();
+            GameBoot.Part(l_body.transform, 3).AddComponent<AudioSource>();
+            GameBoot.Part(l_body.transform, 9, 0, 0).AddComponent<Text>();
+            GameBoot.Part(l_body.transform, 9, 1, 0).AddComponent<Image>();
+            GameBoot.Part(l_body.transform, 9, 1, 1).AddComponent<Text>();
+            GameBoot.Part(l_body.transform, 9, 2, 0).AddComponent<Button>();
+            GameBoot.Part(l_body.transform, 15);
             if (p_armed)
             {
                 Item<Weapon>(l_body.transform.GetChild(2).GetChild(0).GetChild(2), "Sword", "m_cityUnlock", 1);
@@ -340,19 +339,6 @@ namespace Gladiator.Tests
             return l_body;
         }
 
-        /// <summary>The object at p_path under p_root, adding the missing children on the way.</summary>
-        private static GameObject Part(Transform p_root, params int[] p_path)
-        {
-            foreach (int l_index in p_path)
-            {
-                while (p_root.childCount <= l_index)
-                {
-                    new GameObject("Part").transform.parent = p_root;
-                }
-                p_root = p_root.GetChild(l_index);
-            }
-            return p_root.gameObject;
-        }
 
         /// <summary>An equipment item under p_parent, with its serialized fields given as name/value pairs.</summary>
         private static T Item<T>(Transform p_parent, string p_name, params object[] p_fields) where T : MonoBehaviour
@@ -367,7 +353,7 @@ namespace Gladiator.Tests
             T l_component = l_item.AddComponent<T>();
             for (int i = 0; i < p_fields.Length; i += 2)
             {
-                typeof(T).GetField((string)p_fields[i], BindingFlags.Instance | BindingFlags.NonPublic).SetValue(l_component, p_fields[i + 1]);
+                GameBoot.SetField(l_component, (string)p_fields[i], p_fields[i + 1]);
             }
             return l_component;
         }

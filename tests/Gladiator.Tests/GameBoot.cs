@@ -181,6 +181,23 @@ namespace Gladiator.Tests
         }
 
         /// <summary>
+        /// The object at p_path under p_root, adding empty children up to each index, as a
+        /// prefab that the scene would give holds them.
+        /// </summary>
+        public static GameObject Part(Transform p_root, params int[] p_path)
+        {
+            foreach (int l_index in p_path)
+            {
+                while (p_root.childCount <= l_index)
+                {
+                    new GameObject("Part").transform.parent = p_root;
+                }
+                p_root = p_root.GetChild(l_index);
+            }
+            return p_root.gameObject;
+        }
+
+        /// <summary>
         /// Sets a private [SerializeField] field, as the engine fills it from the scene.
         /// </summary>
         public static void SetField(object p_target, string p_field, object p_value)

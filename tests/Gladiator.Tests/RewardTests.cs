@@ -2,7 +2,6 @@ using GladiatorGame.Equipment;
 using GladiatorGame.Manager;
 using StandIn;
 using System.IO;
-using System.Reflection;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -157,7 +156,7 @@ namespace Gladiator.Tests
         private static Armor OwnedArmor(ObjectList p_list, string p_name, int p_city)
         {
             Armor l_armor = new GameObject(p_name).AddComponent<Armor>();
-            typeof(Armor).GetField("m_cityUnlock", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(l_armor, p_city);
+            GameBoot.SetField(l_armor, "m_cityUnlock", p_city);
             p_list.PlayerOwnedEquipment.Add(l_armor.gameObject);
             return l_armor;
         }

@@ -2,7 +2,6 @@ using GladiatorGame.Equipment;
 using GladiatorGame.Manager;
 using StandIn;
 using System.IO;
-using System.Reflection;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
@@ -209,7 +208,7 @@ namespace Gladiator.Tests
             GameObject l_sword = new GameObject("Sword");
             l_sword.AddComponent<MeshCollider>();
             Weapon l_weapon = l_sword.AddComponent<Weapon>();
-            typeof(Weapon).GetField("m_cityUnlock", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(l_weapon, 1);
+            GameBoot.SetField(l_weapon, "m_cityUnlock", 1);
             l_sword.transform.parent = l_list.Player.transform.GetChild(2).GetChild(0).GetChild(2).GetChild(0);
             Host.Frame();
             l_weapon.SendMessage("UpdateWeaponQuality", 1);
