@@ -51,7 +51,7 @@ namespace Gladiator.Tests
         public void AHealthPotionHealsAQuarterOfTheHitPointsAfterItsCooldown()
         {
             ObjectList l_list = GameBoot.BootSaved(("m_healthPotions", 2), ("m_playerVitality", 8));
-            HoldSword(l_list);
+            GameBoot.HoldSword(l_list);
             l_list.Character.SendMessage("TakingDamage", Hit(100));
             Assert.Equal(220, l_list.Character.CurrentHitPoints);
 
@@ -75,7 +75,7 @@ namespace Gladiator.Tests
         public void AStaminaPotionRefillsStaminaAndHitsCostNoneForTenSeconds()
         {
             ObjectList l_list = GameBoot.BootSaved(("m_staminaPotions", 1));
-            HoldSword(l_list);
+            GameBoot.HoldSword(l_list);
             l_list.Character.SendMessage("TakingDamage", Hit(1));
             Assert.Equal(64f, l_list.Character.CurrentStamina);
 
@@ -97,20 +97,6 @@ namespace Gladiator.Tests
         private static int[] Hit(int p_damage)
         {
             return new int[] { p_damage, 0, 0, 0, 0, 0, 0 };
-        }
-
-        /// <summary>
-        /// The blank scene's hero holds no weapon, and a gladiator's hit reaches his weapon's
-        /// collider: puts a sword in his hand, as the scene does.
-        /// </summary>
-        private static void HoldSword(ObjectList p_list)
-        {
-            GameObject l_sword = new GameObject("Sword");
-            l_sword.AddComponent<MeshCollider>();
-            l_sword.AddComponent<Weapon>();
-            l_sword.transform.parent = p_list.Player.transform.GetChild(2).GetChild(0).GetChild(2).GetChild(0);
-            Host.Frame();
-            p_list.Character.UpdateWeaponReferences();
         }
     }
 }

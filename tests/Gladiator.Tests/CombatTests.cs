@@ -6,8 +6,6 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.AI;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Gladiator.Tests
@@ -307,27 +305,13 @@ namespace Gladiator.Tests
         }
 
         /// <summary>
-        /// An enemy prefab: the components and child slots its code reads (feet animator 3, canvas
-        /// 9, weapon slot 2/0/2, shield slot 1/0/2, helmet slot 0/0/1, body slot 0/1); a boss
-        /// carries its own weapon and gear in those slots.
+        /// An enemy prefab (GameBoot.EnemyRig); a boss carries its own weapon and gear in its
+        /// slots.
         /// </summary>
         private static GameObject Enemy<T>(GameObject p_prefabs, string p_tag, bool p_isBoss) where T : Component
         {
-            GameObject l_enemy = GameBoot.Part(p_prefabs.transform, p_prefabs.transform.childCount);
+            GameObject l_enemy = GameBoot.EnemyRig(p_prefabs.transform, "Enemy");
             l_enemy.tag = p_tag;
-            l_enemy.AddComponent<NavMeshAgent>();
-            l_enemy.AddComponent<Animator>();
-            l_enemy.AddComponent<AudioSource>();
-            GameBoot.Part(l_enemy.transform, 3).AddComponent<Animator>();
-            GameBoot.Part(l_enemy.transform, 3).AddComponent<AudioSource>();
-            GameBoot.Part(l_enemy.transform, 9, 1, 0).AddComponent<Image>();
-            GameBoot.Part(l_enemy.transform, 9, 1, 1).AddComponent<Text>();
-            GameBoot.Part(l_enemy.transform, 9, 0, 0).AddComponent<Text>();
-            GameBoot.Part(l_enemy.transform, 9, 2, 0).AddComponent<Button>();
-            GameBoot.Part(l_enemy.transform, 1, 0, 2);
-            GameBoot.Part(l_enemy.transform, 0, 0, 1);
-            GameBoot.Part(l_enemy.transform, 0, 1);
-            GameBoot.Part(l_enemy.transform, 2, 0, 2);
             if (p_isBoss)
             {
                 GameBoot.Part(l_enemy.transform, 2, 0, 2, 0).AddComponent<Collider>();
@@ -339,7 +323,6 @@ namespace Gladiator.Tests
             l_enemy.AddComponent<T>();
             return l_enemy;
         }
-
 
         private static int[] WaveSizes(ObjectList p_list)
         {

@@ -4,7 +4,6 @@ using GladiatorGame.Equipment;
 using GladiatorGame.Manager;
 using StandIn;
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.UI;
 using Xunit;
 
@@ -285,10 +284,7 @@ namespace Gladiator.Tests
         {
             ObjectList l_list = GameBoot.Boot();
             l_list.Player.tag = "Player";
-            Transform l_hand = l_list.Character.transform.GetChild(2).GetChild(0).GetChild(2);
-            Item<Weapon>(l_hand, "Sword", "m_cityUnlock", 1);
-            Host.Frame();
-            l_list.Character.UpdateWeaponReferences();
+            GameBoot.HoldSword(l_list);
             return l_list;
         }
 
@@ -315,22 +311,7 @@ namespace Gladiator.Tests
         /// <summary>The gladiator rig the AI code reads by child index (its prefab), armed or not.</summary>
         private static GameObject Gladiator<T>(Transform p_parent, string p_name, bool p_armed) where T : BaseGladiator
         {
-            GameObject l_body = new GameObject(p_name);
-            l_body.transform.parent = p_parent;
-            l_body.AddComponent<NavMeshAgent>();
-            l_body.AddComponent<Animator>();
-            l_body.AddComponent<AudioSource>();
-            GameBoot.Part(l_body.transform, 0, 0, 1);
-            GameBoot.Part(l_body.transform, 0, 1);
-            GameBoot.Part(l_body.transform, 2, 0, 2);
-            GameBoot.Part(l_body.transform, 1, 0, 2);
-            GameBoot.Part(l_body.transform, 3).AddComponent<Animator>();
-            GameBoot.Part(l_body.transform, 3).AddComponent<AudioSource>();
-            GameBoot.Part(l_body.transform, 9, 0, 0).AddComponent<Text>();
-            GameBoot.Part(l_body.transform, 9, 1, 0).AddComponent<Image>();
-            GameBoot.Part(l_body.transform, 9, 1, 1).AddComponent<Text>();
-            GameBoot.Part(l_body.transform, 9, 2, 0).AddComponent<Button>();
-            GameBoot.Part(l_body.transform, 15);
+            GameObject l_body = GameBoot.EnemyRig(p_parent, p_name);
             if (p_armed)
             {
                 Item<Weapon>(l_body.transform.GetChild(2).GetChild(0).GetChild(2), "Sword", "m_cityUnlock", 1);
@@ -338,7 +319,6 @@ namespace Gladiator.Tests
             l_body.AddComponent<T>();
             return l_body;
         }
-
 
         /// <summary>An equipment item under p_parent, with its serialized fields given as name/value pairs.</summary>
         private static T Item<T>(Transform p_parent, string p_name, params object[] p_fields) where T : MonoBehaviour

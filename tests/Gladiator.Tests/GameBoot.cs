@@ -8,6 +8,8 @@ using System.IO;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in keeps one scene per process, so the tests run one after another.
@@ -195,6 +197,49 @@ namespace Gladiator.Tests
                 p_root = p_root.GetChild(l_index);
             }
             return p_root.gameObject;
+        }
+
+        /// <summary>
+        /// An enemy's body as its prefab holds it: the components and child slots its code reads
+        /// (body 0/1, helmet 0/0/1, shield 1/0/2, weapon 2/0/2, feet animator 3, canvas 9, up to
+        /// child 15), under p_parent.
+        /// </summary>
+        public static GameObject EnemyRig(Transform p_parent, string p_name)
+        {
+            GameObject l_body = new GameObject(p_name);
+            l_body.transform.parent = p_parent;
+            l_body.AddComponent<NavMeshAgent>();
+            l_body.AddComponent<Animator>();
+            l_body.AddComponent<AudioSource>();
+            Part(l_body.transform, 0, 0, 1);
+            Part(l_body.transform, 0, 1);
+            Part(l_body.transform, 2, 0, 2);
+            Part(l_body.transform, 1, 0, 2);
+            Part(l_body.transform, 3).AddComponent<Animator>();
+            Part(l_body.transform, 3).AddComponent<AudioSource>();
+            Part(l_body.transform, 9, 0, 0).AddComponent<Text>();
+            Part(l_body.transform, 9, 1, 0).AddComponent<Image>();
+            Part(l_body.transform, 9, 1, 1).AddComponent<Text>();
+            Part(l_body.transform, 9, 2, 0).AddComponent<Button>();
+            Part(l_body.transform, 15);
+            return l_body;
+        }
+
+        /// <summary>
+        /// The blank scene's hero holds no weapon, and his hits and blows reach his weapon's
+        /// collider: puts a city-1 sword in his hand, as the scene does, and lets him find it.
+        /// </summary>
+        public static Weapon HoldSword(ObjectList p_list)
+        {
+            GameObject l_sword = new GameObject("Sword");
+            l_sword.AddComponent<Collider>();
+            l_sword.AddComponent<AudioSource>();
+            Weapon l_weapon = l_sword.AddComponent<Weapon>();
+            SetField(l_weapon, "m_cityUnlock", 1);
+            l_sword.transform.parent = p_list.Player.transform.GetChild(2).GetChild(0).GetChild(2);
+            Host.Frame();
+            p_list.Character.UpdateWeaponReferences();
+            return l_weapon;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using GladiatorGame.Equipment;
 using GladiatorGame.Manager;
-using StandIn;
 using System.IO;
 using System.Text.Json.Nodes;
 using UnityEngine;
@@ -205,12 +204,7 @@ namespace Gladiator.Tests
         {
             ObjectList l_list = GameBoot.BootSaved(("m_playerVitality", 8), ("m_playerEndurance", 5), ("m_playerStrength", 10), ("m_playerAgility", 10));
             // The blank scene's hero holds no weapon: the test puts an Uncommon city-1 sword (15 damage, +2 vitality) in his hand.
-            GameObject l_sword = new GameObject("Sword");
-            l_sword.AddComponent<MeshCollider>();
-            Weapon l_weapon = l_sword.AddComponent<Weapon>();
-            GameBoot.SetField(l_weapon, "m_cityUnlock", 1);
-            l_sword.transform.parent = l_list.Player.transform.GetChild(2).GetChild(0).GetChild(2).GetChild(0);
-            Host.Frame();
+            Weapon l_weapon = GameBoot.HoldSword(l_list);
             l_weapon.SendMessage("UpdateWeaponQuality", 1);
             l_list.Character.UpdateWeaponReferences();
             // The real scene holds the training menu and its stats panel closed.
