@@ -1,7 +1,7 @@
 // Stand-in for UnityEngine's Rigidbody (with ForceMode), MeshCollider, Mesh, and the ray cast
 // (Physics.Raycast, Ray, RaycastHit). There is no physics world: a Rigidbody keeps its velocities
-// and takes impulses (mass 1), but the stand-in does not move its transform; there is no geometry,
-// so a ray cast hits nothing.
+// and takes impulses (mass 1), and the fixed step (PhysicsStep) moves a body that is not kinematic
+// by its velocity, with no gravity and no rotation; there is no geometry, so a ray cast hits nothing.
 
 namespace UnityEngine
 {

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.GameObject (and SendMessageOptions): components on a Transform tree, active state, tags,
 // component look-ups, SendMessage by name, and the blank-scene rule (StandIn.Host): on a scene object,
-// GetComponent<T>() that finds no T adds a blank T and keeps it.
+// GetComponent<T>() that finds no T adds a blank T and keeps it; a game script only while the scene is read.
 using System;
 using System.Collections.Generic;
 using StandIn;
@@ -83,11 +83,15 @@ namespace UnityEngine
             return t_component;
         }
 
-        /// <summary>The first T on this object; on a scene object a blank T is added (and kept) when there is none (null for abstract T).</summary>
+        /// <summary>
+        /// The first T on this object; on a scene object a blank T is added (and kept) when there is none (null for abstract T).
+        /// A game script (a type from outside the engine) is added so only while the scene is read, up to the first frame.
+        /// </summary>
         public T GetComponent<T>()
         {
             T t_found = Find<T>();
-            if (t_found == null && m_scene && !m_destroyed && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract)
+            if (t_found == null && m_scene && !m_destroyed && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract
+                && (typeof(T).Assembly == typeof(Component).Assembly || Host.FrameCount <= 1))
             {
                 return (T)(object)AddComponent(typeof(T));
             }

@@ -1,4 +1,5 @@
-// Stand-in for Unity's 3D physics core: Collider, Collision, and the trigger/collision messages of each fixed step.
+// Stand-in for Unity's 3D physics core: Collider, Collision, and each fixed step: bodies move by their velocity, then the
+// trigger/collision messages.
 // There is no geometry: a collider is a stand-in box centred on its transform, `size` times the scale.
 using System.Collections.Generic;
 
@@ -67,8 +68,9 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// For enabled colliders on active objects whose boxes intersect, where at least one has a Rigidbody (and not both the
-        /// same one): OnTriggerEnter/Stay/Exit when either is a trigger, else OnCollisionEnter when one body is not kinematic.
+        /// Moves each body on an active object that is not kinematic by its velocity over the step. Then, for enabled colliders
+        /// on active objects whose boxes intersect, where at least one has a Rigidbody (and not both the same one):
+        /// OnTriggerEnter/Stay/Exit when either is a trigger, else OnCollisionEnter when one body is not kinematic.
         /// </summary>
         internal static void Step(List<GameObject> p_objects)
         {
@@ -78,7 +80,11 @@ namespace UnityEngine
             {
                 foreach (Component l_component in l_object.activeInHierarchy ? l_object.m_components : new List<Component>())
                 {
-                    if (l_component is Collider l_collider && l_collider.enabled)
+                    if (l_component is Rigidbody l_body && !l_body.isKinematic)
+                    {
+                        l_body.transform.position += l_body.velocity * Time.deltaTime;
+                    }
+                    else if (l_component is Collider l_collider && l_collider.enabled)
                     {
                         t_colliders.Add(l_collider);
                         t_bodies.Add(l_collider.Body());

@@ -55,6 +55,8 @@ namespace Gladiator.Tests
             Host.RunFor(6.0f);
             Assert.Equal(new[] { 9, 0, 0 }, WaveSizes(l_list));
             Assert.All(l_list.CombatManager.Wave1Mobs, l_mob => Assert.True(l_mob.activeInHierarchy));
+            // The elites ask whether their target is an elite; the hero is not one, and stands once among the survivors.
+            Assert.Equal(new[] { l_list.Player }.Concat(l_list.CombatManager.Wave1Mobs), l_list.CombatManager.FreeForAllSurvivors);
 
             WinWaves(l_list);
             Assert.Equal(1, l_list.MainManager.CombatWonCity1);
@@ -168,12 +170,14 @@ namespace Gladiator.Tests
             Assert.Empty(l_list.CombatManager.Wave1Mobs);
         }
 
-        [Fact]
-        public void DyingLosesTheFightForNoGoldAndAQuarterOfTheWinExp()
+        [Theory]
+        [InlineData("NormalCombat")]
+        [InlineData("FreeForAll")]
+        public void DyingLosesTheFightForNoGoldAndAQuarterOfTheWinExp(string p_fight)
         {
             ObjectList l_list = BootInTown(null);
             l_list.MainManager.BattleMenu();
-            l_list.MainManager.RequestCombat("NormalCombat");
+            l_list.MainManager.RequestCombat(p_fight);
             Host.RunFor(6.0f);
 
             HitPlayer(l_list, 100000);

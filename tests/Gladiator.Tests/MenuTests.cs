@@ -1,4 +1,5 @@
 using GladiatorGame.Manager;
+using StandIn;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,6 +32,42 @@ namespace Gladiator.Tests
             Assert.False(l_list.Joystick.gameObject.activeInHierarchy);
             Assert.Equal(l_list.MainMenuSpawn.position, l_list.Player.transform.position);
             Assert.True(l_main.IsInMenu);
+        }
+
+        [Fact]
+        public void TheJoystickWalksTheHeroIntoAnNPCsRangeWhichOpensItsPromptUntilHeWalksOut()
+        {
+            ObjectList l_list = GameBoot.BootToTown();
+            // The scene tags the player and gives him a collider; an NPC stands 3 to his right,
+            // with its trigger, and its prompt canvas and alert mark (children 12 and 13) closed.
+            l_list.Player.tag = "Player";
+            l_list.Player.AddComponent<Collider>();
+            GameObject l_npc = new GameObject("Alchemist");
+            l_npc.transform.position = l_list.Player.transform.position + new Vector3(3.0f, 0.0f, 0.0f);
+            l_npc.AddComponent<Collider>().isTrigger = true;
+            GameObject l_prompt = GameBoot.Part(l_npc.transform, 12);
+            l_prompt.AddComponent<Canvas>();
+            l_prompt.SetActive(false);
+            GameBoot.Part(l_npc.transform, 13).SetActive(false);
+            l_npc.AddComponent<NPCManager>();
+            Host.Frame();
+
+            Walk(l_list, 0.5f);
+            Assert.True(l_prompt.activeSelf);
+            Walk(l_list, 0.6f);
+            Assert.False(l_prompt.activeSelf);
+        }
+
+        /// <summary>
+        /// Holds the joystick to the right for p_seconds of frames.
+        /// </summary>
+        private static void Walk(ObjectList p_list, float p_seconds)
+        {
+            for (int i = 0; i < p_seconds / 0.02f; i++)
+            {
+                p_list.Joystick.JoystickExecuted(p_list.Joystick, new Vector2(1.0f, 0.0f));
+                Host.Frame();
+            }
         }
 
         [Fact]
