@@ -3,14 +3,16 @@ using GladiatorGame.Manager;
 using StandIn;
 using System;
 using System.Globalization;
+using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
 /// The start program plays the host's part: it makes the blank scene's root, puts ObjectList and
-/// the owning code on the root's first child, runs the frame loop for a few simulated seconds (the first argument,
-/// 3 by default) and prints the text that the active UI shows.
+/// the owning code on the root's first child, gives the scene's art its blank placeholders, runs
+/// the frame loop for a few simulated seconds (the first argument, 3 by default) and prints the
+/// text that the active UI shows.
 /// </summary>
-internal static class Program
+public static class Program
 {
     private static void Main(string[] p_args)
     {
@@ -18,10 +20,12 @@ internal static class Program
 
         // ObjectList and the managers sit on the root's first child: the code reaches that
         // object's children both from it and as the root's first child's.
-        UnityEngine.GameObject l_owner = Host.CreateSceneRoot("Scene").transform.GetChild(0).gameObject;
+        GameObject l_owner = Host.CreateSceneRoot("Scene").transform.GetChild(0).gameObject;
         l_owner.AddComponent<ObjectList>();
         l_owner.AddComponent<GameOwner>();
-        Host.RunFor(l_seconds);
+        Host.Frame();
+        PlaceholderArt(ObjectList.Instance);
+        Host.RunFor(l_seconds - 0.02f);
 
         foreach (Text l_text in Host.Components<Text>())
         {
@@ -30,5 +34,26 @@ internal static class Program
                 Console.WriteLine(l_text.text);
             }
         }
+    }
+
+    /// <summary>
+    /// The first frame runs the owning code's Start. The texture painter's brush container,
+    /// cursor and base material, the six skin materials and two brush sprites are what the
+    /// fields point at in the scene; no art exists and the blank scene leaves those fields empty,
+    /// so they get blank placeholders before the save loads.
+    /// </summary>
+    public static void PlaceholderArt(ObjectList p_list)
+    {
+        p_list.TexturePainter.brushContainer = new GameObject("BrushContainer");
+        p_list.TexturePainter.brushCursor = new GameObject("BrushCursor");
+        p_list.TexturePainter.baseMaterial = new Material(Shader.Find("Standard"));
+        for (int i = 0; i < 6; i++)
+        {
+            Material l_skin = new Material(Shader.Find("Standard"));
+            l_skin.mainTexture = new Texture2D(4, 4, TextureFormat.RGB24, false);
+            p_list.CustomizationManager.m_skinsColorsMaterials.Add(l_skin);
+        }
+        p_list.CustomizationManager.m_brushTypes.Add(new Sprite());
+        p_list.CustomizationManager.m_brushTypes.Add(new Sprite());
     }
 }

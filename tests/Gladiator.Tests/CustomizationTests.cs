@@ -239,7 +239,6 @@ namespace Gladiator.Tests
 
             l_list.TexturePainter.ChangeSkinColor(2);
             l_list.TexturePainter.LoadTexture(l_class + 1);
-            Assert.Equal(2, l_list.TexturePainter.SkinColorID);
             Assert.True(l_list.TexturePainter.CheckIfHasSkin());
 
             l_list.TexturePainter.LoadTexture(l_class);

@@ -59,22 +59,8 @@ namespace Gladiator.Tests
             GameObject l_owner = l_root.transform.GetChild(0).gameObject;
             l_owner.AddComponent<ObjectList>();
             l_owner.AddComponent<GameOwner>();
-            // The first frame runs the owning code's Start. The texture painter's brush container,
-            // cursor and base material, the six skin materials and two brush sprites are what the
-            // fields point at in the scene; the blank scene leaves those fields empty, so the boot
-            // builds them.
             Host.Frame();
-            ObjectList.Instance.TexturePainter.brushContainer = new GameObject("BrushContainer");
-            ObjectList.Instance.TexturePainter.brushCursor = new GameObject("BrushCursor");
-            ObjectList.Instance.TexturePainter.baseMaterial = new Material(Shader.Find("Standard"));
-            for (int i = 0; i < 6; i++)
-            {
-                Material l_skin = new Material(Shader.Find("Standard"));
-                l_skin.mainTexture = new Texture2D(4, 4, TextureFormat.RGB24, false);
-                ObjectList.Instance.CustomizationManager.m_skinsColorsMaterials.Add(l_skin);
-            }
-            ObjectList.Instance.CustomizationManager.m_brushTypes.Add(new Sprite());
-            ObjectList.Instance.CustomizationManager.m_brushTypes.Add(new Sprite());
+            Program.PlaceholderArt(ObjectList.Instance);
             Host.RunFor(p_seconds - 0.02f);
             return ObjectList.Instance;
         }

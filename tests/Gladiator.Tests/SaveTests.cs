@@ -39,6 +39,22 @@ namespace Gladiator.Tests
         }
 
         [Fact]
+        public void ASavedSkinComesBackOnLoadAndStaysInTheNextSave()
+        {
+            ObjectList l_list = GameBoot.Boot();
+            l_list.TexturePainter.ChangeSkinColor(3);
+            l_list.NameInput.text = "Spartacus";
+            l_list.CustomizationManager.SaveStep();
+            l_list.CustomizationManager.CustomizationMenu(false);
+
+            l_list = GameBoot.Boot(GameBoot.DataPath);
+            Assert.Equal(3, l_list.TexturePainter.SkinColorID);
+            Assert.Same(l_list.CustomizationManager.m_skinsColorsMaterials[3].mainTexture, l_list.TexturePainter.baseMaterial.mainTexture);
+            l_list.SaveManager.Save();
+            Assert.Equal(3, JsonUtility.FromJson<PlayerInfo>(File.ReadAllText(GameBoot.DataPath + "/game.dat")).m_playerSkinColorID);
+        }
+
+        [Fact]
         public void NewGameResetsTheProgressAndGivesTheClassStartingGear()
         {
             ObjectList l_list = BootWithGear(WriteSave());

@@ -12,7 +12,7 @@ namespace GladiatorGame.Manager
     /// game2.dat the PlayerPrefs (class and settings). Save writes game2.dat last, so the file that
     /// CustomizationManager checks exists only once both are written. Load hands each value to
     /// the receiver the game holds for it, with IsLoading true, since those receivers ignore a call
-    /// made at any other time.
+    /// made at any other time; the skin and the painted face go last to the texture painter.
     /// </summary>
     public class SaveManager : MonoBehaviour
     {
@@ -131,7 +131,7 @@ namespace GladiatorGame.Manager
         /// <summary>
         /// Reads whichever of the two files exists and restores the game from it: the class first,
         /// then the progress, stats, potions, city, name and gear, then the language and settings,
-        /// and last the hero's painted face.
+        /// and last the hero's skin and painted face.
         /// </summary>
         public void Load()
         {
@@ -307,10 +307,11 @@ namespace GladiatorGame.Manager
 
             m_isLoading = false;
 
-            // The look comes last, and does not read IsLoading: the face painted and saved for
-            // this class, skin included, if there is one.
+            // The look comes last, and does not read IsLoading: the saved skin, then over it the
+            // face painted and saved for this class, if there is one.
             if (t_playerInfo != null)
             {
+                ObjectList.Instance.TexturePainter.ChangeSkinColor(t_playerInfo.m_playerSkinColorID);
                 ObjectList.Instance.TexturePainter.LoadTexture((int)m_currentHeroClass);
             }
         }
