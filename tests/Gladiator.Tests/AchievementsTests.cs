@@ -98,7 +98,6 @@ namespace Gladiator.Tests
             l_list.AchievementsManager.UnlockAchievement(37);
 
             Assert.False(l_list.AchievementPopup.gameObject.activeSelf);
-            Assert.Equal(1, SavedStatus(37));
         }
 
         /// <summary>

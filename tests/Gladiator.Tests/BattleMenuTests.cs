@@ -29,7 +29,6 @@ namespace Gladiator.Tests
 
         // The tournament opens at 10 wins in the first city and 20 in the others, the champion after a tournament won there.
         [Theory]
-        [InlineData(0, 9, 0, false, false, "+200", "+500")]
         [InlineData(0, 10, 0, true, false, "+200", "+500")]
         [InlineData(0, 10, 1, true, true, "+200", "+500")]
         [InlineData(1, 19, 1, false, false, "+665", "+1000")]

@@ -177,22 +177,10 @@ namespace Gladiator.Tests
             Assert.False(l_list.ReturnCustomizationButton.interactable);
         }
 
+        // The hero turns at 180 degrees a second. Left wins while both are held; releasing left
+        // lets the held right button turn him back, and releasing right stops him.
         [Fact]
-        public void HoldingRotateTurnsTheHeroAt180DegreesASecondUntilReleased()
-        {
-            ObjectList l_list = GameBoot.Boot();
-            Quaternion l_start = l_list.Player.transform.rotation;
-
-            l_list.CustomizationManager.RotateHero(0);
-            Host.RunFor(0.5f);
-            l_list.CustomizationManager.RotateHero(2);
-            Host.RunFor(0.5f);
-            Assert.Equal(90f, TurnSince(l_start, l_list.Player.transform.rotation), 2);
-        }
-
-        // Left wins while both are held; releasing left lets the held right button turn the hero back.
-        [Fact]
-        public void LeftWinsWhileBothRotateButtonsAreHeld()
+        public void LeftWinsWhileBothRotateButtonsAreHeldAndReleasingStopsTheTurn()
         {
             ObjectList l_list = GameBoot.Boot();
             Quaternion l_start = l_list.Player.transform.rotation;
@@ -204,7 +192,9 @@ namespace Gladiator.Tests
 
             l_list.CustomizationManager.RotateHero(2);
             Host.RunFor(0.5f);
+            Assert.Equal(0f, TurnSince(l_start, l_list.Player.transform.rotation), 2);
             l_list.CustomizationManager.RotateHero(3);
+            Host.RunFor(0.5f);
             Assert.Equal(0f, TurnSince(l_start, l_list.Player.transform.rotation), 2);
         }
 

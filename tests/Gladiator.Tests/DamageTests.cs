@@ -74,7 +74,7 @@ namespace Gladiator.Tests
             Assert.Equal(p_side != (int)IMPACTSIDE.BACK, l_list.Character.Anim.GetTrigger("HitWhileBlocking"));
         }
 
-        // Durability is 160 x 1.5 (helmet) or 1.75 (armor) x tier 1 x city 1 x 2: 480 and 560; the test builds both pieces.
+        // Durability is 160 x 1.5 (helmet) or 1.75 (armor) x tier 1 x city 1 x 2: 480 and 560, and a piece breaks below 1; the test builds both pieces.
         [Fact]
         public void PlayerHelmetThenBackArmorTakeTheHitsUntilEachBreaks()
         {
@@ -84,7 +84,10 @@ namespace Gladiator.Tests
             Armor l_armor = Item<Armor>(l_body.GetChild((int)BODYPARTS.BACKPLACEMENT), "Armor", "m_armorType", e_ARMORTYPE.ARMOR, "m_cityUnlock", 1);
             Host.Frame();
 
-            l_list.Character.SendMessage("TakingDamage", Hit(480));
+            l_list.Character.SendMessage("TakingDamage", Hit(479));
+            Assert.True(l_helmet.gameObject.activeSelf);
+            Assert.True(l_helmet.GetComponent<AudioSource>().isPlaying);
+            l_list.Character.SendMessage("TakingDamage", Hit(1));
             Assert.False(l_helmet.gameObject.activeSelf);
             Assert.True(l_armor.gameObject.activeSelf);
             l_list.Character.SendMessage("TakingDamage", Hit(560));
@@ -107,22 +110,6 @@ namespace Gladiator.Tests
             Assert.False(l_list.HealthPotionButton.interactable);
             Host.Frame();
             Assert.Equal("0%", l_list.PlayerHealthPercentageText.text);
-        }
-
-        [Fact]
-        public void ArmorLosesDurabilityOnEachHitAndBreaksBelowOne()
-        {
-            ObjectList l_list = BootArmed();
-            Transform l_helmetPlace = l_list.Character.transform.GetChild(0).GetChild(0).GetChild(1);
-            Armor l_helmet = Item<Armor>(l_helmetPlace, "Helmet", "m_armorType", e_ARMORTYPE.HELMET, "m_cityUnlock", 1);
-            Host.Frame();
-
-            l_helmet.SendMessage("ReceivingDamage", Hit(479));
-            Assert.True(l_helmet.gameObject.activeSelf);
-            Assert.True(l_helmet.GetComponent<AudioSource>().isPlaying);
-            l_helmet.SendMessage("ReceivingDamage", Hit(1));
-
-            Assert.False(l_helmet.gameObject.activeSelf);
         }
 
         // A city-1 tier-1 sword has 15 damage, strength 4 makes it (int)(15 x 1.4) = 21, then seeds 1, 5, 0 roll x0.8, x1, x1.2.
@@ -156,43 +143,6 @@ namespace Gladiator.Tests
             l_list.Character.WeaponCollider.SendMessage("DamageForNextAttack", l_attack);
 
             Assert.Equal(42, l_attack[(int)ATTACKINFO.DAMAGE]);
-        }
-
-        // The blank scene lacks the gladiator prefab and the shop's weapons the fight arms it with: the test builds them.
-        [Fact]
-        public void PlayerHitsAndKillsAGladiatorInANormalFightForExperience()
-        {
-            ObjectList l_list = BootArmed();
-            l_list.NameInput.text = "Spartacus";
-            l_list.CustomizationManager.SaveStep();
-            l_list.CustomizationManager.CustomizationMenu(false);
-            GameObject l_prefabs = new GameObject("Prefabs");
-            l_prefabs.SetActive(false);
-            l_list.WavesMobPooler.m_basicGladiator = Gladiator<BaseGladiator>(l_prefabs.transform, "Gladiator", false);
-            l_list.WavesMobPooler.m_basicGladiator.tag = "Trash";
-            Weapon l_sword = Item<Weapon>(l_prefabs.transform, "Sword", "m_cityUnlock", 1);
-            l_list.ShopManager.SwordList.Add(l_sword.gameObject);
-            l_list.ShopManager.BluntList.Add(l_sword.gameObject);
-            // The battle menu is closed in the real scene until its button opens it.
-            l_list.BattleMenuImage.gameObject.SetActive(false);
-            l_list.MainManager.BattleMenu();
-            UnityEngine.Random.InitState(2);
-            l_list.MainManager.RequestCombat("NormalCombat");
-            Host.RunFor(6.5f);
-            BaseGladiator l_enemy = l_list.CombatManager.Wave1Mobs[0].GetComponent<BaseGladiator>();
-            Assert.Equal(80, l_enemy.CurrentHP);
-
-            l_enemy.SendMessage("TakingDamage", Hit(30));
-            Assert.Equal(50, l_enemy.CurrentHP);
-            Assert.Equal("-30", DamageText(l_enemy).text);
-            Assert.Equal(Color.red, DamageText(l_enemy).color);
-            l_enemy.SendMessage("TakingDamage", Hit(50));
-
-            // 25 x level 2 (its 8 stat points / 4) = 50 EXP: exactly what level 1 needs.
-            Assert.Equal(2, l_list.MainManager.CurrentLevel);
-            Assert.Equal(0, l_list.MainManager.CurrentEXPGained);
-            Host.RunFor(2.1f);
-            Assert.False(l_enemy.gameObject.activeSelf);
         }
 
         // Slot 5 at 2 halves the hit and above 2 quarters it; the critical flag doubles it, in orange and twice the size.

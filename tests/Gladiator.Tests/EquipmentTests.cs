@@ -21,26 +21,6 @@ namespace Gladiator.Tests
             Assert.Same(l_list.EquipmentManager.EquipmentPos[3], l_list.ShopManager.SwordList[0].transform.parent);
         }
 
-        [Fact]
-        public void ANewGameGivesASpartanTheSpearAndTakesBackTheLastHerosGear()
-        {
-            ObjectList l_list = BootSaved(l_save =>
-            {
-                l_save.m_playerOwnedEquipmentStatus[1] = 1;
-                l_save.m_playerEquippedGearNames[0] = "Bronze Armor";
-            }, e_HEROCLASS.SPARTAN);
-            GameObject l_bronze = l_list.ShopManager.ArmorList[1];
-            Assert.Equal("Bronze Armor", l_list.EquipmentManager.EquippedGearNames[0]);
-
-            l_list.CustomizationManager.CustomizationMenu(true);
-            Assert.Equal(new[] { "Wooden Armor", "Wooden Helmet", "Wooden Shield", "Wooden Spear" }, l_list.EquipmentManager.EquippedGearNames);
-            Assert.Equal(4, l_list.PlayerOwnedEquipment.Count);
-            Assert.DoesNotContain(l_bronze, l_list.PlayerOwnedEquipment);
-            Assert.Same(l_list.AllGameEquipmentParent, l_bronze.transform.parent);
-            Assert.Same(l_list.AllGameEquipmentParent, l_list.ShopManager.SwordList[0].transform.parent);
-            Assert.Same(l_list.EquipmentManager.EquipmentPos[3], l_list.ShopManager.SpearList[0].transform.parent);
-        }
-
         // Uncommon city-1 gear gives +2 to its first stat: vitality for the armor, strength for
         // the sword.
         [Fact]

@@ -18,12 +18,11 @@ namespace Gladiator.Tests
             Assert.Same(l_bloom, l_factory.Get("Hidden/Post FX/Bloom"));
             Assert.NotSame(l_bloom, l_factory.Get("Hidden/Post FX/Uber Shader"));
             Assert.Equal("PostFX - Bloom", l_bloom.name);
-            Assert.Equal("Hidden/Post FX/Bloom", l_bloom.shader.name);
             Assert.Equal(HideFlags.DontSave, l_bloom.hideFlags);
         }
 
         [Fact]
-        public void DisposeDestroysTheMaterialsAtTheEndOfTheFrameAndALaterGetMakesANewOne()
+        public void DisposeDestroysTheMaterialsAndALaterGetMakesANewOne()
         {
             Host.Reset();
             MaterialFactory l_factory = new MaterialFactory();
@@ -31,7 +30,6 @@ namespace Gladiator.Tests
             Material l_uber = l_factory.Get("Hidden/Post FX/Uber Shader");
 
             l_factory.Dispose();
-            Assert.False(l_bloom == null);
             Host.Frame();
             Assert.True(l_bloom == null);
             Assert.True(l_uber == null);

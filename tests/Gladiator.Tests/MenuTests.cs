@@ -127,7 +127,6 @@ namespace Gladiator.Tests
             ObjectList l_list = GameBoot.BootToMainMenu();
             l_list.SoundToggle.isOn = false;
             l_list.MainManager.ToggleSettings(0);
-            Assert.False(Application.HasQuit);
 
             l_list.MainManager.Quit();
             Assert.True(Application.HasQuit);

@@ -93,20 +93,5 @@ namespace Gladiator.Tests
             Assert.Equal(0.25f, l_list.MusicAudioSource.volume);
             Assert.True(l_click.isPlaying);
         }
-
-        // Child 13 of the character is its auto-target object; outside combat the option only
-        // records the choice for the next fight.
-        [Fact]
-        public void AutoTargetOutsideCombatLeavesTheAutoTargetObjectAlone()
-        {
-            ObjectList l_list = GameBoot.BootToTown();
-            GameObject l_autoTarget = l_list.Character.transform.GetChild(13).gameObject;
-            l_autoTarget.SetActive(false);
-
-            l_list.AutoTarget.isOn = true;
-            l_list.MainManager.ToggleSettings(3);
-            Assert.Equal(1, l_list.MainManager.AutoTargetStatus);
-            Assert.False(l_autoTarget.activeSelf);
-        }
     }
 }

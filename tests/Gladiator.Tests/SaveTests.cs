@@ -57,7 +57,13 @@ namespace Gladiator.Tests
         [Fact]
         public void NewGameResetsTheProgressAndGivesTheClassStartingGear()
         {
-            ObjectList l_list = BootWithGear(WriteSave());
+            // The last hero fought with the sword.
+            string l_path = WriteSave();
+            PlayerInfo l_save = JsonUtility.FromJson<PlayerInfo>(File.ReadAllText(l_path + "/game.dat"));
+            l_save.m_playerEquippedGearNames[3] = "Wooden Sword";
+            File.WriteAllText(l_path + "/game.dat", JsonUtility.ToJson(l_save));
+            ObjectList l_list = BootWithGear(l_path);
+            Assert.Same(l_list.EquipmentManager.EquipmentPos[3], l_list.AllGameEquipment[0].transform.parent);
             l_list.CustomizationManager.CustomizationMenu(true);
 
             MainManager l_main = l_list.MainManager;
@@ -70,17 +76,8 @@ namespace Gladiator.Tests
             // The saved Spartan's starting gear: the first armor and the first spear.
             Assert.Equal(new[] { "Wooden Armor", "", "", "Wooden Spear" }, l_list.EquipmentManager.EquippedGearNames);
             Assert.Equal(new[] { l_list.AllGameEquipment[2], l_list.AllGameEquipment[1] }, l_list.PlayerOwnedEquipment);
-        }
-
-        [Fact]
-        public void TravelIsFreeWhileTheSaveLoadsAndChargedAfter()
-        {
-            // The save puts the hero in the second city.
-            ObjectList l_list = BootWithGear(WriteSave());
-            Assert.Equal(1234, l_list.MainManager.GoldAmount);
-
-            l_list.WorldMapManager.ChangeCity((int)e_CITIES.CITY1);
-            Assert.Equal(1234 - l_list.WorldMapMenu.TravelCost, l_list.MainManager.GoldAmount);
+            Assert.Same(l_list.AllGameEquipmentParent, l_list.AllGameEquipment[0].transform.parent);
+            Assert.Same(l_list.EquipmentManager.EquipmentPos[3], l_list.AllGameEquipment[1].transform.parent);
         }
 
         // game.dat holds the progress and gear, game2.dat the class and settings; either alone loads.

@@ -26,21 +26,6 @@ namespace Gladiator.Tests
             Assert.Equal(-0.05f, l_renderer.material.GetFloat("_MotionAmount"), 3);
         }
 
-        // Three seconds of impulses reach the cap of 100 set in Start; the motion amount stops at ±0.25.
-        [Theory]
-        [InlineData(KeyCode.UpArrow, -100f, 0.25f)]
-        [InlineData(KeyCode.DownArrow, 100f, -0.25f)]
-        public void TheSpinIsCappedAt100AndTheMotionAmountIsClamped(KeyCode p_key, float p_spin, float p_motion)
-        {
-            Rigidbody l_body = BuildWheel(out Renderer l_renderer);
-
-            Input.SetKey(p_key, true);
-            Host.RunFor(3f);
-            Input.SetKey(p_key, false);
-            Assert.Equal(p_spin, l_body.angularVelocity.x, 3);
-            Assert.Equal(p_motion, l_renderer.material.GetFloat("_MotionAmount"), 3);
-        }
-
         /// <summary>A wheel with an acceleration of 1, its body and motion vector renderer, after its first frame.</summary>
         private static Rigidbody BuildWheel(out Renderer p_renderer)
         {

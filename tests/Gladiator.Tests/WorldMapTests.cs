@@ -11,10 +11,11 @@ namespace Gladiator.Tests
         public void TravellingToAnUnlockedCityCostsFiftyGoldAndShowsThatCity()
         {
             ObjectList l_list = GameBoot.BootSaved(("m_playerGoldAmount", 100), ("m_firstTournamentWins", 1));
-            // The real scene holds the map closed and shows the first city only.
+            // The real scene holds the map closed and shows the first city and its guards only.
             l_list.WorldMapMenuImage.gameObject.SetActive(false);
             l_list.Cities[1].SetActive(false);
             l_list.Cities[2].SetActive(false);
+            l_list.WorldMapManager.City2GuardSet.ForEach(l_guard => l_guard.SetActive(false));
             l_list.WorldMapManager.WorldMapMenu();
             Assert.Equal("Current Location: Gladiator Peak", l_list.CurrentLocationText.text);
 
