@@ -37,10 +37,10 @@ public static class Program
     }
 
     /// <summary>
-    /// The first frame runs the owning code's Start. The texture painter's brush container,
-    /// cursor and base material, the six skin materials and two brush sprites are what the
-    /// fields point at in the scene; no art exists and the blank scene leaves those fields empty,
-    /// so they get blank placeholders before the save loads.
+    /// Blank placeholders for the art that the scene's fields point at: the texture painter's
+    /// brush container, cursor and base material, the six skin materials and two brush sprites.
+    /// No art exists and the blank scene leaves those fields empty. Given after the first frame,
+    /// which runs the owning code's Start, and before the save loads.
     /// </summary>
     public static void PlaceholderArt(ObjectList p_list)
     {
