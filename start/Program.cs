@@ -38,7 +38,8 @@ public static class Program
 
     /// <summary>
     /// Blank placeholders for the art that the scene's fields point at: the texture painter's
-    /// brush container, cursor and base material, the six skin materials and two brush sprites.
+    /// brush container, cursor, base material, scene camera, canvas camera and 8x8 canvas texture,
+    /// the six skin materials and two brush sprites.
     /// No art exists and the blank scene leaves those fields empty. Given after the first frame,
     /// which runs the owning code's Start, and before the save loads.
     /// </summary>
@@ -47,6 +48,9 @@ public static class Program
         p_list.TexturePainter.brushContainer = new GameObject("BrushContainer");
         p_list.TexturePainter.brushCursor = new GameObject("BrushCursor");
         p_list.TexturePainter.baseMaterial = new Material(Shader.Find("Standard"));
+        p_list.TexturePainter.sceneCamera = new GameObject("SceneCamera").AddComponent<Camera>();
+        p_list.TexturePainter.canvasCam = new GameObject("CanvasCamera").AddComponent<Camera>();
+        p_list.TexturePainter.canvasTexture = new RenderTexture(8, 8, 24);
         for (int i = 0; i < 6; i++)
         {
             Material l_skin = new Material(Shader.Find("Standard"));

@@ -134,13 +134,11 @@ namespace Gladiator.Tests
         }
 
         // The stand-in's ray cast hits nothing, so holding the button counts strokes without placing
-        // any: the test puts one stroke in the container. The painter's cameras are scene objects the
-        // blank scene leaves empty.
+        // any: the test puts one stroke in the container.
         [Fact]
         public void UndoRemovesTheStrokesAndDisablesItsButton()
         {
             ObjectList l_list = GameBoot.Boot();
-            GiveThePainterItsCanvas(l_list);
             l_list.CustomizationManager.PaintingMode();
             GameObject l_stroke = new GameObject("BrushEntity");
             l_stroke.transform.parent = l_list.TexturePainter.brushContainer.transform;
@@ -202,7 +200,6 @@ namespace Gladiator.Tests
         public void SavingInPaintingModeBakesTheFaceAndWritesItsPng()
         {
             ObjectList l_list = GameBoot.Boot();
-            GiveThePainterItsCanvas(l_list);
             l_list.NameInput.text = "Spartacus";
             l_list.CustomizationManager.SaveStep();
             string l_file = Application.persistentDataPath + "\\UserCreation\\FaceTexture" + (int)l_list.SaveManager.CurrentHeroClass + ".png";
@@ -222,7 +219,6 @@ namespace Gladiator.Tests
         public void LoadTextureReadsTheSavedFaceBackAndKeepsTheSkinWithoutAFile()
         {
             ObjectList l_list = GameBoot.Boot();
-            GiveThePainterItsCanvas(l_list);
             l_list.NameInput.text = "Spartacus";
             l_list.CustomizationManager.SaveStep();
             int l_class = (int)l_list.SaveManager.CurrentHeroClass;
@@ -234,14 +230,6 @@ namespace Gladiator.Tests
             l_list.TexturePainter.LoadTexture(l_class);
             Assert.False(l_list.TexturePainter.CheckIfHasSkin());
             Assert.Equal(8, l_list.TexturePainter.baseMaterial.mainTexture.width);
-        }
-
-        /// <summary>The painter's scene camera, canvas camera and 8x8 canvas texture, which the blank scene leaves empty.</summary>
-        private static void GiveThePainterItsCanvas(ObjectList p_list)
-        {
-            p_list.TexturePainter.sceneCamera = new GameObject("SceneCamera").AddComponent<Camera>();
-            p_list.TexturePainter.canvasCam = new GameObject("CanvasCamera").AddComponent<Camera>();
-            p_list.TexturePainter.canvasTexture = new RenderTexture(8, 8, 24);
         }
 
         /// <summary>The turn about Y in degrees from p_start to p_now, in (-180, 180].</summary>

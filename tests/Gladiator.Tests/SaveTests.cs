@@ -48,8 +48,9 @@ namespace Gladiator.Tests
             l_list.CustomizationManager.CustomizationMenu(false);
 
             l_list = GameBoot.Boot(GameBoot.DataPath);
+            // The face that creation saved is painted back over the skin.
             Assert.Equal(3, l_list.TexturePainter.SkinColorID);
-            Assert.Same(l_list.CustomizationManager.m_skinsColorsMaterials[3].mainTexture, l_list.TexturePainter.baseMaterial.mainTexture);
+            Assert.False(l_list.TexturePainter.CheckIfHasSkin());
             l_list.SaveManager.Save();
             Assert.Equal(3, JsonUtility.FromJson<PlayerInfo>(File.ReadAllText(GameBoot.DataPath + "/game.dat")).m_playerSkinColorID);
         }
