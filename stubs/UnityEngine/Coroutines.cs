@@ -1,4 +1,5 @@
-// Stand-in for Unity's coroutine types: YieldInstruction, Coroutine, WaitForSeconds and WaitForEndOfFrame.
+// Stand-in for Unity's coroutine types: YieldInstruction, Coroutine, WaitForSeconds, WaitForEndOfFrame and
+// WaitForFixedUpdate.
 // A Coroutine here also holds the running state that StandIn.Host resumes on simulated time.
 using System;
 using System.Collections;
@@ -27,6 +28,14 @@ namespace UnityEngine
 
     /// <summary>Waits until the end of the current frame.</summary>
     public sealed class WaitForEndOfFrame : YieldInstruction
+    {
+    }
+
+    /// <summary>
+    /// Waits until the next fixed step and its trigger messages have run; each frame here has one fixed step, before the
+    /// coroutines of that frame resume.
+    /// </summary>
+    public sealed class WaitForFixedUpdate : YieldInstruction
     {
     }
 

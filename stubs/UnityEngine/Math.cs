@@ -214,6 +214,8 @@ namespace UnityEngine
         public static float Min(float p_a, float p_b) => Math.Min(p_a, p_b);
         /// <summary>Larger of two values.</summary>
         public static float Max(float p_a, float p_b) => Math.Max(p_a, p_b);
+        /// <summary>Larger of two values.</summary>
+        public static int Max(int p_a, int p_b) => Math.Max(p_a, p_b);
         /// <summary>Square root.</summary>
         public static float Sqrt(float p_f) => (float)Math.Sqrt(p_f);
         /// <summary>Linear interpolation, t clamped to [0, 1].</summary>

@@ -1,11 +1,14 @@
 using GladiatorGame.AI;
 using GladiatorGame.Equipment;
 using GladiatorGame.Manager;
+using GladiatorGame.Others;
 using StandIn;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.AI;
 using Xunit;
 
 namespace Gladiator.Tests
@@ -116,12 +119,112 @@ namespace Gladiator.Tests
             Assert.Equal("Time Left: 45 seconds", l_list.BlacksmithChallengeTimerText.text);
             Assert.Equal(new[] { 0, 0, 4 }, WaveSizes(l_list));
             Assert.Single(l_list.CombatManager.LastWaveMobs, l_mob => l_mob.activeInHierarchy);
+            // A quarter of the new hero's vitality 4 is kept at 4, the least that gives hit points.
+            Assert.Equal(80, l_list.CombatManager.LastWaveMobs[0].GetComponent<BaseGladiator>().TotalHitPoints);
 
             WinWaves(l_list);
             Assert.Equal(1, l_list.MainManager.BlacksmithChallengeWins);
             Assert.Equal("4/4", l_list.BlacksmithChallengeKillAmountText.text);
             Assert.Equal(3, l_list.Character.WeaponCollider.GetComponent<Weapon>().WeaponQuality);
             Assert.Equal(0, l_list.MainManager.GoldAmount);
+        }
+
+        // The last gladiator has come but still stands when the time runs out: the challenge is lost.
+        [Fact]
+        public void BlacksmithChallengeIsLostWhenTheTimeRunsOutBeforeTheLastKill()
+        {
+            ObjectList l_list = BootInTown(null);
+            l_list.Character.WeaponCollider.SendMessage("UpdateWeaponQuality", 2);
+            l_list.ShopManager.SelectedCategoryOptions(3);
+            l_list.ShopManager.ShowUpgradeInfo();
+            l_list.MainManager.RequestCombat("BlacksmithChallenge");
+            Host.RunFor(6.0f);
+            for (int i = 0; i < 3; i++)
+            {
+                Kill(l_list.CombatManager.LastWaveMobs[i]);
+                Host.RunFor(2.1f);
+            }
+            Assert.Equal("3/4", l_list.BlacksmithChallengeKillAmountText.text);
+            Assert.True(l_list.CombatManager.LastWaveMobs[3].activeInHierarchy);
+
+            Host.RunFor(40.0f);
+            Assert.False(l_list.MainManager.CombatIsOn);
+            Assert.True(l_list.DefeatBanner.gameObject.activeSelf);
+            Assert.Equal(0, l_list.MainManager.BlacksmithChallengeWins);
+        }
+
+        // Trash in the second city after six to nine wins there wears that city's first armour, not the first city's last.
+        [Fact]
+        public void SecondCityTrashAfterSixToNineWinsWearsThatCitysFirstArmour()
+        {
+            ObjectList l_list = BootInTown(l_info =>
+            {
+                l_info.m_playerCurrentCityLocation = (int)e_CITIES.CITY2;
+                l_info.m_playerCombatWonCity2 = 7;
+                l_info.m_firstTournamentWins = 1;
+            }, p_root =>
+            {
+                // The rest of the first city's gear, then the second city's: its first armour and helmet (the fifth of
+                // each) and its swords and maces.
+                BuildScene(p_root);
+                for (int i = 4; i <= 5; i++)
+                {
+                    GameBoot.MakeArmor(GameBoot.EquipmentParent(p_root), "Armor " + i, e_ARMORTYPE.ARMOR, e_ARMORTIER.Set01, i / 5 + 1);
+                }
+                for (int i = 2; i <= 5; i++)
+                {
+                    GameBoot.MakeArmor(GameBoot.EquipmentParent(p_root), "Helmet " + i, e_ARMORTYPE.HELMET, e_ARMORTIER.Set01, i / 5 + 1);
+                }
+                for (int i = 3; i <= 4; i++)
+                {
+                    GameBoot.MakeWeapon(GameBoot.EquipmentParent(p_root), "Sword " + i, e_WEAPONSUBTYPE.SWORD, 2);
+                    GameBoot.MakeWeapon(GameBoot.EquipmentParent(p_root), "Mace " + i, e_WEAPONSUBTYPE.BLUNT, 2);
+                }
+            });
+            // With seed 1 the trash's rolls give them a helmet and two armours.
+            UnityEngine.Random.InitState(1);
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Host.RunFor(6.0f);
+
+            GameObject[] l_mobs = l_list.CombatManager.Wave1Mobs.Concat(l_list.CombatManager.Wave2Mobs).Concat(l_list.CombatManager.LastWaveMobs).ToArray();
+            string[] l_worn = l_mobs.SelectMany(l_mob => new[] { l_mob.transform.GetChild(0).GetChild(1), l_mob.transform.GetChild(0).GetChild(0).GetChild(1) })
+                .SelectMany(l_slot => Enumerable.Range(0, l_slot.childCount).Select(i => l_slot.GetChild(i).name)).ToArray();
+            Assert.Equal(new[] { "Helmet 5(Clone)", "Armor 5(Clone)", "Armor 5(Clone)" }, l_worn);
+        }
+
+        // The spawn probe is read a physics step after it moves, and its spot stays taken until all that stood on it leave.
+        [Fact]
+        public void SpawningWaitsUntilEverythingHasLeftTheSpot()
+        {
+            ObjectList l_list = BootInTown(null);
+            // The scene's probe is a trigger on a body, away from the zones until a spawn moves it.
+            l_list.CheckSpawn.GetComponent<Rigidbody>().isKinematic = true;
+            l_list.CheckSpawn.GetComponent<Collider>().isTrigger = true;
+            l_list.CheckSpawn.transform.position = new Vector3(100.0f, 0.0f, 0.0f);
+            l_list.Player.transform.position = new Vector3(50.0f, 0.0f, 0.0f);
+            // The first wave's zone is a box of its own that the probe's collisions leave out.
+            l_list.Wave1SpawnZone.transform.position = new Vector3(0.0f, 0.0f, 300.0f);
+            l_list.Wave1SpawnZone.enabled = false;
+            GameObject[] l_blocks = { new GameObject("Block"), new GameObject("Block") };
+            foreach (GameObject l_block in l_blocks)
+            {
+                l_block.AddComponent<Collider>().size = new Vector3(3.0f, 3.0f, 3.0f);
+                l_block.transform.position = l_list.Wave1SpawnZone.bounds.center;
+            }
+            GameObject l_mob = new GameObject("Mob");
+            l_mob.SetActive(false);
+            Host.Frame();
+
+            l_list.SpawnManager.StartCoroutine(l_list.SpawnManager.SpawnEntitiesInZones(new List<GameObject> { l_mob }, e_SPAWNTYPE.MOB, 1));
+            Host.RunFor(0.5f);
+            Assert.False(l_mob.activeSelf);
+            l_blocks[0].transform.position = new Vector3(-100.0f, 0.0f, 0.0f);
+            Host.RunFor(0.5f);
+            Assert.False(l_mob.activeSelf);
+            l_blocks[1].transform.position = new Vector3(-100.0f, 0.0f, 0.0f);
+            Host.RunFor(0.5f);
+            Assert.True(l_mob.activeSelf);
         }
 
         [Fact]
@@ -254,6 +357,84 @@ namespace Gladiator.Tests
             Assert.Equal(p_exp, l_list.MainManager.CurrentEXPGained);
         }
 
+        // Outside a tournament the champion's timed slam comes after three seconds of the hero in range, when the champion
+        // is not attacking: before the fight it is free; in the fight it smashes, then swings without a pause.
+        [Theory]
+        [InlineData(true, true)]
+        [InlineData(false, false)]
+        public void ChampionSlamsAHeroThreeSecondsInRangeOnlyWhileNotAttacking(bool p_nearBeforeTheFight, bool p_slams)
+        {
+            ObjectList l_list = BootInTown(l_info =>
+            {
+                l_info.m_playerCombatWonCity1 = 10;
+                l_info.m_firstTournamentWins = 1;
+            });
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("Champion");
+            Host.RunFor(0.5f);
+            GameObject l_champion = l_list.CombatManager.Wave1Mobs.Single();
+            l_list.Player.transform.position = l_champion.transform.position + (p_nearBeforeTheFight ? Vector3.zero : new Vector3(50.0f, 0.0f, 0.0f));
+            Host.RunFor(5.5f);
+            Assert.True(l_list.MainManager.CombatIsOn);
+
+            l_list.Player.transform.position = l_champion.transform.position;
+            Host.RunFor(4.0f);
+            Assert.Equal(p_slams, l_champion.GetComponent<Animator>().GetTrigger("VerticalSlashAttack"));
+        }
+
+        // A hit in the Energy Slash boss's cooldown holds it still; once the cooldown is over it casts again.
+        [Fact]
+        public void EnergySlashBossHitInItsCooldownCastsAgainAfterIt()
+        {
+            ObjectList l_list = BootInTown(l_info =>
+            {
+                l_info.m_playerCurrentCityLocation = (int)e_CITIES.CITY2;
+                l_info.m_playerCombatWonCity2 = 20;
+                l_info.m_firstTournamentWins = 1;
+            });
+            GameObject l_prefabs = l_list.WavesMobPooler.m_basicGladiator.transform.parent.gameObject;
+            l_list.WavesMobPooler.m_energySlashChampion = Enemy<SemiChampion>(l_prefabs, "SemiChampion", true);
+            // This boss's prefab holds 15 children, and the slashes it makes follow them.
+            l_list.WavesMobPooler.m_energySlashChampion.transform.GetChild(15).parent = l_prefabs.transform;
+            l_list.WavesMobPooler.m_dartsChampion = Enemy<SemiChampion>(l_prefabs, "SemiChampion", true);
+            l_list.WavesMobPooler.m_groundSpikeChampion = Enemy<GroundSpikeChampion>(l_prefabs, "Champion", true);
+            l_list.EnergySlash.AddComponent<EnergySlash>();
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("Tournament");
+            Host.RunFor(6.0f);
+            GameObject l_boss = l_list.CombatManager.Wave1Mobs.Single();
+            Assert.Equal("EnergySlashChampion", l_boss.name);
+
+            // Sixty slashes beside the hero, then the cooldown: the hero steps away and hits the boss as it follows.
+            l_list.Player.transform.position = l_boss.transform.position;
+            Host.RunFor(20.0f);
+            l_list.Player.transform.position = l_boss.transform.position + new Vector3(30.0f, 0.0f, 0.0f);
+            Host.RunFor(1.0f);
+            l_boss.SendMessage("TakingDamage", new int[] { 1, 0, -1, 0, 0, 0, 0 });
+            Host.RunFor(4.0f);
+
+            l_list.Player.transform.position = l_boss.transform.position;
+            Host.RunFor(1.0f);
+            Assert.True(l_boss.GetComponent<Animator>().GetBool("IsAttacking"));
+        }
+
+        // A defensive elite waits while four or more fight on, and steps straight back from one who comes too close.
+        [Fact]
+        public void DefensiveEliteStepsStraightBackFromAFighterWhoComesTooClose()
+        {
+            ObjectList l_list = BootInTown(null);
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("FreeForAll");
+            Host.RunFor(6.1f);
+            GameObject l_elite = l_list.CombatManager.Wave1Mobs.First(l_mob => l_mob.GetComponent<NavMeshAgent>().isStopped);
+            Vector3 l_spot = l_elite.transform.position;
+
+            l_list.Player.transform.position = l_spot + new Vector3(0.0f, 0.0f, 1.8f);
+            Host.RunFor(0.3f);
+            Assert.Equal(l_spot.x, l_elite.transform.position.x, 3);
+            Assert.True(l_elite.transform.position.z < l_spot.z);
+        }
+
         /// <summary>
         /// Boots a new game in the scene's gear (below), gives its save p_edit's changes, boots
         /// that save and leaves the main menu for town. The hero has done the tutorial and fights
@@ -261,16 +442,16 @@ namespace Gladiator.Tests
         /// look for it by tag), holds the battle menu and the training panel closed and gives the
         /// pooler its enemy prefabs; the blank scene has none of that, so it is built here.
         /// </summary>
-        private static ObjectList BootInTown(Action<PlayerInfo> p_edit)
+        private static ObjectList BootInTown(Action<PlayerInfo> p_edit, Action<Transform> p_buildScene = null)
         {
-            GameBoot.Boot(null, 2.1f, BuildScene);
+            GameBoot.Boot(null, 2.1f, p_buildScene ?? BuildScene);
             PlayerInfo l_save = JsonUtility.FromJson<PlayerInfo>(File.ReadAllText(GameBoot.DataPath + "/game.dat"));
             l_save.m_tutorialCompletionState = 1;
             l_save.m_playerEquippedGearStatus[0] = 0;
             l_save.m_playerEquippedGearStatus[1] = 0;
             p_edit?.Invoke(l_save);
             File.WriteAllText(GameBoot.DataPath + "/game.dat", JsonUtility.ToJson(l_save));
-            ObjectList l_list = GameBoot.Boot(GameBoot.DataPath, 1.5f, BuildScene);
+            ObjectList l_list = GameBoot.Boot(GameBoot.DataPath, 1.5f, p_buildScene ?? BuildScene);
             UnityEngine.Random.InitState(6);
 
             l_list.Player.tag = "Player";
@@ -319,6 +500,7 @@ namespace Gladiator.Tests
             if (p_isBoss)
             {
                 GameBoot.Part(l_enemy.transform, 2, 0, 2, 0).AddComponent<Collider>();
+                GameBoot.Part(l_enemy.transform, 2, 0, 2, 0).AddComponent<AudioSource>();
                 GameBoot.Part(l_enemy.transform, 2, 0, 2, 0).AddComponent<Weapon>();
                 GameBoot.Part(l_enemy.transform, 1, 0, 2, 0);
                 GameBoot.Part(l_enemy.transform, 0, 0, 1, 0);

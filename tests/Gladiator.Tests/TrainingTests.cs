@@ -151,7 +151,7 @@ namespace Gladiator.Tests
         }
 
         [Fact]
-        public void ResettingStatsCostsFiftyGoldPerLevelAndGivesFourPointsPerLevel()
+        public void ResettingStatsCostsFiftyGoldPerLevelAndGivesBackTheFourPointsOfEachLevelGained()
         {
             ObjectList l_list = GameBoot.BootSaved(("m_currentLevel", 2), ("m_playerGoldAmount", 150), ("m_playerVitality", 6), ("m_playerStrength", 6));
 
@@ -163,7 +163,8 @@ namespace Gladiator.Tests
 
             Assert.Equal(50, l_list.MainManager.GoldAmount);
             Assert.Equal("50", l_list.GoldAmountText[0].text);
-            Assert.Equal(8, l_list.MainManager.StatsPointsAvailable);
+            // Level 2 earned the 4 points spent on vitality and strength; level 1 gives none.
+            Assert.Equal(4, l_list.MainManager.StatsPointsAvailable);
             Assert.Equal(4, l_list.Character.Vitality);
             Assert.Equal(4, l_list.Character.Strength);
             Assert.Equal("4", l_list.PlayerStatsText[0].text);

@@ -54,7 +54,7 @@ namespace Gladiator.Tests
         }
 
         [Fact]
-        public void ALockedCityKeepsTheHeroWhereHeIs()
+        public void ALockedCityKeepsTheHeroWhereHeIsAndChargesNothing()
         {
             ObjectList l_list = GameBoot.BootSaved(("m_playerGoldAmount", 1000), ("m_firstTournamentWins", 1));
             l_list.Cities[2].SetActive(false);
@@ -63,6 +63,7 @@ namespace Gladiator.Tests
 
             Assert.Equal(e_CITIES.CITY1, l_list.WorldMapManager.CurrentCityLocation);
             Assert.False(l_list.Cities[2].activeSelf);
+            Assert.Equal(1000, l_list.MainManager.GoldAmount);
         }
 
         [Fact]

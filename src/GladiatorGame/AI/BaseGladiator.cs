@@ -234,8 +234,8 @@ namespace GladiatorGame.AI
             m_weaponCollider.enabled = false;
             // Attack is over
             m_isAttacking = false;
-            // Not reached if TakingDamage stops this coroutine. That path clears m_isAttacking
-            // itself.
+            // Not reached if TakingDamage stops this coroutine. That path clears m_isAttacking,
+            // the animator's flag and the speed itself.
             m_anim.SetBool("IsAttacking", m_isAttacking);
             // Restore attack speed
             m_anim.speed = 1;
@@ -259,9 +259,11 @@ namespace GladiatorGame.AI
                     // Only weapon hits (type below 2) interrupt. Bleeding and thorns use type 2
                     // and never cancel a non-boss attack.
                     StopCoroutine(m_coroutine);
-                    // Stop attack if this enemy was attacking
+                    // Stop attack if this enemy was attacking, with the cleanup the attack skips
                     if (m_isAttacking) {
                         m_isAttacking = false;
+                        m_anim.SetBool("IsAttacking", m_isAttacking);
+                        m_anim.speed = 1;
                     }
                 }
                 // Reduce damage depending on which way the unit is facing

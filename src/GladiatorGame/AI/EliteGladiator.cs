@@ -139,9 +139,9 @@ namespace GladiatorGame.AI
                                     else if((transform.position - m_target.position).sqrMagnitude < 3.5f)
                                     {
                                         // When an enemy comes closer than the threshold, the
-                                        // destination is shifted away by the target's position to
-                                        // back off instead of closing in.
-                                        m_agent.destination -= m_target.position;
+                                        // destination is as far again on the side away from the
+                                        // target, to back off instead of closing in.
+                                        m_agent.destination = transform.position + (transform.position - m_target.position);
 
                                         m_anim.SetFloat("Speed", 1f);
                                         m_feetAnim.SetFloat("Speed", 1f);
@@ -163,9 +163,9 @@ namespace GladiatorGame.AI
                             }
                             else if (IsInRangeOf(m_target))
                             {
-                                // Within range the animations show standing still. Attack and
-                                // block logic decides what happens next.
-                                m_agent.isStopped = false;
+                                // Within range the agent stops and the animations show standing
+                                // still. Attack and block logic decides what happens next.
+                                m_agent.isStopped = true;
 
                                 m_anim.SetFloat("Speed", 0f);
                                 m_feetAnim.SetFloat("Speed", 0f);

@@ -54,6 +54,10 @@ namespace GladiatorGame.AI
             else
                 m_nameText.text = "Bubble, l'Emperor";
 
+            // Alive before the stun cycle below starts, as its loop runs only while alive.
+            m_anim.SetBool("IsAlive", true);
+            m_feetAnim.SetBool("IsAlive", true);
+
             if (ObjectList.Instance.CombatManager.CurrentCombatType == e_COMBATTYPES.TOURNAMENT)
             {
                 // Stats scale with the number of previous wins, 4 points per win. For example, 3
@@ -79,9 +83,6 @@ namespace GladiatorGame.AI
 
             m_range = 2f;
             m_defaultMovementSpeed = m_agent.speed;
-
-            m_anim.SetBool("IsAlive", true);
-            m_feetAnim.SetBool("IsAlive", true);
 
             m_target = GetClosestTarget("Player").transform;
 
@@ -433,7 +434,8 @@ namespace GladiatorGame.AI
                 if (IsInRangeOf(ObjectList.Instance.Player.transform))
                 {
                     t_temp++;
-                    if (t_temp == 3)
+                    // A slash due while another attack runs waits for a later tick.
+                    if (t_temp >= 3 && !m_isAttacking)
                     {
                         StartCoroutine(StunSlash());
                         t_temp = 0;

@@ -44,6 +44,9 @@ namespace GladiatorGame.AI
             {
                 m_nameText.text = "Titus, l'Écraseur";
             }
+            // Alive before the slam cycle below starts, as its loop runs only while alive.
+            m_anim.SetBool("IsAlive", true);
+            m_feetAnim.SetBool("IsAlive", true);
             if(ObjectList.Instance.CombatManager.CurrentCombatType == e_COMBATTYPES.TOURNAMENT)
             {
                 // Each recorded win adds 4 to both vitality and strength. With 2 wins, vitality is
@@ -68,8 +71,6 @@ namespace GladiatorGame.AI
             m_range = 2.0f;
             m_specialRange = 10.0f;
             m_defaultMovementSpeed = m_agent.speed;
-            m_anim.SetBool("IsAlive", true);
-            m_feetAnim.SetBool("IsAlive", true);
             m_target = GetClosestTarget("Player").transform;
             StartCoroutine(GetEquipmentReferences());
             // These child paths must match the prefab hierarchy. Index 0, 1 and 2 are hidden at
@@ -268,10 +269,10 @@ namespace GladiatorGame.AI
                 if(IsInRangeOf(ObjectList.Instance.Player.transform))
                 {
                     t_temp += 1;
-                    if(t_temp == 3)
+                    // A strike due while a normal attack or a smash runs waits for a later tick,
+                    // so it never overlaps them.
+                    if(t_temp >= 3 && !m_isAttacking)
                     {
-                        // Starts regardless of m_isAttacking, so it can overlap a normal attack or
-                        // a smash.
                         StartCoroutine(GroundSlam());
                         t_temp = 0;
                     }

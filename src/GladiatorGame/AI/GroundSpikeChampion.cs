@@ -47,6 +47,9 @@ namespace GladiatorGame.AI
             {
                 m_nameText.text = "Spikecus, le Cruel";
             }
+            // Alive before the stab cycle below starts, as its loop runs only while alive.
+            m_anim.SetBool("IsAlive", true);
+            m_feetAnim.SetBool("IsAlive", true);
             if (ObjectList.Instance.CombatManager.CurrentCombatType == e_COMBATTYPES.TOURNAMENT)
             {
                 // Each recorded win adds 4 to both stats. With 1 win, vitality is 79 and strength
@@ -75,8 +78,6 @@ namespace GladiatorGame.AI
             m_level = (m_vitality + m_strength + m_agility) / 4;
             m_range = 2.0f;
             m_defaultMovementSpeed = m_agent.speed;
-            m_anim.SetBool("IsAlive", true);
-            m_feetAnim.SetBool("IsAlive", true);
             m_target = GetClosestTarget("Player").transform;
             StartCoroutine(GetEquipmentReferences());
             // These child paths must match the prefab. Items 0, 1 and 2 are hidden at stages 2, 3
@@ -280,10 +281,10 @@ namespace GladiatorGame.AI
                 if(IsInRangeOf(ObjectList.Instance.Player.transform))
                 {
                     t_temp += 1;
-                    if(t_temp == 3)
+                    // A stab due while a regular attack runs waits for a later tick, so it never
+                    // overlaps it.
+                    if(t_temp >= 3 && !m_isAttacking)
                     {
-                        // Not gated on m_isAttacking, so it may overlap a regular Attack
-                        // coroutine.
                         StartCoroutine(StingyStab());
                         t_temp = 0;
                     }

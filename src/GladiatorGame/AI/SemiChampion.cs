@@ -316,7 +316,7 @@ namespace GladiatorGame.AI
             base.TakingDamage(p_attackInfo);
 
             // Stops an ENERGYSLASH boss from turning or chasing during the slash cooldown after
-            // being hit.
+            // being hit, until the cooldown ends.
             if (m_specialAttack == e_SPECIALATTACK.ENERGYSLASH && !m_canCastSpecialAttack)
                 m_isAttacking = true;
 
@@ -543,6 +543,10 @@ namespace GladiatorGame.AI
             m_canCastSpecialAttack = false;
             yield return new WaitForSeconds(5f);
             m_canCastSpecialAttack = true;
+            // An ENERGYSLASH boss held still by a hit in the cooldown acts again, unless a normal
+            // attack runs.
+            if (m_specialAttack == e_SPECIALATTACK.ENERGYSLASH && !m_anim.GetBool("IsAttacking"))
+                m_isAttacking = false;
         }
 
         // Returns the current Special Attack being performed by this boss

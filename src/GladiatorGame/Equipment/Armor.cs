@@ -343,7 +343,7 @@ namespace GladiatorGame.Equipment
                 else if (m_secondaryStat1 == e_SECONDARYSTATS.ENDURANCE)
                 {
                     m_armorSecondaryStat1Name = "ENDURANCE";
-                    m_armorSecondaryStat2Name = "VITALITÉ";
+                    m_armorSecondaryStat2Name = m_secondaryStat2 == e_SECONDARYSTATS.STRENGTH ? "FORCE" : "VITALITÉ";
                 }
             }
         }

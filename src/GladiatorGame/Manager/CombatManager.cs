@@ -231,8 +231,9 @@ namespace GladiatorGame.Manager
             }
 
             // CombatIsOn is checked so that a timer still running after the fight has ended cannot
-            // send a second result.
-            if (ObjectList.Instance.MainManager.CombatIsOn == true && m_challengeKills < ObjectList.Instance.ShopManager.BlacksmithChallengeKills)
+            // send a second result. m_challengeKills counts mobs spawned, so the last one spawned
+            // must also be dead.
+            if (ObjectList.Instance.MainManager.CombatIsOn == true && (m_challengeKills < ObjectList.Instance.ShopManager.BlacksmithChallengeKills || LastWaveMobs[m_challengeKills - 1].GetComponent<Animator>().GetBool("IsAlive")))
             {
                 ObjectList.Instance.MainManager.SendMessage("CombatOver", e_COMBATRESULT.LOST, SendMessageOptions.RequireReceiver);
             }

@@ -1009,8 +1009,8 @@ namespace GladiatorGame.Manager
                             m_currentLevel += 1;
                             m_talentPointsAvailable += 1;
                             // Each level grants 1 talent point and 4 stat points.
-                            // RequestStatsReset rebuilds stat points as level * 4 from this same
-                            // rule.
+                            // RequestStatsReset rebuilds stat points as (level - 1) * 4 from this
+                            // same rule.
                             m_statsPointsAvailable += 4;
                             m_expRequiredToLevel = 25 * m_currentLevel * (1 + m_currentLevel);
 
@@ -1943,9 +1943,9 @@ namespace GladiatorGame.Manager
 
                 if (m_goldAmount >= t_amountGoldNeeded)
                 {
-                    // Stat points are rebuilt as 4 per level, the same rate ExpGainedEvent grants
-                    // them.
-                    m_statsPointsAvailable = m_currentLevel * 4;
+                    // Stat points are rebuilt as 4 per level gained, the same rate ExpGainedEvent
+                    // grants them; level 1 has none.
+                    m_statsPointsAvailable = (m_currentLevel - 1) * 4;
                     ObjectList.Instance.Character.SendMessage("ResetStats");
                     ObjectList.Instance.TrainingMenu.PlayerStats();
                     GoldSpent(7);

@@ -29,10 +29,6 @@ namespace GladiatorGame.Manager
 			// placed. If a zone never has a free spot, the loop keeps waiting frame after frame.
 			while (t_currentCharacter < p_entity.Count)
 			{
-				// Waiting a frame lets the probe's occupancy flag update for the position set on
-				// the previous pass before it is read again.
-				yield return new WaitForEndOfFrame();
-
 				float t_randomPosX = 0.0f;
 				float t_randomPosZ = 0.0f;
 
@@ -150,7 +146,11 @@ namespace GladiatorGame.Manager
 					}
 					break;
 				}
-				
+
+				// Waiting for the next physics step lets the probe's occupancy flag update for the
+				// position just set before it is read.
+				yield return new WaitForFixedUpdate();
+
 				// An entity is moved onto the probe only when that spot is reported unoccupied.
 				if (!ObjectList.Instance.CheckSpawn.isSpawnOccupied)
 				{

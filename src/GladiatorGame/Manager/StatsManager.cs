@@ -124,7 +124,7 @@ namespace GladiatorGame.Manager
 				}
 				else
 				{
-					t_increasedPoints = 100;
+					t_increasedPoints = 128;
 				}
 			}
 			else
@@ -180,9 +180,9 @@ namespace GladiatorGame.Manager
 
 		protected void BlacksmithChallengeStats()
 		{
-			// The opponent gets a quarter of the player's attributes, truncated. Player vitality
-			// 15 becomes 3.
-			m_vitality = (int)(ObjectList.Instance.Character.Vitality * 0.25f);
+			// The opponent gets a quarter of the player's attributes, truncated. Vitality is kept
+			// at 4 at least, as below 4 AdjustVitality gives no hit points.
+			m_vitality = Mathf.Max(4, (int)(ObjectList.Instance.Character.Vitality * 0.25f));
 			m_strength = (int)(ObjectList.Instance.Character.Strength * 0.25f);
 			m_agility = (int)(ObjectList.Instance.Character.Agility * 0.25f);
 			

@@ -683,11 +683,11 @@ namespace GladiatorGame.Manager
                 StartCoroutine(StartFirstStage());
             }
 
-            // The shop comes back only if GeneralInfoPanel found it open. Combat instructions
-            // never change this flag, so they reuse whatever value the last help panel left.
+            // The shop comes back only if GeneralInfoPanel found it open, and only once.
             if (m_isInShop)
             {
                 ObjectList.Instance.ShopCanvas.gameObject.SetActive(true);
+                m_isInShop = false;
             }
         }
 

@@ -46,8 +46,8 @@ namespace GladiatorGame.Manager
         /// <param name="p_cityID"> The new city in which we want to go, should be same ID has in enum e_CITIES.</param>
         public void ChangeCity(int p_cityID)
         {
-            // Any ID outside 0 to 2 skips every case, yet the gold charge and the blacksmith
-            // refresh below still run.
+            e_CITIES t_previousCity = m_currentCityLocation;
+            // Any ID outside 0 to 2 skips every case, yet the blacksmith refresh below still runs.
             switch (p_cityID)
             {
                 // City 1.
@@ -146,11 +146,9 @@ namespace GladiatorGame.Manager
                     break;
             }
             // The travel charge is skipped while a save is loading, so restoring the saved city
-            // costs nothing.
-            if (!ObjectList.Instance.SaveManager.IsLoading)
+            // costs nothing, and when no city changed (locked, already current or invalid ID).
+            if (!ObjectList.Instance.SaveManager.IsLoading && m_currentCityLocation != t_previousCity)
             {
-                // This runs even when no city changed, whether the city was locked, already
-                // current or the ID invalid.
                 ObjectList.Instance.MainManager.GoldSpent(2);
             }
             // Called first with false, then with true, to reset the blacksmith's hammered weapon

@@ -6,10 +6,9 @@ namespace GladiatorGame.Others
     public class CheckSpawn : MonoBehaviour
     {
         /// <summary>
-        /// A single flag, not a count: when one of two overlapping colliders leaves, the spawn
-        /// reads free though the other is still inside.
+        /// A count, not a flag, so the spawn reads free only once every collider inside has left.
         /// </summary>
-        private bool m_isOccupied;
+        private int m_occupants;
 
         /// <summary>
         /// Detect if current spawn is occupied by a mob.
@@ -18,7 +17,7 @@ namespace GladiatorGame.Others
         private void OnTriggerEnter(Collider p_other)
         {
             // Any collider counts, not only mobs.
-            m_isOccupied = true;        
+            m_occupants++;
         }
 
         /// <summary>
@@ -27,12 +26,12 @@ namespace GladiatorGame.Others
         /// </summary>
         private void OnTriggerExit(Collider p_other)
         {
-            m_isOccupied = false;
+            m_occupants--;
         }
 
         public bool isSpawnOccupied
         {
-            get { return m_isOccupied; }
+            get { return m_occupants > 0; }
         }
     }
 }

@@ -424,7 +424,7 @@ namespace GladiatorGame.Pooling
                             case e_CITIES.CITY2:
                                 // City 2 and City 3 trash use wider bands: 10 to 19 gives 1 or 2,
                                 // 20 to 29 gives 2 or 3, and 30 or more gives tier 3 with the set
-                                // flag. Five wins or fewer gives tier 1.
+                                // flag. Nine wins or fewer gives tier 1.
                                 if (ObjectList.Instance.MainManager.CombatWonCity2 > 5)
                                 {
                                     if (ObjectList.Instance.MainManager.CombatWonCity2 > 9)
@@ -445,6 +445,10 @@ namespace GladiatorGame.Pooling
                                         {
                                             l_armorTier = UnityEngine.Random.Range(1, 3);
                                         }
+                                    }
+                                    else
+                                    {
+                                        l_armorTier = 1;
                                     }
                                 }
                                 else
@@ -473,6 +477,10 @@ namespace GladiatorGame.Pooling
                                         {
                                             l_armorTier = UnityEngine.Random.Range(1, 3);
                                         }
+                                    }
+                                    else
+                                    {
+                                        l_armorTier = 1;
                                     }
                                 }
                                 else
