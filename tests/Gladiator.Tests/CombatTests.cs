@@ -134,10 +134,7 @@ namespace Gladiator.Tests
         public void BlacksmithChallengeIsLostWhenTheTimeRunsOutBeforeTheLastKill()
         {
             ObjectList l_list = BootInTown(null);
-            l_list.Character.WeaponCollider.SendMessage("UpdateWeaponQuality", 2);
-            l_list.ShopManager.SelectedCategoryOptions(3);
-            l_list.ShopManager.ShowUpgradeInfo();
-            l_list.MainManager.RequestCombat("BlacksmithChallenge");
+            StartBlacksmithChallenge(l_list);
             Host.RunFor(6.0f);
             for (int i = 0; i < 3; i++)
             {
@@ -151,6 +148,58 @@ namespace Gladiator.Tests
             Assert.False(l_list.MainManager.CombatIsOn);
             Assert.True(l_list.DefeatBanner.gameObject.activeSelf);
             Assert.Equal(0, l_list.MainManager.BlacksmithChallengeWins);
+        }
+
+        // The last enemy falls, and the options are opened before its death ends the fight: the next fight is not paused.
+        [Fact]
+        public void AFightThatEndsWithTheOptionsOpenLeavesTheNextOneUnpaused()
+        {
+            ObjectList l_list = BootInTown(null);
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Host.RunFor(6.0f);
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject l_mob = l_list.CombatManager.Wave1Mobs.Concat(l_list.CombatManager.Wave2Mobs).Concat(l_list.CombatManager.LastWaveMobs).First(l_enemy => l_enemy.activeInHierarchy);
+                Kill(l_mob);
+                if (i == 2)
+                {
+                    l_list.MainManager.OptionsMenu();
+                    Assert.True(l_list.MainManager.CombatIsPaused);
+                }
+                Host.RunFor(2.5f);
+            }
+            Assert.False(l_list.MainManager.CombatIsOn);
+            l_list.MainManager.OptionsMenu();
+            l_list.MainManager.CloseCombatOverMenu();
+
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Host.RunFor(6.0f);
+            Assert.True(l_list.MainManager.CombatIsOn);
+            Assert.False(l_list.MainManager.CombatIsPaused);
+        }
+
+        // A forfeited smith challenge's countdown ends with it, so it cannot end the next fight.
+        [Fact]
+        public void AForfeitedBlacksmithChallengeLeavesTheNextFightAlone()
+        {
+            ObjectList l_list = BootInTown(null);
+            StartBlacksmithChallenge(l_list);
+            Host.RunFor(7.0f);
+            l_list.MainManager.OptionsMenu();
+            l_list.MainManager.Forfeit();
+            Host.RunFor(1.0f);
+            l_list.MainManager.CloseCombatOverMenu();
+            int l_lost = l_list.MainManager.CombatLost;
+
+            // The challenge's 45 seconds would run out just after this fight begins.
+            Host.RunFor(36.0f);
+            l_list.MainManager.BattleMenu();
+            l_list.MainManager.RequestCombat("NormalCombat");
+            Host.RunFor(8.0f);
+            Assert.True(l_list.MainManager.CombatIsOn);
+            Assert.Equal(l_lost, l_list.MainManager.CombatLost);
         }
 
         // Trash in the second city after six to nine wins there wears that city's first armour, not the first city's last.
@@ -508,6 +557,18 @@ namespace Gladiator.Tests
             }
             l_enemy.AddComponent<T>();
             return l_enemy;
+        }
+
+        /// <summary>
+        /// Makes the hero's sword rare, so that the blacksmith offers his challenge for it, and
+        /// starts the challenge as the shop's PrepareChallengeFight does.
+        /// </summary>
+        private static void StartBlacksmithChallenge(ObjectList p_list)
+        {
+            p_list.Character.WeaponCollider.SendMessage("UpdateWeaponQuality", 2);
+            p_list.ShopManager.SelectedCategoryOptions(3);
+            p_list.ShopManager.ShowUpgradeInfo();
+            p_list.MainManager.RequestCombat("BlacksmithChallenge");
         }
 
         private static int[] WaveSizes(ObjectList p_list)

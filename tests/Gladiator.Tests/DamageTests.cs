@@ -207,6 +207,42 @@ namespace Gladiator.Tests
         [Fact]
         public void EmperorAbsorbingTheShadowSpearmanSendsBothHitsToTheSpearman()
         {
+            GameObject l_emperor = EmperorWithItsShadowSpearman();
+            SemiChampion l_spearman = Host.Components<SemiChampion>().Find(l_shadow => l_shadow.name == "ShadowSpearman");
+            l_spearman.GetComponent<Animator>().SetBool("IsBlocking", true);
+
+            l_emperor.GetComponent<Emperor>().StartCoroutine("AbsorbShadows", null);
+            Host.RunFor(3f);
+
+            Assert.True(l_spearman.CurrentHP < 1);
+        }
+
+        // The Shadow Spartan killed before the Emperor's third stage is revived there: its rapid attacks use their own
+        // area again, and its particles go on showing that it lives.
+        [Fact]
+        public void ARevivedShadowSpearmanAttacksWithItsAreaAndKeepsItsParticles()
+        {
+            GameObject l_emperor = EmperorWithItsShadowSpearman();
+            SemiChampion l_spearman = Host.Components<SemiChampion>().Find(l_shadow => l_shadow.name == "ShadowSpearman");
+            GameObject l_area = l_spearman.transform.GetChild(14).gameObject;
+            GameObject l_particles = l_spearman.transform.GetChild(15).gameObject;
+            l_spearman.SendMessage("TakingDamage", Hit(100000));
+            Host.RunFor(2.5f);
+            Assert.False(l_particles.activeSelf);
+
+            l_emperor.GetComponent<Emperor>().StartCoroutine("ActivateNextStage", 3);
+            l_spearman.StartCoroutine("SpecialAttack", null);
+            Host.RunFor(2.0f);
+            Assert.True(l_area != null);
+            Assert.True(l_particles.activeSelf);
+        }
+
+        /// <summary>
+        /// Boots armed, with the Emperor and the two shadows' prefabs, and lets the Emperor summon
+        /// its Shadow Spartan.
+        /// </summary>
+        private static GameObject EmperorWithItsShadowSpearman()
+        {
             ObjectList l_list = BootArmed();
             GameObject l_prefabs = new GameObject("Prefabs");
             l_prefabs.SetActive(false);
@@ -220,13 +256,7 @@ namespace Gladiator.Tests
             Host.RunFor(0.6f);
             l_emperor.GetComponent<Emperor>().StartCoroutine("SpawnShadow", 1);
             Host.RunFor(0.6f);
-            SemiChampion l_spearman = Host.Components<SemiChampion>().Find(l_shadow => l_shadow.name == "ShadowSpearman");
-            l_spearman.GetComponent<Animator>().SetBool("IsBlocking", true);
-
-            l_emperor.GetComponent<Emperor>().StartCoroutine("AbsorbShadows", null);
-            Host.RunFor(3f);
-
-            Assert.True(l_spearman.CurrentHP < 1);
+            return l_emperor;
         }
 
         /// <summary>Boots, tags the player (enemies find it by tag) and arms it with the sword the real scene holds, as a fight does.</summary>

@@ -65,6 +65,8 @@ namespace Gladiator.Tests
             File.WriteAllText(l_path + "/game.dat", JsonUtility.ToJson(l_save));
             ObjectList l_list = BootWithGear(l_path);
             Assert.Same(l_list.EquipmentManager.EquipmentPos[3], l_list.AllGameEquipment[0].transform.parent);
+            // The blacksmith made it rare.
+            l_list.AllGameEquipment[0].SendMessage("UpdateWeaponQuality", 2);
             l_list.CustomizationManager.CustomizationMenu(true);
 
             MainManager l_main = l_list.MainManager;
@@ -79,6 +81,7 @@ namespace Gladiator.Tests
             Assert.Equal(new[] { l_list.AllGameEquipment[2], l_list.AllGameEquipment[1] }, l_list.PlayerOwnedEquipment);
             Assert.Same(l_list.AllGameEquipmentParent, l_list.AllGameEquipment[0].transform.parent);
             Assert.Same(l_list.EquipmentManager.EquipmentPos[3], l_list.AllGameEquipment[1].transform.parent);
+            Assert.Equal(0, l_list.AllGameEquipment[0].GetComponent<Weapon>().WeaponQuality);
         }
 
         // game.dat holds the progress and gear, game2.dat the class and settings; either alone loads.

@@ -337,6 +337,9 @@ namespace GladiatorGame.AI
                             m_specialGameobjects[i].transform.GetChild(4).SendMessage("StopDeactivateCoroutine");
                     }              
                 }
+                // The rapid attacks' area is a child that a revive uses again, so it is only hidden.
+                else if (m_specialAttack == e_SPECIALATTACK.RAPIDATTACKS)
+                    m_specialAttackTemp.SetActive(false);
                 else
                     Destroy(m_specialAttackTemp);
             }

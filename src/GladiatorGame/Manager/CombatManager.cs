@@ -219,6 +219,11 @@ namespace GladiatorGame.Manager
             while (t_time > 0)
             {
                 yield return new WaitForSeconds(1f);
+                // A forfeit ends the fight without stopping this timer, so it stops itself then.
+                if (!ObjectList.Instance.MainManager.CombatIsOn)
+                {
+                    yield break;
+                }
                 t_time--;
                 if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                 {

@@ -686,6 +686,8 @@ namespace GladiatorGame.Manager
         void CombatOver(int p_result)
         {
             m_combatIsOn = false;
+            // A fight that ends while the options are open is not left paused.
+            m_combatIsPaused = false;
             // CombatIsOn is now false, and this flag is what lets ExpGainedEvent award EXP during
             // this call. It is reset to false at the end of the method.
             m_combatIsOver = true;

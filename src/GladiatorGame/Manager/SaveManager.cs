@@ -317,10 +317,10 @@ namespace GladiatorGame.Manager
         }
 
         /// <summary>
-        /// Starts a fresh save for the current class: the progress, stats, talents, potions and
-        /// city go back to a new hero's values, through the same receivers as Load. The name,
-        /// skin and gear are reset by CustomizationMenu, which calls this, and the settings stay.
-        /// Nothing is written here; the next Save writes the new game.
+        /// Starts a fresh save for the current class: the progress, stats, talents, potions,
+        /// equipment quality and city go back to a new hero's values, through the same receivers
+        /// as Load. The name, skin and gear are reset by CustomizationMenu, which calls this, and
+        /// the settings stay. Nothing is written here; the next Save writes the new game.
         /// </summary>
         public void NewGame()
         {
@@ -343,6 +343,9 @@ namespace GladiatorGame.Manager
             ObjectList.Instance.Character.SendMessage("UpdateCharacterStats", t_stats);
 
             ObjectList.Instance.AlchimistMenu.UpdatePotionsInventory(new int[2]);
+
+            // The blacksmith's upgrades go with the old hero.
+            ObjectList.Instance.ShopManager.ResetAllEquipmentQuality();
 
             ObjectList.Instance.WorldMapManager.ChangeCity((int)e_CITIES.CITY1);
 
