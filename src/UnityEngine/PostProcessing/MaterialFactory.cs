@@ -40,8 +40,7 @@ namespace UnityEngine.PostProcessing
       Dictionary<string, Material>.Enumerator enumerator = this.m_Materials.GetEnumerator();
       while (enumerator.MoveNext())
       {
-        Material objectToDestroy = enumerator.Current.Value;
-        GraphicsUtils.Destroy(objectToDestroy);
+        GraphicsUtils.Destroy(enumerator.Current.Value);
       }
       this.m_Materials.Clear();
     }
