@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
-using GladiatorGame.Manager;
-using GladiatorGame.UI;
 
 namespace DigitalRubyShared
 {
