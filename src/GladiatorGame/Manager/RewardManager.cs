@@ -167,14 +167,14 @@ namespace GladiatorGame.Manager
         }
 
         /// <summary>
-        /// Rolls the chest. Random.Range with ints excludes the upper bound, so temp is 0 to 9 and
+        /// Rolls the chest. Random.Range with ints excludes the upper bound, so t_rng is 0 to 9 and
         /// gold comes up 8 times in 10. Otherwise one owned item may gain quality.
         /// </summary>
         void GenerateRandomReward()
         {
-            int temp = Random.Range(0, 10);
+            int t_rng = Random.Range(0, 10);
             m_goldReward = 0;
-            if (temp < 8)
+            if (t_rng < 8)
             {
                 switch(ObjectList.Instance.WorldMapManager.CurrentCityLocation)
                 {
@@ -209,35 +209,35 @@ namespace GladiatorGame.Manager
             }
             else
             {
-                // qualityNb is drawn from 0 to 99. Values under 80 give quality 1 (80%), 80 to 94
+                // The roll is drawn from 0 to 99. Values under 80 give quality 1 (80%), 80 to 94
                 // give 2 (15%), and 95 to 99 give 3 (5%). The text colour follows: green, blue,
                 // then magenta.
                 int qualityNb = 0;
-                int tempQualityNb = Random.Range(0, 100);
-                Color tempColor = Color.green;
+                int t_qualityRoll = Random.Range(0, 100);
+                Color t_qualityColor = Color.green;
 
-                if (tempQualityNb < 80)
+                if (t_qualityRoll < 80)
                 {
                     qualityNb = 1;
                 }
-                else if (tempQualityNb < 95)
+                else if (t_qualityRoll < 95)
                 {
                     qualityNb = 2;
-                    tempColor = Color.blue;
+                    t_qualityColor = Color.blue;
                 }
-                else if (tempQualityNb < 100)
+                else if (t_qualityRoll < 100)
                 {
                     qualityNb = 3;
-                    tempColor = Color.magenta;
+                    t_qualityColor = Color.magenta;
                 }
 
                 // Picks any owned item, which is either armor or weapon. An item with neither
                 // component gives no reward text here.
-                temp = Random.Range(0, ObjectList.Instance.PlayerOwnedEquipment.Count);
+                t_rng = Random.Range(0, ObjectList.Instance.PlayerOwnedEquipment.Count);
         
-                if(ObjectList.Instance.PlayerOwnedEquipment[temp].GetComponent<Armor>())
+                if(ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Armor>())
                 {
-                    Armor temporaryArmor = ObjectList.Instance.PlayerOwnedEquipment[temp].GetComponent<Armor>();
+                    Armor temporaryArmor = ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Armor>();
 
                     // An item already at or above the rolled quality is not downgraded. The roll
                     // turns into gold instead.
@@ -272,15 +272,15 @@ namespace GladiatorGame.Manager
                             ObjectList.Instance.EquipmentManager.UpdateEquipmentBonusStats();
                         }
 
-                        ObjectList.Instance.RewardAdText.color = tempColor;
+                        ObjectList.Instance.RewardAdText.color = t_qualityColor;
                         // On an upgrade the text shows the item name in the quality colour, not a
                         // gold amount.
                         ObjectList.Instance.RewardAdText.text = temporaryArmor.name;
                     }
                         
-                }else if (ObjectList.Instance.PlayerOwnedEquipment[temp].GetComponent<Weapon>())
+                }else if (ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Weapon>())
                 {
-                    Weapon temporaryWeapon = ObjectList.Instance.PlayerOwnedEquipment[temp].GetComponent<Weapon>();
+                    Weapon temporaryWeapon = ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Weapon>();
 
                     if(temporaryWeapon.WeaponQuality >= qualityNb)
                     {
@@ -310,7 +310,7 @@ namespace GladiatorGame.Manager
                             ObjectList.Instance.EquipmentManager.UpdateEquipmentBonusStats();
                         }
 
-                        ObjectList.Instance.RewardAdText.color = tempColor;
+                        ObjectList.Instance.RewardAdText.color = t_qualityColor;
                         ObjectList.Instance.RewardAdText.text = temporaryWeapon.name;
                     }
                     
@@ -443,16 +443,16 @@ namespace GladiatorGame.Manager
                 // legendary, nothing is shown.
                 if(totalLegendaryEquipment < totalEquipment)
                 {
-                    int nb = 0;
+                    int t_itemID = 0;
                     bool keepLooking = true;
                     while (keepLooking)
                     {
                         // Rerolls over all equipment until it hits an armor from this city below
                         // quality 3. The cost grows as fewer items qualify.
-                        nb = Random.Range(0, ObjectList.Instance.PlayerOwnedEquipment.Count);
-                        if (ObjectList.Instance.PlayerOwnedEquipment[nb].GetComponent<Armor>())
+                        t_itemID = Random.Range(0, ObjectList.Instance.PlayerOwnedEquipment.Count);
+                        if (ObjectList.Instance.PlayerOwnedEquipment[t_itemID].GetComponent<Armor>())
                         {
-                            Armor temporaryArmor = ObjectList.Instance.PlayerOwnedEquipment[nb].GetComponent<Armor>();
+                            Armor temporaryArmor = ObjectList.Instance.PlayerOwnedEquipment[t_itemID].GetComponent<Armor>();
                             if (temporaryArmor.CityUnlock == cityNb && temporaryArmor.ArmorQuality < 3)
                             {
                                 if (!temporaryArmor.gameObject.activeInHierarchy)
