@@ -1077,12 +1077,12 @@ namespace GladiatorGame.Manager
             // Inactive items are activated for the message, presumably so that receivers on
             // disabled objects respond. Items that were active are left active, and the others are
             // hidden again.
-            bool t_oldValue = false;
+            bool t_wasActive = false;
             for (int i = 0; i < ObjectList.Instance.AllGameEquipment.Count; i++)
             {
                 if (ObjectList.Instance.AllGameEquipment[i].activeInHierarchy)
                 {
-                    t_oldValue = true;
+                    t_wasActive = true;
                 }
                 else
                 {
@@ -1099,13 +1099,13 @@ namespace GladiatorGame.Manager
                     ObjectList.Instance.AllGameEquipment[i].SendMessage("UpdateWeaponQuality", 0, SendMessageOptions.RequireReceiver);
                 }
 
-                if (!t_oldValue)
+                if (!t_wasActive)
                 {
                     ObjectList.Instance.AllGameEquipment[i].SetActive(false);
                 }
                 else
                 {
-                    t_oldValue = false;
+                    t_wasActive = false;
                 }
             }
         }
