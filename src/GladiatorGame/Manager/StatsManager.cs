@@ -81,22 +81,22 @@ namespace GladiatorGame.Manager
 		/// </summary>
 		protected void GenerateRandomStats()
 		{
-			int t_divideIncreasedPoints = 0;
+			int t_baseIncreasedPoints = 0;
 			if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
 			{
-				t_divideIncreasedPoints = 8;
+				t_baseIncreasedPoints = 8;
 				m_maxAgility = 20;
 				m_maxStrength = 20;
 			}
 			else if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY2)
 			{
-				t_divideIncreasedPoints = 64;
+				t_baseIncreasedPoints = 64;
 				m_maxAgility = 25;
 				m_maxStrength = 25;
 			}
 			else
 			{
-				t_divideIncreasedPoints = 108;
+				t_baseIncreasedPoints = 108;
 				m_maxAgility = 30;
 				m_maxStrength = 30;
 			}
@@ -109,7 +109,7 @@ namespace GladiatorGame.Manager
 				if (ObjectList.Instance.MainManager.CombatWonCity1 < 28)
 				{
 					// City 1 with 5 wins gives 5 * 2 + 8 = 18 points.
-					t_increasedPoints = (ObjectList.Instance.MainManager.CombatWonCity1 * 2) + t_divideIncreasedPoints;
+					t_increasedPoints = (ObjectList.Instance.MainManager.CombatWonCity1 * 2) + t_baseIncreasedPoints;
 				}
 				else
 				{
@@ -120,7 +120,7 @@ namespace GladiatorGame.Manager
 			{
 				if (ObjectList.Instance.MainManager.CombatWonCity2 < 32)
 				{
-					t_increasedPoints = (ObjectList.Instance.MainManager.CombatWonCity2 * 2) + t_divideIncreasedPoints;
+					t_increasedPoints = (ObjectList.Instance.MainManager.CombatWonCity2 * 2) + t_baseIncreasedPoints;
 				}
 				else
 				{
@@ -131,7 +131,7 @@ namespace GladiatorGame.Manager
 			{
 				if (ObjectList.Instance.MainManager.CombatWonCity3 < 28)
 				{
-					t_increasedPoints = (ObjectList.Instance.MainManager.CombatWonCity3 * 2) + t_divideIncreasedPoints;
+					t_increasedPoints = (ObjectList.Instance.MainManager.CombatWonCity3 * 2) + t_baseIncreasedPoints;
 				}
 				else
 				{
