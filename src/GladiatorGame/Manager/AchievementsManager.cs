@@ -576,7 +576,7 @@ namespace GladiatorGame.Manager
                             t_UnlockAchievement = true;
                         }
                         break;
-                    case 30:
+                    case (int)ACHIEVEMENTS.STATTRAINING:
 
                         // True when the available points are one less than a multiple of 4, such
                         // as 3, 7 or 11. When available is 4, (4 + 1) % 4 = 1, so the test is
@@ -586,14 +586,14 @@ namespace GladiatorGame.Manager
                             t_UnlockAchievement = true;
                         }
                         break;
-                    case 31:
+                    case (int)ACHIEVEMENTS.TALENTTRAINING:
 
                         if (ObjectList.Instance.Character.TalentPointsSpent > 0)
                         {
                             t_UnlockAchievement = true;
                         }
                         break;
-                    case 32:
+                    case (int)ACHIEVEMENTS.UPGRADE:
 
                         // One upgraded attack is enough here. Case 34 requires all three upgrades.
                         if (ObjectList.Instance.Character.SlashThrowUpgrade == 1 || ObjectList.Instance.Character.StabUpgrade == 1)
@@ -601,14 +601,14 @@ namespace GladiatorGame.Manager
                             t_UnlockAchievement = true;
                         }
                         break;
-                    case 33:
+                    case (int)ACHIEVEMENTS.SPECIALATTACK:
 
                         if (ObjectList.Instance.Character.SpecialAttackUpgrade == 1)
                         {
                             t_UnlockAchievement = true;
                         }
                         break;
-                    case 34:
+                    case (int)ACHIEVEMENTS.ALLUPGRADES:
 
                         if (ObjectList.Instance.Character.SlashThrowUpgrade == 1 && ObjectList.Instance.Character.StabUpgrade == 1 && ObjectList.Instance.Character.SpecialAttackUpgrade == 1)
                         {

@@ -51,7 +51,7 @@ namespace GladiatorGame.Manager
             switch (p_cityID)
             {
                 // City 1.
-                case 0:
+                case (int)e_CITIES.CITY1:
                     // Choosing the city already shown does nothing here, so its achievement is not
                     // granted again.
                     if (m_currentCityLocation != e_CITIES.CITY1)
@@ -86,7 +86,7 @@ namespace GladiatorGame.Manager
                         ObjectList.Instance.AchievementsManager.UnlockAchievement(37);
                     }
                     break;
-                case 1:
+                case (int)e_CITIES.CITY2:
                     // City 2 stays locked until the first tournament has been won at least once.
                     if (ObjectList.Instance.MainManager.FirstTournamentWins > 0 && m_currentCityLocation != e_CITIES.CITY2)
                     {
@@ -115,7 +115,7 @@ namespace GladiatorGame.Manager
                         ObjectList.Instance.AchievementsManager.UnlockAchievement(38);
                     }
                     break;
-                case 2:
+                case (int)e_CITIES.CITY3:
                     // City 3 stays locked until the second tournament has been won at least once.
                     if (ObjectList.Instance.MainManager.SecondTournamentWins > 0 && m_currentCityLocation != e_CITIES.CITY3)
                     {
