@@ -123,11 +123,11 @@ namespace GladiatorGame.Manager
             {
                 // Reads the front of the queue but does not remove it yet. The flag stays true the
                 // whole time, so no new coroutine starts while this entry is on screen.
-                int t_tempID = m_achievementUnlockedQueue[0];
+                int t_queuedID = m_achievementUnlockedQueue[0];
 
                 // The name is read when the popup appears. If the language changes while an entry
                 // is waiting, the entry shows in the new language.
-                ObjectList.Instance.AchievementUnlockedNameText.text = m_achievementsNames[t_tempID];
+                ObjectList.Instance.AchievementUnlockedNameText.text = m_achievementsNames[t_queuedID];
 
                 ObjectList.Instance.AchievementPopup.gameObject.SetActive(true);
 
@@ -137,7 +137,7 @@ namespace GladiatorGame.Manager
 
                 // Remove deletes the first matching ID, and that is the front entry read above
                 // because every ID appears only once.
-                m_achievementUnlockedQueue.Remove(t_tempID);
+                m_achievementUnlockedQueue.Remove(t_queuedID);
 
                 yield return new WaitForSeconds(1f);
             }
