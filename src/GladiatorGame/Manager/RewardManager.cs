@@ -167,14 +167,14 @@ namespace GladiatorGame.Manager
         }
 
         /// <summary>
-        /// Rolls the chest. Random.Range with ints excludes the upper bound, so t_rng is 0 to 9 and
+        /// Rolls the chest. Random.Range with ints excludes the upper bound, so t_roll is 0 to 9 and
         /// gold comes up 8 times in 10. Otherwise one owned item may gain quality.
         /// </summary>
         void GenerateRandomReward()
         {
-            int t_rng = Random.Range(0, 10);
+            int t_roll = Random.Range(0, 10);
             m_goldReward = 0;
-            if (t_rng < 8)
+            if (t_roll < 8)
             {
                 switch(ObjectList.Instance.WorldMapManager.CurrentCityLocation)
                 {
@@ -233,11 +233,11 @@ namespace GladiatorGame.Manager
 
                 // Picks any owned item, which is either armor or weapon. An item with neither
                 // component gives no reward text here.
-                t_rng = Random.Range(0, ObjectList.Instance.PlayerOwnedEquipment.Count);
+                t_roll = Random.Range(0, ObjectList.Instance.PlayerOwnedEquipment.Count);
         
-                if(ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Armor>())
+                if(ObjectList.Instance.PlayerOwnedEquipment[t_roll].GetComponent<Armor>())
                 {
-                    Armor temporaryArmor = ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Armor>();
+                    Armor temporaryArmor = ObjectList.Instance.PlayerOwnedEquipment[t_roll].GetComponent<Armor>();
 
                     // An item already at or above the rolled quality is not downgraded. The roll
                     // turns into gold instead.
@@ -278,9 +278,9 @@ namespace GladiatorGame.Manager
                         ObjectList.Instance.RewardAdText.text = temporaryArmor.name;
                     }
                         
-                }else if (ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Weapon>())
+                }else if (ObjectList.Instance.PlayerOwnedEquipment[t_roll].GetComponent<Weapon>())
                 {
-                    Weapon temporaryWeapon = ObjectList.Instance.PlayerOwnedEquipment[t_rng].GetComponent<Weapon>();
+                    Weapon temporaryWeapon = ObjectList.Instance.PlayerOwnedEquipment[t_roll].GetComponent<Weapon>();
 
                     if(temporaryWeapon.WeaponQuality >= qualityNb)
                     {
