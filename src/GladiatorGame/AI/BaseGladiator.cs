@@ -473,7 +473,7 @@ namespace GladiatorGame.AI
         }
 
         protected IEnumerator BleedingEffect() {
-            int t_temp = 5;
+            int t_ticksLeft = 5;
             int[] t_damageInfo = new int[7];
             // One percent of total HP per tick, truncated. Below 100 total HP the tick is 0, and
             // TakingDamage ignores it.
@@ -483,9 +483,9 @@ namespace GladiatorGame.AI
             m_agent.speed = m_defaultMovementSpeed * 0.7f;
             m_isBleeding = true;
             // Do damage of totalHp * 0.01f for n secs
-            while (t_temp > 0) {
+            while (t_ticksLeft > 0) {
                 yield return new WaitForSeconds(1);
-                t_temp--;
+                t_ticksLeft--;
                 TakingDamage(t_damageInfo);
             }
             // Restore movement speed

@@ -425,7 +425,7 @@ namespace GladiatorGame.AI
         /// </summary>
         private IEnumerator StunSlashCycle()
         {
-            int t_temp = 0;
+            int t_secondsInRange = 0;
 
             while (m_anim.GetBool("IsAlive"))
             {
@@ -433,16 +433,16 @@ namespace GladiatorGame.AI
 
                 if (IsInRangeOf(ObjectList.Instance.Player.transform))
                 {
-                    t_temp++;
+                    t_secondsInRange++;
                     // A slash due while another attack runs waits for a later tick.
-                    if (t_temp >= 3 && !m_isAttacking)
+                    if (t_secondsInRange >= 3 && !m_isAttacking)
                     {
                         StartCoroutine(StunSlash());
-                        t_temp = 0;
+                        t_secondsInRange = 0;
                     }
                 }
                 else
-                    t_temp = 0;
+                    t_secondsInRange = 0;
             }
         }
     }

@@ -260,7 +260,7 @@ namespace GladiatorGame.AI
 
         private IEnumerator GroundSlamCycle()
         {
-            int t_temp = 0;
+            int t_secondsInRange = 0;
             while (m_anim.GetBool("IsAlive"))
             {
                 // The counter ticks once per second while the player stays in range. A strike
@@ -268,18 +268,18 @@ namespace GladiatorGame.AI
                 yield return new WaitForSeconds(1.0f);
                 if(IsInRangeOf(ObjectList.Instance.Player.transform))
                 {
-                    t_temp += 1;
+                    t_secondsInRange += 1;
                     // A strike due while a normal attack or a smash runs waits for a later tick,
                     // so it never overlaps them.
-                    if(t_temp >= 3 && !m_isAttacking)
+                    if(t_secondsInRange >= 3 && !m_isAttacking)
                     {
                         StartCoroutine(GroundSlam());
-                        t_temp = 0;
+                        t_secondsInRange = 0;
                     }
                 }
                 else
                 {
-                    t_temp = 0;
+                    t_secondsInRange = 0;
                 }
             }
         }

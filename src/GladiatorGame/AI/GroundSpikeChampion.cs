@@ -272,7 +272,7 @@ namespace GladiatorGame.AI
 
         private IEnumerator StingyStabCycle()
         {
-            int t_temp = 0;
+            int t_secondsInRange = 0;
             while (m_anim.GetBool("IsAlive"))
             {
                 // Three consecutive in-range seconds trigger a stab. Any out-of-range check resets
@@ -280,18 +280,18 @@ namespace GladiatorGame.AI
                 yield return new WaitForSeconds(1.0f);
                 if(IsInRangeOf(ObjectList.Instance.Player.transform))
                 {
-                    t_temp += 1;
+                    t_secondsInRange += 1;
                     // A stab due while a regular attack runs waits for a later tick, so it never
                     // overlaps it.
-                    if(t_temp >= 3 && !m_isAttacking)
+                    if(t_secondsInRange >= 3 && !m_isAttacking)
                     {
                         StartCoroutine(StingyStab());
-                        t_temp = 0;
+                        t_secondsInRange = 0;
                     }
                 }
                 else
                 {
-                    t_temp = 0;
+                    t_secondsInRange = 0;
                 }
             }
         }
