@@ -222,10 +222,10 @@ namespace GladiatorGame.AI
             // The smash object spawns 0.54 s into the animation and lives 2 s, so the boss is busy
             // for about 2.54 s in total.
             yield return new WaitForSeconds(0.54f);
-            GameObject t_temp = Instantiate(ObjectList.Instance.GroundSmash, transform);
-            t_temp.SetActive(true);
+            GameObject t_groundSmash = Instantiate(ObjectList.Instance.GroundSmash, transform);
+            t_groundSmash.SetActive(true);
             yield return new WaitForSeconds(2.0f);
-            Destroy(t_temp);
+            Destroy(t_groundSmash);
             m_isAttacking = false;
             // The target is restored to the player directly, not the closest "Player" target
             // chosen in Start.

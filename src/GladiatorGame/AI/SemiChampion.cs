@@ -376,20 +376,20 @@ namespace GladiatorGame.AI
                 // Waits for the slash animation length so the boomerang appears at the end of the
                 // swing.
                 yield return new WaitForSeconds(m_anim.GetCurrentAnimatorStateInfo(0).length);
-                GameObject t_temp = Instantiate(ObjectList.Instance.Boomerang);
-                m_specialAttackTemp = t_temp;
-                t_temp.transform.position = transform.position;
-                t_temp.SetActive(true);
-                Destroy(t_temp, 5.3f);
+                GameObject t_boomerang = Instantiate(ObjectList.Instance.Boomerang);
+                m_specialAttackTemp = t_boomerang;
+                t_boomerang.transform.position = transform.position;
+                t_boomerang.SetActive(true);
+                Destroy(t_boomerang, 5.3f);
             }
             // - - - - DARTS - - - - - 
             else if (m_specialAttack == e_SPECIALATTACK.DARTS)
             {
-                GameObject t_temp = Instantiate(ObjectList.Instance.Darts);
-                m_specialAttackTemp = t_temp;
-                t_temp.transform.position = transform.position;
-                t_temp.SetActive(true);
-                Destroy(t_temp, 1.9f);
+                GameObject t_darts = Instantiate(ObjectList.Instance.Darts);
+                m_specialAttackTemp = t_darts;
+                t_darts.transform.position = transform.position;
+                t_darts.SetActive(true);
+                Destroy(t_darts, 1.9f);
             }
             // - - - - ENERGYSLASH - - - - -
             else if (m_specialAttack == e_SPECIALATTACK.ENERGYSLASH)
@@ -460,11 +460,11 @@ namespace GladiatorGame.AI
             {
                 m_anim.SetTrigger("SpecialAttack");
                 yield return new WaitForSeconds(0.54f);
-                GameObject t_temp = Instantiate(ObjectList.Instance.GroundSmash, transform);
-                t_temp.SetActive(true);
-                m_specialAttackTemp = t_temp;
+                GameObject t_groundSmash = Instantiate(ObjectList.Instance.GroundSmash, transform);
+                t_groundSmash.SetActive(true);
+                m_specialAttackTemp = t_groundSmash;
                 yield return new WaitForSeconds(2f);
-                Destroy(t_temp);
+                Destroy(t_groundSmash);
             }
             // - - - - RAPIDATTACKS - - - - - 
             else if (m_specialAttack == e_SPECIALATTACK.RAPIDATTACKS)
