@@ -202,7 +202,7 @@ namespace GladiatorGame.AI
 
         private IEnumerator SpawnSpikes()
         {
-            int t_temp = 0;
+            int t_spikeIndex = 0;
             float t_randomPosX = 0;
             float t_randomPosZ = 0;
             // The first spike is delayed 5 s after Start.
@@ -215,7 +215,7 @@ namespace GladiatorGame.AI
                                             m_spawnSpikesZone.bounds.max.z);
                 // Spikes are placed at world height 0 whatever the zone's height. The position is
                 // set before the wait, so the spot is chosen before the stage delay.
-                m_groundSpikes[t_temp].transform.position = new Vector3(t_randomPosX,
+                m_groundSpikes[t_spikeIndex].transform.position = new Vector3(t_randomPosX,
                                                                         0,
                                                                         t_randomPosZ);
                 // The stage is read before each wait, so a stage change takes effect on the next
@@ -236,16 +236,16 @@ namespace GladiatorGame.AI
                 {
                     yield return new WaitForSeconds(0.4f);
                 }
-                m_groundSpikes[t_temp].SetActive(true);
+                m_groundSpikes[t_spikeIndex].SetActive(true);
                 // The spike's own coroutine is started on this boss, so it stops if this object is
                 // destroyed or disabled.
-                StartCoroutine(m_groundSpikes[t_temp].transform.GetChild(0).GetChild(1).GetComponent<GroundSpike>().DeactivateSpike());
-                t_temp += 1;
+                StartCoroutine(m_groundSpikes[t_spikeIndex].transform.GetChild(0).GetChild(1).GetComponent<GroundSpike>().DeactivateSpike());
+                t_spikeIndex += 1;
                 // Wraps the index to reuse the oldest spike. It is activated again even if its
                 // previous cycle has not finished.
-                if(t_temp == m_groundSpikes.Count)
+                if(t_spikeIndex == m_groundSpikes.Count)
                 {
-                    t_temp = 0;
+                    t_spikeIndex = 0;
                 }
             }
         }

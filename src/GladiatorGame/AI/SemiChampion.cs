@@ -509,7 +509,7 @@ namespace GladiatorGame.AI
         IEnumerator PlagueCycle()
         {
             // Plague Counter (to control which to shoot next)
-            int t_temp = 0;
+            int t_plagueIndex = 0;
             float t_randomPosX = 0f;
             float t_randomPosZ = 0f;
 
@@ -524,17 +524,17 @@ namespace GladiatorGame.AI
                 // Positions are random within the zone collider's world bounds, placed at ground
                 // height y = 0.
                 t_randomPosZ = Random.Range(m_plagueZoneCollider.bounds.min.z, m_plagueZoneCollider.bounds.max.z);
-                m_specialGameobjects[t_temp].transform.position = new Vector3(t_randomPosX, 0f, t_randomPosZ);
+                m_specialGameobjects[t_plagueIndex].transform.position = new Vector3(t_randomPosX, 0f, t_randomPosZ);
 
                 // Activates the spell
-                m_specialGameobjects[t_temp].SetActive(true);
-                StartCoroutine(m_specialGameobjects[t_temp].transform.GetChild(4).GetComponent<Plague>().DeactivatePlagueZone());
+                m_specialGameobjects[t_plagueIndex].SetActive(true);
+                StartCoroutine(m_specialGameobjects[t_plagueIndex].transform.GetChild(4).GetComponent<Plague>().DeactivatePlagueZone());
 
                 // Counts to the next plague
-                t_temp++;
+                t_plagueIndex++;
                 // Wraps to 0 so with 5 plagues the order is 0,1,2,3,4,0,...
-                if (t_temp == m_specialGameobjects.Count)
-                    t_temp = 0;
+                if (t_plagueIndex == m_specialGameobjects.Count)
+                    t_plagueIndex = 0;
             }
         }
 
