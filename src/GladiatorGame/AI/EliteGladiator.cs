@@ -342,24 +342,24 @@ namespace GladiatorGame.AI
         {
             // The search starts from root child 7 as a default candidate, and any survivor closer
             // than that replaces it.
-            Transform temp = this.transform.root.GetChild(7);
+            Transform t_closestTarget = this.transform.root.GetChild(7);
 
             for (int i = 0; i < ObjectList.Instance.CombatManager.FreeForAllSurvivors.Count; i++)
             {
                 if (ObjectList.Instance.CombatManager.FreeForAllSurvivors[i] != null)
                 {
                     if (Vector3.Distance(this.transform.position, ObjectList.Instance.CombatManager.FreeForAllSurvivors[i].transform.position)
-                        < Vector3.Distance(this.transform.position, temp.position))
+                        < Vector3.Distance(this.transform.position, t_closestTarget.position))
                     {
                         // Comparing positions skips this fighter's own entry without needing a
                         // name check.
                         if (ObjectList.Instance.CombatManager.FreeForAllSurvivors[i].transform.position != this.transform.position)
-                            temp = ObjectList.Instance.CombatManager.FreeForAllSurvivors[i].transform;
+                            t_closestTarget = ObjectList.Instance.CombatManager.FreeForAllSurvivors[i].transform;
                     }
                 }
             }
 
-            m_target = temp;
+            m_target = t_closestTarget;
 
             if (m_target.GetComponent<EliteGladiator>())
             {
