@@ -34,7 +34,7 @@ namespace GladiatorGame.AI
         /// Holds the live instance of the current special attack so death can destroy it; for
         /// RAPIDATTACKS it is a child object that is toggled rather than spawned.
         /// </summary>
-        private GameObject m_specialAttackTemp;
+        private GameObject m_specialAttackInstance;
         /// <summary>
         /// Only assigned for PLAGUE; PlagueCycle reads its bounds, so any other boss running that
         /// cycle would fail on null.
@@ -165,7 +165,7 @@ namespace GladiatorGame.AI
                         m_nameText.text = "Ombre de spartiate";
                     m_specialAttack = e_SPECIALATTACK.RAPIDATTACKS;
                     // May still be null here and is looked up again before use in SpecialAttack.
-                    m_specialAttackTemp = transform.GetChild(14).gameObject;
+                    m_specialAttackInstance = transform.GetChild(14).gameObject;
                     break;
             }
 
@@ -339,9 +339,9 @@ namespace GladiatorGame.AI
                 }
                 // The rapid attacks' area is a child that a revive uses again, so it is only hidden.
                 else if (m_specialAttack == e_SPECIALATTACK.RAPIDATTACKS)
-                    m_specialAttackTemp.SetActive(false);
+                    m_specialAttackInstance.SetActive(false);
                 else
-                    Destroy(m_specialAttackTemp);
+                    Destroy(m_specialAttackInstance);
             }
         }
 
@@ -377,7 +377,7 @@ namespace GladiatorGame.AI
                 // swing.
                 yield return new WaitForSeconds(m_anim.GetCurrentAnimatorStateInfo(0).length);
                 GameObject t_boomerang = Instantiate(ObjectList.Instance.Boomerang);
-                m_specialAttackTemp = t_boomerang;
+                m_specialAttackInstance = t_boomerang;
                 t_boomerang.transform.position = transform.position;
                 t_boomerang.SetActive(true);
                 Destroy(t_boomerang, 5.3f);
@@ -386,7 +386,7 @@ namespace GladiatorGame.AI
             else if (m_specialAttack == e_SPECIALATTACK.DARTS)
             {
                 GameObject t_darts = Instantiate(ObjectList.Instance.Darts);
-                m_specialAttackTemp = t_darts;
+                m_specialAttackInstance = t_darts;
                 t_darts.transform.position = transform.position;
                 t_darts.SetActive(true);
                 Destroy(t_darts, 1.9f);
@@ -425,17 +425,17 @@ namespace GladiatorGame.AI
             else if (m_specialAttack == e_SPECIALATTACK.HOOK)
             {
                 yield return new WaitForSeconds(0.75f);
-                m_specialAttackTemp = Instantiate(ObjectList.Instance.Hook, transform.position, transform.rotation);
-                Animator t_anim = m_specialAttackTemp.GetComponent<Animator>();
-                m_specialAttackTemp.SetActive(true);
-                m_specialAttackTemp.transform.LookAt(m_target);
+                m_specialAttackInstance = Instantiate(ObjectList.Instance.Hook, transform.position, transform.rotation);
+                Animator t_anim = m_specialAttackInstance.GetComponent<Animator>();
+                m_specialAttackInstance.SetActive(true);
+                m_specialAttackInstance.transform.LookAt(m_target);
                 // Waits one full hook animation before reversing it; destruction comes one frame
                 // later.
                 yield return new WaitForSeconds(t_anim.GetCurrentAnimatorStateInfo(0).length);
                 t_anim.SetTrigger("Reverse");
                 transform.LookAt(m_target);
                 yield return new WaitForEndOfFrame();
-                Destroy(m_specialAttackTemp);
+                Destroy(m_specialAttackInstance);
             }
             // - - - - PLASMAORB - - - - - 
             else if (m_specialAttack == e_SPECIALATTACK.PLASMAORB)
@@ -445,8 +445,8 @@ namespace GladiatorGame.AI
                 m_anim.SetBool("IsCelebrating", false);
                 // Spawned 1 unit along world X and 0.5 units up from the boss, not relative to its
                 // facing.
-                m_specialAttackTemp = Instantiate(ObjectList.Instance.PlasmaOrb, transform.position + new Vector3(1f,0.5f,0f), transform.rotation);
-                m_specialAttackTemp.SetActive(true);
+                m_specialAttackInstance = Instantiate(ObjectList.Instance.PlasmaOrb, transform.position + new Vector3(1f,0.5f,0f), transform.rotation);
+                m_specialAttackInstance.SetActive(true);
             }
             // - - - - PLAGUE - - - - - 
             else if (m_specialAttack == e_SPECIALATTACK.PLAGUE)
@@ -462,7 +462,7 @@ namespace GladiatorGame.AI
                 yield return new WaitForSeconds(0.54f);
                 GameObject t_groundSmash = Instantiate(ObjectList.Instance.GroundSmash, transform);
                 t_groundSmash.SetActive(true);
-                m_specialAttackTemp = t_groundSmash;
+                m_specialAttackInstance = t_groundSmash;
                 yield return new WaitForSeconds(2f);
                 Destroy(t_groundSmash);
             }
@@ -470,15 +470,15 @@ namespace GladiatorGame.AI
             else if (m_specialAttack == e_SPECIALATTACK.RAPIDATTACKS)
             {
                 // Re-fetches child 14 in case the reference was cleared or never set.
-                if (m_specialAttackTemp == null)
-                    m_specialAttackTemp = transform.GetChild(14).gameObject;
+                if (m_specialAttackInstance == null)
+                    m_specialAttackInstance = transform.GetChild(14).gameObject;
 
                 m_anim.SetTrigger("SpecialAttack");
-                m_specialAttackTemp.SetActive(true);
+                m_specialAttackInstance.SetActive(true);
 
                 yield return new WaitForSeconds(m_anim.GetCurrentAnimatorStateInfo(0).length);
 
-                m_specialAttackTemp.SetActive(false);
+                m_specialAttackInstance.SetActive(false);
             }
 
             // Cooldown of his special attack
