@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
 using GladiatorGame.Manager;
+using GladiatorGame.Character;
 
 namespace GladiatorGame.AI
 {
@@ -238,13 +239,13 @@ namespace GladiatorGame.AI
             m_isAttacking = true;
             m_anim.SetBool("IsAttacking", m_isAttacking);
             m_agent.isStopped = true;
-            // Only slots 0 (damage) and 1 (blood effect index) are filled here; the rest stay
+            // Only slots 0 (damage) and 1 (stun effect) are filled here; the rest stay
             // zero.
-            int[] t_attackInfo = new int[7]; // Damage + BloodEffectIndex
+            int[] t_attackInfo = new int[7]; // Damage + stun effect
             // Damage is 15% of the player's total HP, not based on this boss's strength. For
             // example, 200 HP gives 30.
-            t_attackInfo[0] = (int)(ObjectList.Instance.Character.TotalHitPoints * 0.15f);
-            t_attackInfo[1] = 3;
+            t_attackInfo[(int)ATTACKINFO.DAMAGE] = (int)(ObjectList.Instance.Character.TotalHitPoints * 0.15f);
+            t_attackInfo[(int)ATTACKINFO.ATTACKTYPE] = (int)e_DAMAGEEFFECT.STUN;
             m_anim.SetTrigger("VerticalSlashAttack");
             // Uses the length of the state playing when the timing is read, which may still be the
             // state before the trigger takes effect.

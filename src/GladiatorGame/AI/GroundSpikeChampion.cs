@@ -1,4 +1,5 @@
 using GladiatorGame.Manager;
+using GladiatorGame.Character;
 using GladiatorGame.Others;
 using System.Collections;
 using System.Collections.Generic;
@@ -255,10 +256,10 @@ namespace GladiatorGame.AI
             m_isAttacking = true;
             m_anim.SetBool("IsAttacking", m_isAttacking);
             m_agent.isStopped = true;
-            int[] t_attackInfo = new int[7]; // Damage + BloodEffectIndex
+            int[] t_attackInfo = new int[7]; // Damage + stun effect
             // Damage is 15% of the player's total HP. Only slots 0 and 1 of the array are used.
-            t_attackInfo[0] = (int)(ObjectList.Instance.Character.TotalHitPoints * 0.15f);
-            t_attackInfo[1] = 3;
+            t_attackInfo[(int)ATTACKINFO.DAMAGE] = (int)(ObjectList.Instance.Character.TotalHitPoints * 0.15f);
+            t_attackInfo[(int)ATTACKINFO.ATTACKTYPE] = (int)e_DAMAGEEFFECT.STUN;
             m_anim.SetTrigger("PokeAttack");
             yield return new WaitForSeconds(m_anim.GetCurrentAnimatorStateInfo(0).length * 0.25f);
             m_weaponCollider.enabled = true;
