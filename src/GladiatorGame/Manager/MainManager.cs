@@ -1737,7 +1737,7 @@ namespace GladiatorGame.Manager
                     break;
 
                 // Buy equipment
-                case 1:
+                case GoldAction.SHOP:
                     m_goldAmount -= ObjectList.Instance.ShopManager.PurchaseCost;
                     break;
 
@@ -1753,8 +1753,8 @@ namespace GladiatorGame.Manager
                     m_goldAmount -= ObjectList.Instance.AlchimistMenu.PotionCost;
                     break;
 
-                // Sell equipment
-                case 4:
+                // Upgrade equipment quality
+                case GoldAction.BLACKSMITH_QUALITY:
                     m_goldAmount -= System.Math.Abs((int)((ObjectList.Instance.ShopManager.PurchaseCost * 0.50f) * 0.25f)); 
                     break;
 
