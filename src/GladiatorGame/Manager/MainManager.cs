@@ -2361,7 +2361,7 @@ namespace GladiatorGame.Manager
                     break;
 
                 // Training
-                case 5:
+                case (int)e_MENU_TYPE.TRAINING_MENU:
                     // The training panel does not touch the banner while the results screen is
                     // open, since that screen owns it.
                     if (ObjectList.Instance.TrainingMenuImage.gameObject.activeInHierarchy && !ObjectList.Instance.CombatOverMenuImage.gameObject.activeInHierarchy)
@@ -2378,7 +2378,7 @@ namespace GladiatorGame.Manager
                     break;
 
                 // Reward video
-                case 6:
+                case (int)e_MENU_TYPE.REWARD_VIDEO_MENU:
                     if (ObjectList.Instance.RewardVideoMenuImage.gameObject.activeInHierarchy)
                     {
                         t_shouldCreateAd = true;
@@ -2393,7 +2393,7 @@ namespace GladiatorGame.Manager
                     break;
 
                 // Reward info
-                case 7:
+                case (int)e_MENU_TYPE.REWARD_INFO_MENU:
                     if (ObjectList.Instance.RewardInfoMenu.gameObject.activeInHierarchy)
                     {
                         t_inMenuState = true;
