@@ -669,7 +669,7 @@ namespace GladiatorGame.Manager
             OptionsMenu();
             // A forfeit is recorded as a loss. Normal and free-for-all forfeits also add to the
             // loss count.
-            CombatOver(0);
+            CombatOver((int)e_COMBATRESULT.LOST);
 
             if (ObjectList.Instance.CombatManager.CurrentCombatType == e_COMBATTYPES.TOURNAMENT)
             {
@@ -725,7 +725,7 @@ namespace GladiatorGame.Manager
             }
 
             // result: win
-            if (p_result == 1)
+            if (p_result == (int)e_COMBATRESULT.WON)
             {
                 ObjectList.Instance.StarsBackground.gameObject.SetActive(true);
                 // The health bonus must run before the gold is added so the multiplier applies to
@@ -907,7 +907,7 @@ namespace GladiatorGame.Manager
             }
 
             // result: loss
-            else if (p_result == 0)
+            else if (p_result == (int)e_COMBATRESULT.LOST)
             {
                 // A loss pays nothing, and the cleared value is what GoldGainedText shows.
                 m_goldForCombat = 0;
@@ -1189,7 +1189,7 @@ namespace GladiatorGame.Manager
         IEnumerator CombatOverMenu(int p_result)
         {
             //  If win
-            if (p_result == 1)
+            if (p_result == (int)e_COMBATRESULT.WON)
             {
                 StartCoroutine(ObjectList.Instance.Character.Celebration());
                 // On a win the celebration gets 2 seconds before the logo and the scene swap.
