@@ -57,7 +57,7 @@ namespace Gladiator.Tests
             l_main.ToggleSettings(1);
             l_list.ViewToggle.isOn = true;
             l_main.ToggleSettings(2);
-            l_list.AutoTarget.isOn = true;
+            l_list.AutoTargetToggle.isOn = true;
             l_main.ToggleSettings(3);
 
             Assert.Equal(0, l_main.GameSoundStatus);

@@ -2113,7 +2113,7 @@ namespace GladiatorGame.Manager
 
                 // Auto target option
                 case 3:
-                    if (!ObjectList.Instance.AutoTarget.isOn)
+                    if (!ObjectList.Instance.AutoTargetToggle.isOn)
                     {
                         m_autoTargetStatus = 0;
                         if (ObjectList.Instance.MainManager.CombatIsOn)

@@ -4431,7 +4431,7 @@ namespace GladiatorGame.Manager
         /// <summary>
         /// This property gets the auto target toggle component.
         /// </summary>
-        public Toggle AutoTarget
+        public Toggle AutoTargetToggle
         {
             get { return m_autoTargetToggle; }
         }

@@ -301,7 +301,7 @@ namespace GladiatorGame.Manager
                 ObjectList.Instance.MainManager.ToggleSettings(1);
                 ObjectList.Instance.ViewToggle.isOn = t_playerPrefs.m_combatViewID == 1;
                 ObjectList.Instance.MainManager.ToggleSettings(2);
-                ObjectList.Instance.AutoTarget.isOn = t_playerPrefs.m_autoTargetStatus == 1;
+                ObjectList.Instance.AutoTargetToggle.isOn = t_playerPrefs.m_autoTargetStatus == 1;
                 ObjectList.Instance.MainManager.ToggleSettings(3);
             }
 
