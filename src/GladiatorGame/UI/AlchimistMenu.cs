@@ -123,14 +123,14 @@ namespace GladiatorGame.UI
                 ObjectList.Instance.StaminaPotionQuantityText.text = m_staminaPotions.ToString();
             }
 
-            int t_temp = 10;
-            while (t_temp > 0)
+            int t_secondsLeft = 10;
+            while (t_secondsLeft > 0)
             {
-                if (p_type == 0) ObjectList.Instance.HealthPotionCooldownText.text = t_temp.ToString();
-                else ObjectList.Instance.StaminaPotionCooldownText.text = t_temp.ToString();
+                if (p_type == 0) ObjectList.Instance.HealthPotionCooldownText.text = t_secondsLeft.ToString();
+                else ObjectList.Instance.StaminaPotionCooldownText.text = t_secondsLeft.ToString();
 
                 yield return new WaitForSeconds(1);
-                t_temp--;
+                t_secondsLeft--;
             }
             // The use button is re-enabled only while at least one potion of that type remains. If
             // the last one was drunk, the button stays off until a purchase turns it back on.
