@@ -28,7 +28,7 @@ namespace GladiatorGame.Pooling
             // must carry the tag that matches its tier, or it never reaches a wave.
             int l_index = 0;
             GameObject l_enemy;
-            int l_halfEnemyAmout = 0;
+            int l_waveSize = 0;
 
             switch (p_tier)
             {
@@ -92,23 +92,23 @@ namespace GladiatorGame.Pooling
                             // wave gets at most one mob. Example: 7 trash with 12 wins gives 7 / 2
                             // = 3, so the waves hold 3, 3 and 1. With 8 wins it gives 7 / 3 = 2,
                             // so the waves hold 2, 2 and 3.
-                            l_halfEnemyAmout = l_listTrash.Count / 3;
+                            l_waveSize = l_listTrash.Count / 3;
                         }
                         else
                         {
-                            l_halfEnemyAmout = l_listTrash.Count / 2;
+                            l_waveSize = l_listTrash.Count / 2;
                         }
                     }
 
-                    // In a Blacksmith challenge l_halfEnemyAmout stays 0, so every trash mob lands
+                    // In a Blacksmith challenge l_waveSize stays 0, so every trash mob lands
                     // in LastWaveMobs.
                     for (int i = 0; i < l_listTrash.Count; i++)
                     {
-                        if (i < l_halfEnemyAmout)
+                        if (i < l_waveSize)
                         {
                             ObjectList.Instance.CombatManager.Wave1Mobs.Add(l_listTrash[i]);
                         }
-                        else if (i < l_halfEnemyAmout * 2)
+                        else if (i < l_waveSize * 2)
                         {
                             ObjectList.Instance.CombatManager.Wave2Mobs.Add(l_listTrash[i]);
                         }
@@ -154,23 +154,23 @@ namespace GladiatorGame.Pooling
                     // Example: 5 elites gives 5 / 2 = 2, so the waves hold 2, 2 and 1.
                     if (l_listElite.Count % 3 == 0)
                     {
-                        l_halfEnemyAmout = l_listElite.Count / 3;
+                        l_waveSize = l_listElite.Count / 3;
                     }
                     else
                     {
-                        l_halfEnemyAmout = l_listElite.Count / 2;
+                        l_waveSize = l_listElite.Count / 2;
                     }
 
                     for (int i = 0; i < l_listElite.Count; i++)
                     {
 
                         // In free-for-all every elite goes into Wave1Mobs, whatever
-                        // l_halfEnemyAmout is.
-                        if (i < l_halfEnemyAmout || ObjectList.Instance.CombatManager.IsFreeForAll)
+                        // l_waveSize is.
+                        if (i < l_waveSize || ObjectList.Instance.CombatManager.IsFreeForAll)
                         {
                             ObjectList.Instance.CombatManager.Wave1Mobs.Add(l_listElite[i]);
                         }
-                        else if (i < l_halfEnemyAmout * 2)
+                        else if (i < l_waveSize * 2)
                         {
                             ObjectList.Instance.CombatManager.Wave2Mobs.Add(l_listElite[i]);
                         }
@@ -315,10 +315,10 @@ namespace GladiatorGame.Pooling
                     // Semi-champions use two waves only. With an odd count the extra one goes to
                     // Wave2Mobs. Example: 3 gives 1 in wave 1 and 2 in wave 2. Unlike trash and
                     // elites they get no armour or weapon from this class.
-                    l_halfEnemyAmout = l_listSemiChampion.Count / 2;
+                    l_waveSize = l_listSemiChampion.Count / 2;
                     for (int i = 0; i < l_listSemiChampion.Count; i++)
                     {
-                        if (i < l_halfEnemyAmout)
+                        if (i < l_waveSize)
                         {
                             ObjectList.Instance.CombatManager.Wave1Mobs.Add(l_listSemiChampion[i]);
                         }
