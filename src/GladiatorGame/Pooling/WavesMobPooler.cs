@@ -629,8 +629,8 @@ namespace GladiatorGame.Pooling
                         {
                             // Lists are read at tier - 1, so tier 1 maps to index 0. This step
                             // needs l_armorTier of at least 1, which the check above guarantees.
-                            GameObject l_enemyPiece2 = Instantiate(ObjectList.Instance.ShopManager.ArmorList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(1));
-                            l_enemyPiece2.SetActive(true);
+                            GameObject l_armorPiece = Instantiate(ObjectList.Instance.ShopManager.ArmorList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(1));
+                            l_armorPiece.SetActive(true);
                         }
 
                         if (!l_isSetTier4)
@@ -646,8 +646,8 @@ namespace GladiatorGame.Pooling
 
                         if (l_armorType == l_index)
                         {
-                            GameObject l_enemyPiece2 = Instantiate(ObjectList.Instance.ShopManager.HelmetList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1));
-                            l_enemyPiece2.SetActive(true);
+                            GameObject l_helmetPiece = Instantiate(ObjectList.Instance.ShopManager.HelmetList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1));
+                            l_helmetPiece.SetActive(true);
                         }
                         break;
                     case e_ENEMYTIER.ELITE:
@@ -671,8 +671,8 @@ namespace GladiatorGame.Pooling
 
                         if (l_armorType == l_index)
                         {
-                            GameObject l_enemyPiece2 = Instantiate(ObjectList.Instance.ShopManager.ArmorList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(1));
-                            l_enemyPiece2.SetActive(true);
+                            GameObject l_armorPiece = Instantiate(ObjectList.Instance.ShopManager.ArmorList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(1));
+                            l_armorPiece.SetActive(true);
                         }
 
                         if (!l_isSetTier4)
@@ -683,13 +683,13 @@ namespace GladiatorGame.Pooling
 
                         if (l_armorType == l_index)
                         {
-                            GameObject l_enemyPiece2 = Instantiate(ObjectList.Instance.ShopManager.HelmetList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1));
-                            l_enemyPiece2.SetActive(true);
+                            GameObject l_helmetPiece = Instantiate(ObjectList.Instance.ShopManager.HelmetList[l_armorTier - 1], p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).position, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1).rotation, p_enemy.transform.GetChild(0).GetChild(0).GetChild(1));
+                            l_helmetPiece.SetActive(true);
                         }
 
                         // Elites always receive a shield of the same tier, with no roll.
-                        GameObject l_enemyPiece3 = Instantiate(ObjectList.Instance.ShopManager.ShieldList[l_armorTier - 1], p_enemy.transform.GetChild(1).GetChild(0).GetChild(2).position, p_enemy.transform.GetChild(1).GetChild(0).GetChild(2).rotation, p_enemy.transform.GetChild(1).GetChild(0).GetChild(2));
-                        l_enemyPiece3.SetActive(true);
+                        GameObject l_shieldPiece = Instantiate(ObjectList.Instance.ShopManager.ShieldList[l_armorTier - 1], p_enemy.transform.GetChild(1).GetChild(0).GetChild(2).position, p_enemy.transform.GetChild(1).GetChild(0).GetChild(2).rotation, p_enemy.transform.GetChild(1).GetChild(0).GetChild(2));
+                        l_shieldPiece.SetActive(true);
                         break;
                 }
             }
