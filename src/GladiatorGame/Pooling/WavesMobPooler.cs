@@ -853,7 +853,7 @@ namespace GladiatorGame.Pooling
                 }
 
                 GameObject l_enemyPiece;
-                Transform l_tempTransform = p_enemy.transform.GetChild(2).GetChild(0).GetChild(2);
+                Transform l_weaponParent = p_enemy.transform.GetChild(2).GetChild(0).GetChild(2);
                 if (l_weaponSubType == 0)
                 {
                     // In City 3 the top tier, 9, drops to 8 for swords only. It then loads
@@ -862,12 +862,12 @@ namespace GladiatorGame.Pooling
                     {
                         l_weaponTier--;
                     }
-                    l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.SwordList[l_weaponTier - 1], l_tempTransform.position, l_tempTransform.rotation, l_tempTransform);
+                    l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.SwordList[l_weaponTier - 1], l_weaponParent.position, l_weaponParent.rotation, l_weaponParent);
                     l_enemyPiece.SetActive(true);
                 }
                 else if (l_weaponSubType == 1)
                 {
-                    l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.BluntList[l_weaponTier - 1], l_tempTransform.position, l_tempTransform.rotation, l_tempTransform);
+                    l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.BluntList[l_weaponTier - 1], l_weaponParent.position, l_weaponParent.rotation, l_weaponParent);
                     l_enemyPiece.SetActive(true);
                 }
                 else
@@ -896,7 +896,7 @@ namespace GladiatorGame.Pooling
                         l_weaponTier++;
                     }
 
-                    l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.SpearList[l_weaponTier - 1], l_tempTransform.position, l_tempTransform.rotation, l_tempTransform);
+                    l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.SpearList[l_weaponTier - 1], l_weaponParent.position, l_weaponParent.rotation, l_weaponParent);
                     l_enemyPiece.SetActive(true);
                 }
             }
