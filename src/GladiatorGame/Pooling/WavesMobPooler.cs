@@ -135,7 +135,7 @@ namespace GladiatorGame.Pooling
                         l_index = UnityEngine.Random.Range(0, System.Enum.GetValues(typeof(e_ELITETYPE)).Length);
                         switch (l_index)
                         {
-                            case 0:
+                            case (int)e_ELITETYPE.GLADIATOR:
                                 if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                                 {
                                     l_enemy = Instantiate(m_eliteGladiator, ObjectList.Instance.Arenas[0].transform.position, Quaternion.identity, ObjectList.Instance.MobParent);
@@ -235,7 +235,7 @@ namespace GladiatorGame.Pooling
                             }
                             switch (l_index)
                             {
-                                case 0:
+                                case (int)e_SEMICHAMPIONTYPE.BOOMERANGCHAMPION:
                                     if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                                     {
                                         l_enemy = Instantiate(m_boomerangChampion, ObjectList.Instance.Arenas[0].transform.position, Quaternion.identity, ObjectList.Instance.MobParent);
@@ -247,7 +247,7 @@ namespace GladiatorGame.Pooling
                                         l_enemy.name = "BoomerangChampion";
                                     }
                                     break;
-                                case 1:
+                                case (int)e_SEMICHAMPIONTYPE.DARTSCHAMPION:
                                     if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                                     {
                                         l_enemy = Instantiate(m_dartsChampion, ObjectList.Instance.Arenas[0].transform.position, Quaternion.identity, ObjectList.Instance.MobParent);
@@ -259,7 +259,7 @@ namespace GladiatorGame.Pooling
                                         l_enemy.name = "DartsChampion";
                                     }
                                     break;
-                                case 2:
+                                case (int)e_SEMICHAMPIONTYPE.ENERGYSLASHCHAMPION:
                                     if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                                     {
                                         l_enemy = Instantiate(m_energySlashChampion, ObjectList.Instance.Arenas[0].transform.position, Quaternion.identity, ObjectList.Instance.MobParent);
@@ -271,7 +271,7 @@ namespace GladiatorGame.Pooling
                                         l_enemy.name = "EnergySlashChampion";
                                     }
                                     break;
-                                case 3:
+                                case (int)e_SEMICHAMPIONTYPE.HOOKCHAMPION:
                                     if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                                     {
                                         l_enemy = Instantiate(m_hookChampion, ObjectList.Instance.Arenas[0].transform.position, Quaternion.identity, ObjectList.Instance.MobParent);
@@ -283,7 +283,7 @@ namespace GladiatorGame.Pooling
                                         l_enemy.name = "HookChampion";
                                     }
                                     break;
-                                case 4:
+                                case (int)e_SEMICHAMPIONTYPE.PLASMACHAMPION:
                                     if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                                     {
                                         l_enemy = Instantiate(m_plasmaChampion, ObjectList.Instance.Arenas[0].transform.position, Quaternion.identity, ObjectList.Instance.MobParent);
@@ -295,7 +295,7 @@ namespace GladiatorGame.Pooling
                                         l_enemy.name = "PlasmaChampion";
                                     }
                                     break;
-                                case 5:
+                                case (int)e_SEMICHAMPIONTYPE.PLAGUECHAMPION:
                                     if (ObjectList.Instance.WorldMapManager.CurrentCityLocation == e_CITIES.CITY1)
                                     {
                                         l_enemy = Instantiate(m_plagueChampion, ObjectList.Instance.Arenas[0].transform.position, Quaternion.identity, ObjectList.Instance.MobParent);
@@ -834,7 +834,7 @@ namespace GladiatorGame.Pooling
             else
             {
                 // +3 in list each time so we skip the previous weapon set (3 items)
-                if ((int)ObjectList.Instance.WorldMapManager.CurrentCityLocation > 0)
+                if (ObjectList.Instance.WorldMapManager.CurrentCityLocation > e_CITIES.CITY1)
                 {
                     // Example: trash tier 2 with a city value of 1 gives 2 + 3 = 5, which means
                     // SwordList[4] or BluntList[4].
@@ -854,7 +854,7 @@ namespace GladiatorGame.Pooling
 
                 GameObject l_enemyPiece;
                 Transform l_weaponParent = p_enemy.transform.GetChild(2).GetChild(0).GetChild(2);
-                if (l_weaponSubType == 0)
+                if (l_weaponSubType == (int)e_WEAPONSUBTYPE.SWORD)
                 {
                     // In City 3 the top tier, 9, drops to 8 for swords only. It then loads
                     // SwordList[7].
@@ -865,7 +865,7 @@ namespace GladiatorGame.Pooling
                     l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.SwordList[l_weaponTier - 1], l_weaponParent.position, l_weaponParent.rotation, l_weaponParent);
                     l_enemyPiece.SetActive(true);
                 }
-                else if (l_weaponSubType == 1)
+                else if (l_weaponSubType == (int)e_WEAPONSUBTYPE.BLUNT)
                 {
                     l_enemyPiece = Instantiate(ObjectList.Instance.ShopManager.BluntList[l_weaponTier - 1], l_weaponParent.position, l_weaponParent.rotation, l_weaponParent);
                     l_enemyPiece.SetActive(true);
