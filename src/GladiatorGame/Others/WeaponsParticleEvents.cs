@@ -24,9 +24,9 @@ namespace GladiatorGame.Others
             // hierarchy being in place by then.
             yield return new WaitForSeconds(1);
 
-            // Only hero class 0 looks up a slash effect here, and only if child 4 has any
+            // Only the Gladiator class looks up a slash effect here, and only if child 4 has any
             // children.
-            if ((int)ObjectList.Instance.SaveManager.CurrentHeroClass == 0)
+            if (ObjectList.Instance.SaveManager.CurrentHeroClass == e_HEROCLASS.GLADIATOR)
             {
                 if (transform.GetChild(4).childCount > 0)
                 {
