@@ -49,12 +49,12 @@ namespace GladiatorGame.UI
             ObjectList.Instance.WorldMapOptionsMenuImage.gameObject.SetActive(true);
             switch (p_cityID)
             {
-                case 0:
+                case (int)e_CITIES.CITY1:
                     
                     // This name is the same in both languages, so it has no language check.
                     ObjectList.Instance.CityNameText.text = "Gladiator Peak";
                     break;
-                case 1:
+                case (int)e_CITIES.CITY2:
                     
                     // Language 0 is English, and any other value falls through to French.
                     if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
@@ -62,7 +62,7 @@ namespace GladiatorGame.UI
                     else
                         ObjectList.Instance.CityNameText.text = "Cité Impériale";
                     break;
-                case 2:
+                case (int)e_CITIES.CITY3:
                     
                     if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
                         ObjectList.Instance.CityNameText.text = "Royal Capital";
