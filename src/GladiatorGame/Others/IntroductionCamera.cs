@@ -23,7 +23,7 @@ namespace GladiatorGame.Others
         /// <summary>
         /// Position the camera in front of target.
         /// </summary>
-        /// <param name="p_boss">The target ID. 0 = player, 1-3 = target depending on enum e_CHAMPIONTYPES.</param>
+        /// <param name="p_boss">The target ID. 0 = player, 1-3 = the first mob of wave 1, wave 2 or the last wave.</param>
         private void TargetBoss(int p_boss)
         {
             // This is not chained with else, but later checks fail for 0, so the player setup
