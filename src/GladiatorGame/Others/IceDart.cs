@@ -16,10 +16,10 @@ namespace GladiatorGame.Others
             m_anim = GetComponentInParent<Animator>();
             m_dartAudioSource = GetComponent<AudioSource>();
 
-            StartCoroutine(WaitAndLaunchSpike());
+            StartCoroutine(WaitAndLaunchDart());
         }
 
-        private IEnumerator WaitAndLaunchSpike()
+        private IEnumerator WaitAndLaunchDart()
         {
             m_isLaunching = false;
             // Waits the length of the parent's current animation, then aims, then fires one second
