@@ -217,27 +217,27 @@ namespace GladiatorGame.Character
                     !ObjectList.Instance.MainManager.CombatIsStarting &&
                     !ObjectList.Instance.MainManager.CombatIsOver))
                 {
-                    Vector3 t_tempVec = Vector3.zero;
-                    t_tempVec.x += p_amount.x;
-                    t_tempVec.z += p_amount.y;
+                    Vector3 t_direction = Vector3.zero;
+                    t_direction.x += p_amount.x;
+                    t_direction.z += p_amount.y;
 
                     // Clamping to length 1 stops diagonal input from moving faster than straight
                     // input. For example, (1,1) becomes about (0.707, 0.707).
-                    if (t_tempVec.sqrMagnitude > 1)
-                        t_tempVec.Normalize();
+                    if (t_direction.sqrMagnitude > 1)
+                        t_direction.Normalize();
 
-                    m_rBody.velocity = t_tempVec * m_movementSpeed;
+                    m_rBody.velocity = t_direction * m_movementSpeed;
 
                     // The body faces the stick unless auto-target is on and a target exists. While
                     // blocking, it keeps its heading so the shield stays facing front.
                     if (ObjectList.Instance.MainManager.AutoTargetStatus == 0 || !m_hasTarget)
                     {
-                        if (!m_anim.GetBool("IsBlocking") && t_tempVec != Vector3.zero)
+                        if (!m_anim.GetBool("IsBlocking") && t_direction != Vector3.zero)
                         {
                             // The 10 × deltaTime factor eases the body toward the stick heading
                             // over several frames instead of snapping. A zero vector is skipped
                             // because LookRotation of zero is undefined.
-                            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(t_tempVec),
+                            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(t_direction),
                                 Time.deltaTime * 10.0f);
                         }
                     }
@@ -251,13 +251,13 @@ namespace GladiatorGame.Character
                     // not 0.
                     if (p_amount.x < 0.0f && p_amount.y > 0.0f || p_amount.x > 0.0f && p_amount.y < 0.0f)
                     {
-                        m_anim.SetFloat("Speed", Mathf.Abs(t_tempVec.x - t_tempVec.z));
-                        m_feetAnim.SetFloat("Speed", Mathf.Abs(t_tempVec.x - t_tempVec.z));
+                        m_anim.SetFloat("Speed", Mathf.Abs(t_direction.x - t_direction.z));
+                        m_feetAnim.SetFloat("Speed", Mathf.Abs(t_direction.x - t_direction.z));
                     }
                     else
                     {
-                        m_anim.SetFloat("Speed", Mathf.Abs(t_tempVec.x + t_tempVec.z));
-                        m_feetAnim.SetFloat("Speed", Mathf.Abs(t_tempVec.x + t_tempVec.z));
+                        m_anim.SetFloat("Speed", Mathf.Abs(t_direction.x + t_direction.z));
+                        m_feetAnim.SetFloat("Speed", Mathf.Abs(t_direction.x + t_direction.z));
                     }
                 }
                 else
@@ -320,9 +320,9 @@ namespace GladiatorGame.Character
             {
                 // Random.Range with int arguments excludes 100, so the roll is 0 to 99. Because
                 // the test is "<=", a chance of 2 hits on 0, 1 or 2, which is 3 out of 100.
-                int t_temp = Random.Range(0, 100);
+                int t_roll = Random.Range(0, 100);
 
-                if (t_temp <= m_criticalChance)
+                if (t_roll <= m_criticalChance)
                 {
                     t_attackInfo[(int)ATTACKINFO.CRITICALATTACK] = (int)BOOLEAN.TRUE;
                 }
@@ -453,16 +453,16 @@ namespace GladiatorGame.Character
         /// </summary>
         private IEnumerator StabStacksCounter()
         {
-            int t_temp = 10;
+            int t_secondsLeft = 10;
             ObjectList.Instance.StabStacksCounterText.gameObject.SetActive(true);
-            ObjectList.Instance.StabStacksCounterText.text = "" + t_temp;
+            ObjectList.Instance.StabStacksCounterText.text = "" + t_secondsLeft;
 
-            while (t_temp > 0 && m_stabStacks > 0)
+            while (t_secondsLeft > 0 && m_stabStacks > 0)
             {
                 yield return new WaitForSeconds(1.0f);
 
-                t_temp--;
-                ObjectList.Instance.StabStacksCounterText.text = "" + t_temp;
+                t_secondsLeft--;
+                ObjectList.Instance.StabStacksCounterText.text = "" + t_secondsLeft;
             }
 
             ResetStacks();
@@ -634,11 +634,11 @@ namespace GladiatorGame.Character
 
                 if (m_dodgeChance > 0)
                 {
-                    int t_temp = Random.Range(0, 100);
+                    int t_roll = Random.Range(0, 100);
 
                     // Same 0–99 roll as critical hits, so a dodge chance of N dodges N+1 times out
                     // of 100.
-                    if (t_temp <= m_dodgeChance)
+                    if (t_roll <= m_dodgeChance)
                     {
                         p_attackInfo[(int)ATTACKINFO.DAMAGE] = 0;
                     }
@@ -1323,8 +1323,8 @@ namespace GladiatorGame.Character
 
             m_anim.speed = 2;
 
-            GameObject t_temp = Instantiate(ObjectList.Instance.GroundSmash, transform);
-            t_temp.SetActive(true);
+            GameObject t_groundSmash = Instantiate(ObjectList.Instance.GroundSmash, transform);
+            t_groundSmash.SetActive(true);
 
             if (m_specialAttackUpgrade == 0)
                 m_currentStamina -= m_totalStamina * 0.9f;
@@ -1335,14 +1335,14 @@ namespace GladiatorGame.Character
 
             if (m_specialAttackUpgrade == 1)
             {
-                Animator t_tempAnim = t_temp.GetComponent<Animator>();
+                Animator t_tempAnim = t_groundSmash.GetComponent<Animator>();
                 t_tempAnim.SetTrigger("Slam");
                 yield return new WaitForSeconds(1.0f);
             }
 
             m_isUsingSpecialAttack = false;
 
-            Destroy(t_temp);
+            Destroy(t_groundSmash);
 
             m_isAttacking = false;
             m_anim.speed = 1;
@@ -1403,7 +1403,7 @@ namespace GladiatorGame.Character
         IEnumerator ThrowSpear()
         {
             int[] t_attackInfo = new int[7];
-            Vector3 t_tempScale = m_weaponCollider.gameObject.transform.localScale;
+            Vector3 t_spearScale = m_weaponCollider.gameObject.transform.localScale;
 
             t_attackInfo[(int)ATTACKINFO.DAMAGE] = m_damage;
             t_attackInfo[(int)ATTACKINFO.ATTACKTYPE] = (int)ATTACKTYPE.STAB;
@@ -1415,9 +1415,9 @@ namespace GladiatorGame.Character
 
             if (m_criticalChance > 0)
             {
-                int t_temp = Random.Range(0, 100);
+                int t_roll = Random.Range(0, 100);
 
-                if (t_temp <= m_criticalChance)
+                if (t_roll <= m_criticalChance)
                 {
                     t_attackInfo[(int)ATTACKINFO.DAMAGE] *= 2;
                     t_attackInfo[(int)ATTACKINFO.CRITICALATTACK] = (int)BOOLEAN.TRUE;
@@ -1436,7 +1436,7 @@ namespace GladiatorGame.Character
             {
                 // The upgrade doubles the spear's scale for the flight and shows the trail. The
                 // same amount is taken off again below.
-                m_weaponCollider.transform.localScale += t_tempScale;
+                m_weaponCollider.transform.localScale += t_spearScale;
                 m_weaponCollider.transform.GetChild((int)BODYPARTS.TRAIL).gameObject.SetActive(true);
             }
 
@@ -1470,7 +1470,7 @@ namespace GladiatorGame.Character
 
             if (m_slashThrowUpgrade > 0)
             {
-                m_weaponCollider.transform.localScale -= t_tempScale;
+                m_weaponCollider.transform.localScale -= t_spearScale;
                 m_weaponCollider.transform.GetChild((int)BODYPARTS.TRAIL).gameObject.SetActive(false);
                 // With the upgrade, the second button works again during flight, so the spear can
                 // be called back early.
