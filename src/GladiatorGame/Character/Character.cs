@@ -1335,8 +1335,7 @@ namespace GladiatorGame.Character
 
             if (m_specialAttackUpgrade == 1)
             {
-                Animator t_tempAnim = t_groundSmash.GetComponent<Animator>();
-                t_tempAnim.SetTrigger("Slam");
+                t_groundSmash.GetComponent<Animator>().SetTrigger("Slam");
                 yield return new WaitForSeconds(1.0f);
             }
 
