@@ -156,7 +156,7 @@ namespace GladiatorGame.Character
             // a negative percentage. The slider still receives the raw value.
             if (m_currentStamina > 0)
             {
-                ObjectList.Instance.PlayerStaminaPercentageText.text = (int)((float)m_currentStamina /
+                ObjectList.Instance.PlayerStaminaPercentageText.text = (int)(m_currentStamina /
                     (float)m_totalStamina * 100.0f) + "%";
             }
             else
