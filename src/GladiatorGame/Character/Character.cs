@@ -339,7 +339,7 @@ namespace GladiatorGame.Character
             {
                 switch (p_attack)
                 {
-                    case 0:
+                    case (int)ATTACKTYPE.SLASH:
                         // During a stamina potion boost, attacks cost no stamina.
                         if (!m_isInBoost)
                             m_currentStamina -= m_attackCost;
@@ -363,7 +363,7 @@ namespace GladiatorGame.Character
                             m_canBackslash = false;
                         }
                         break;
-                    case 1:
+                    case (int)ATTACKTYPE.STAB:
                         if (!m_isInBoost)
                             m_currentStamina -= m_attackCost * 2;
 
@@ -392,7 +392,7 @@ namespace GladiatorGame.Character
                 // stab bonus. Its second button throws the spear instead.
                 switch (p_attack)
                 {
-                    case 0:
+                    case (int)ATTACKTYPE.SLASH:
                         if (!m_isInBoost)
                             m_currentStamina -= m_attackCost;
 
@@ -417,11 +417,11 @@ namespace GladiatorGame.Character
             m_weaponCollider.gameObject.SendMessage("DamageForNextAttack", t_attackInfo);
             m_weaponCollider.enabled = true;
 
-            if (p_attack == 1)
+            if (p_attack == (int)ATTACKTYPE.STAB)
             {
                 ObjectList.Instance.WeaponsParticleEvents.PlayStabParticle();
             }
-            else if (p_attack == 0 && m_canBackslash && !m_isTired)
+            else if (p_attack == (int)ATTACKTYPE.SLASH && m_canBackslash && !m_isTired)
             {
                 ObjectList.Instance.WeaponsParticleEvents.PlaySlashParticle();
             }
