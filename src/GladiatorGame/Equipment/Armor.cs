@@ -358,7 +358,7 @@ namespace GladiatorGame.Equipment
         // Called on the EnemyObject or Character when taking damage
         private void ReceivingDamage(int[] p_attackInfo)
         {
-            m_currentDurability -= p_attackInfo[0];
+            m_currentDurability -= p_attackInfo[(int)ATTACKINFO.DAMAGE];
 
             // The piece is deactivated once durability drops below 1. A broken piece plays no
             // sound.

@@ -406,7 +406,7 @@ namespace GladiatorGame.Equipment
             m_attackInfo = p_attackInfo;
             // Index 4 adds 10% per point. For example, 20 damage with a bonus of 3 gives (int)(20
             // * 1.3) = 26.
-            m_attackInfo[0] = (int)(m_weaponDamage * ((m_attackInfo[4] * 0.1f) + 1)); // 4 - bonus damage from combat
+            m_attackInfo[(int)ATTACKINFO.DAMAGE] = (int)(m_weaponDamage * ((m_attackInfo[(int)ATTACKINFO.IMPACTFORCE] * 0.1f) + 1)); // 4 - bonus damage from combat
             // Cleared once per attack, so each target can be hit once per swing.
             m_enemiesHitNames.Clear();
 
@@ -419,16 +419,16 @@ namespace GladiatorGame.Equipment
 
                 if (l_randomVariation == 0)
                 {
-                    m_attackInfo[0] = (int)(m_attackInfo[0] * 0.8f);
+                    m_attackInfo[(int)ATTACKINFO.DAMAGE] = (int)(m_attackInfo[(int)ATTACKINFO.DAMAGE] * 0.8f);
                 }
                 else if (l_randomVariation == 2)
                 {
-                    m_attackInfo[0] = (int)(m_attackInfo[0] * 1.2f);
+                    m_attackInfo[(int)ATTACKINFO.DAMAGE] = (int)(m_attackInfo[(int)ATTACKINFO.DAMAGE] * 1.2f);
                 }
             }
 
             // Attack sound
-            if(p_attackInfo[1] == 0 && m_weaponSubType != e_WEAPONSUBTYPE.SPEAR)
+            if(p_attackInfo[(int)ATTACKINFO.ATTACKTYPE] == (int)ATTACKTYPE.SLASH && m_weaponSubType != e_WEAPONSUBTYPE.SPEAR)
             {
                 m_weaponAudioSource.clip = ObjectList.Instance.SlashSound;
             }
@@ -452,19 +452,19 @@ namespace GladiatorGame.Equipment
             {
                 if (p_other.name == "Front")
                 {
-                    m_attackInfo[3] = 0;
+                    m_attackInfo[(int)ATTACKINFO.IMPACTSIDE] = 0;
                 }
                 else if (p_other.name == "Left")
                 {
-                    m_attackInfo[3] = 1;
+                    m_attackInfo[(int)ATTACKINFO.IMPACTSIDE] = 1;
                 }
                 else if (p_other.name == "Right")
                 {
-                    m_attackInfo[3] = 2;
+                    m_attackInfo[(int)ATTACKINFO.IMPACTSIDE] = 2;
                 }
                 else if (p_other.name == "Back")
                 {
-                    m_attackInfo[3] = 3;
+                    m_attackInfo[(int)ATTACKINFO.IMPACTSIDE] = 3;
                 }
 
                 bool l_enemyAlreadyHitOnce = false;
@@ -522,7 +522,7 @@ namespace GladiatorGame.Equipment
                             // LifeSteal event when the player attack an enemy (if the player is attacking)
                             if (ObjectList.Instance.Character.LifeSteal > 0 && ObjectList.Instance.CombatManager.CurrentCombatType != e_COMBATTYPES.BLACKSMITHCHALLENGE && p_other.GetComponentInParent<Animator>() && p_other.GetComponentInParent<Animator>().GetBool("IsAlive")) // No lifesteal if combat is over when the attack ends
                             {
-                                ObjectList.Instance.Character.SendMessage("LifeStealEvent", m_attackInfo[0]);
+                                ObjectList.Instance.Character.SendMessage("LifeStealEvent", m_attackInfo[(int)ATTACKINFO.DAMAGE]);
                             }
                         }
                     }
