@@ -192,7 +192,7 @@ namespace GladiatorGame.Equipment
         {
             // The armor type is offset by 7, which keeps armor IDs in their own range of leading
             // digits.
-            int l_typeYValueID = (int)m_armorType + 7;
+            int l_idRank1 = (int)m_armorType + 7;
 
             int l_idRank2 = 0;
 
@@ -213,16 +213,16 @@ namespace GladiatorGame.Equipment
                 l_damageReductionFloat = 2;
             }
 
-            int l_idRank4 = (int)m_armorTier + 1;
+            int l_tierRank = (int)m_armorTier + 1;
 
             // For example, type 0 at tier 0 gives "7" + "0" + "1" = 701. From tier 9 upward the
             // last part has two digits, so the ID gets one digit longer.
-            string l_armorIDText = l_typeYValueID.ToString() + l_idRank2.ToString() + l_idRank3.ToString();
+            string l_armorIDText = l_idRank1.ToString() + l_idRank2.ToString() + l_idRank3.ToString();
 
             m_armorID = int.Parse(l_armorIDText);
 
             // Durability
-            m_maxDurability = (int)(160 * l_damageReductionFloat * l_idRank4 * (m_cityUnlock * 2)); // (pièce d'état 0 * durabilité) * tiers * (cityUnlock * 2) (le multiplicateur de durabilité n'augmente pas avec la qualité)
+            m_maxDurability = (int)(160 * l_damageReductionFloat * l_tierRank * (m_cityUnlock * 2)); // (pièce d'état 0 * durabilité) * tiers * (cityUnlock * 2) (le multiplicateur de durabilité n'augmente pas avec la qualité)
 
             // Only quality 3 doubles durability. Quality 4 gets no multiplier here.
             if (m_armorQuality == 3) // > Epic to allow elusive drops 
@@ -234,23 +234,23 @@ namespace GladiatorGame.Equipment
             m_currentDurability = m_maxDurability;
 
             // Armor value
-            m_armorValue = (int)(m_maxDurability * 0.25f) * l_idRank4 * m_cityUnlock * (m_armorQuality + 1);
+            m_armorValue = (int)(m_maxDurability * 0.25f) * l_tierRank * m_cityUnlock * (m_armorQuality + 1);
 
-            // The reduction cycles every four tiers on l_idRank4. Continuing the example, 140 at
+            // The reduction cycles every four tiers on l_tierRank. Continuing the example, 140 at
             // rank 1 becomes (int)(140 * 0.2) = 28. Ranks of 13 and above get no reduction.
-            if (l_idRank4 == 1 || l_idRank4 == 5 || l_idRank4 == 9) // Legendary value reduction
+            if (l_tierRank == 1 || l_tierRank == 5 || l_tierRank == 9) // Legendary value reduction
             {
                 m_armorValue = (int)(m_armorValue * 0.2f);
             }
-            else if (l_idRank4 == 2 || l_idRank4 == 6 || l_idRank4 == 10) // Epic value reduction
+            else if (l_tierRank == 2 || l_tierRank == 6 || l_tierRank == 10) // Epic value reduction
             {
                 m_armorValue = (int)(m_armorValue * 0.3f);
             }
-            else if (l_idRank4 == 3 || l_idRank4 == 7 || l_idRank4 == 11) // Rare value reduction
+            else if (l_tierRank == 3 || l_tierRank == 7 || l_tierRank == 11) // Rare value reduction
             {
                 m_armorValue = (int)(m_armorValue * 0.4f);
             }
-            else if (l_idRank4 == 4 || l_idRank4 == 8 || l_idRank4 == 12) // Uncommon value reduction
+            else if (l_tierRank == 4 || l_tierRank == 8 || l_tierRank == 12) // Uncommon value reduction
             {
                 m_armorValue = (int)(m_armorValue * 0.5f);
             }

@@ -282,7 +282,7 @@ namespace GladiatorGame.Equipment
         /// </summary>
         private void AttributeStats()
         {
-            int l_typeYValueID = (int)m_weaponSubType;
+            int l_idRank1 = (int)m_weaponSubType;
             int l_idRank2 = 0;
             int l_idRank3 = (int)m_weaponTier + 1;
 
@@ -293,12 +293,12 @@ namespace GladiatorGame.Equipment
             {
                 case e_WEAPONSUBTYPE.SWORD:
                     l_damageMultiplierFromSubType = 1;
-                    l_typeYValueID += 1;
+                    l_idRank1 += 1;
                     break;
 
                 case e_WEAPONSUBTYPE.BLUNT:
                     l_damageMultiplierFromSubType = 1.3f;
-                    l_typeYValueID += 1;
+                    l_idRank1 += 1;
                     break;
 
                 case e_WEAPONSUBTYPE.SPEAR:
@@ -306,14 +306,14 @@ namespace GladiatorGame.Equipment
                     break;
             }
 
-            float l_idRank4 = (int)m_weaponTier + 1;
+            float l_tierRank = (int)m_weaponTier + 1;
 
-            string l_weaponIDText = l_typeYValueID.ToString() + l_idRank2.ToString() + l_idRank3.ToString();
+            string l_weaponIDText = l_idRank1.ToString() + l_idRank2.ToString() + l_idRank3.ToString();
 
             m_weaponID = int.Parse(l_weaponIDText);
 
             // For example, BLUNT at tier 1 in city 1 gives (int)(15 * 1.3 * 2 * 1) = 39.
-            m_weaponDamage = (int)(15 * l_damageMultiplierFromSubType * l_idRank4 * m_cityUnlock); // 15 * 1 * tiers * cityUnlock
+            m_weaponDamage = (int)(15 * l_damageMultiplierFromSubType * l_tierRank * m_cityUnlock); // 15 * 1 * tiers * cityUnlock
 
             // Boss damage uses fixed values based on the current city and tier, replacing the
             // formula. Tiers outside the listed ranges keep the formula damage.
@@ -352,37 +352,37 @@ namespace GladiatorGame.Equipment
 
             // For example, 15 damage at rank 1 in city 1 with quality 0 gives 15 * 1 * 4 * 1 * 1 =
             // 60. Non-spear rank 1 then halves that to 30.
-            m_weaponValue = (int)(m_weaponDamage * l_idRank4 * 4 * m_cityUnlock * (m_weaponQuality + 1));
+            m_weaponValue = (int)(m_weaponDamage * l_tierRank * 4 * m_cityUnlock * (m_weaponQuality + 1));
 
             // Non-spears cycle every three tiers and are only reduced on the first two steps of
             // each cycle. Spears cycle every four tiers like armor. Ranks beyond the listed ones
             // keep full value.
             if (m_weaponSubType != e_WEAPONSUBTYPE.SPEAR)
             {
-                if (l_idRank4 == 1 || l_idRank4 == 4 || l_idRank4 == 7) // Legendary value reduction
+                if (l_tierRank == 1 || l_tierRank == 4 || l_tierRank == 7) // Legendary value reduction
                 {
                     m_weaponValue = (int)(m_weaponValue * 0.5f);
                 }
-                else if (l_idRank4 == 2 || l_idRank4 == 5 || l_idRank4 == 8) // Epic value reduction
+                else if (l_tierRank == 2 || l_tierRank == 5 || l_tierRank == 8) // Epic value reduction
                 {
                     m_weaponValue = (int)(m_weaponValue * 0.75f);
                 }
             }
             else
             {
-                if (l_idRank4 == 1 || l_idRank4 == 5 || l_idRank4 == 9) // Legendary value reduction
+                if (l_tierRank == 1 || l_tierRank == 5 || l_tierRank == 9) // Legendary value reduction
                 {
                     m_weaponValue = (int)(m_weaponValue * 0.3f);
                 }
-                else if (l_idRank4 == 2 || l_idRank4 == 6 || l_idRank4 == 10) // Epic value reduction
+                else if (l_tierRank == 2 || l_tierRank == 6 || l_tierRank == 10) // Epic value reduction
                 {
                     m_weaponValue = (int)(m_weaponValue * 0.4f);
                 }
-                else if (l_idRank4 == 3 || l_idRank4 == 7 || l_idRank4 == 11) // Rare value reduction
+                else if (l_tierRank == 3 || l_tierRank == 7 || l_tierRank == 11) // Rare value reduction
                 {
                     m_weaponValue = (int)(m_weaponValue * 0.5f);
                 }
-                else if (l_idRank4 == 4 || l_idRank4 == 8 || l_idRank4 == 12) // Uncommon value reduction
+                else if (l_tierRank == 4 || l_tierRank == 8 || l_tierRank == 12) // Uncommon value reduction
                 {
                     m_weaponValue = (int)(m_weaponValue * 0.7f);
                 }
