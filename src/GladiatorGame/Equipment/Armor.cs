@@ -198,19 +198,19 @@ namespace GladiatorGame.Equipment
 
             int l_idRank3 = (int)m_armorTier + 1;
 
-            float l_damageReductionFloat;
+            float l_durabilityMultiplier;
 
             if (m_armorType == e_ARMORTYPE.ARMOR)
             {
-                l_damageReductionFloat = 1.75f;
+                l_durabilityMultiplier = 1.75f;
             }
             else if (m_armorType == e_ARMORTYPE.HELMET)
             {
-                l_damageReductionFloat = 1.5f;
+                l_durabilityMultiplier = 1.5f;
             }
             else
             {
-                l_damageReductionFloat = 2;
+                l_durabilityMultiplier = 2;
             }
 
             int l_tierRank = (int)m_armorTier + 1;
@@ -222,7 +222,7 @@ namespace GladiatorGame.Equipment
             m_armorID = int.Parse(l_armorIDText);
 
             // Durability
-            m_maxDurability = (int)(160 * l_damageReductionFloat * l_tierRank * (m_cityUnlock * 2)); // (pièce d'état 0 * durabilité) * tiers * (cityUnlock * 2) (le multiplicateur de durabilité n'augmente pas avec la qualité)
+            m_maxDurability = (int)(160 * l_durabilityMultiplier * l_tierRank * (m_cityUnlock * 2)); // (pièce d'état 0 * durabilité) * tiers * (cityUnlock * 2) (le multiplicateur de durabilité n'augmente pas avec la qualité)
 
             // Only quality 3 doubles durability. Quality 4 gets no multiplier here.
             if (m_armorQuality == 3) // > Epic to allow elusive drops 
