@@ -18,7 +18,7 @@ namespace GladiatorGame.Character
         IMPACTSIDE,
         // [4] strength, the damage bonus read by Weapon.DamageForNextAttack
         IMPACTFORCE,
-        // [5] facing: 2 halves the damage and above 2 quarters it (BaseGladiator.TakingDamage)
+        // [5] targets hit, counted by Weapon.OnTriggerEnter: 2 halves the damage, above 2 quarters it
         BODYPARTHIT,
         // [6] critical flag, 1 doubles the damage (BaseGladiator.TakingDamage)
         CRITICALATTACK

@@ -620,8 +620,8 @@ namespace GladiatorGame.Character
                 if (p_attackInfo[(int)ATTACKINFO.ATTACKTYPE] == (int)ATTACKTYPE.THROW)
                     StartCoroutine(TempPlayerMovementDisable());
 
-                // Hits on body parts 0 and 1 deal full damage, part 2 deals half, and higher parts
-                // deal a quarter. For example, 40 damage becomes 20 or 10.
+                // The swing's first target takes full damage, the second half, and later ones a
+                // quarter. For example, 40 damage becomes 20 or 10.
                 if (p_attackInfo[(int)ATTACKINFO.BODYPARTHIT] > 1)
                 {
                     // The damage is written back into the caller's array, so the shield or armour
