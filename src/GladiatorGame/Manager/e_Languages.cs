@@ -6,8 +6,7 @@ namespace GladiatorGame.Manager
     public enum e_Languages
     {
         /// <summary>
-        /// ENGLISH must stay 0. WorldMapMenu compares CurrentLanguage with 0 and treats any other
-        /// value as French.
+        /// WorldMapMenu treats any value other than ENGLISH as French.
         /// </summary>
         ENGLISH,
         FRENCH

@@ -56,15 +56,15 @@ namespace GladiatorGame.UI
                     break;
                 case (int)e_CITIES.CITY2:
                     
-                    // Language 0 is English, and any other value falls through to French.
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                    // Any language other than English falls through to French.
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.CityNameText.text = "Imperial City";
                     else
                         ObjectList.Instance.CityNameText.text = "Cité Impériale";
                     break;
                 case (int)e_CITIES.CITY3:
                     
-                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                    if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                         ObjectList.Instance.CityNameText.text = "Royal Capital";
                     else
                         ObjectList.Instance.CityNameText.text = "Capitale Royale";
@@ -81,19 +81,19 @@ namespace GladiatorGame.UI
                 switch (ObjectList.Instance.WorldMapManager.CurrentCityLocation)
                 {
                     case e_CITIES.CITY1:
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.CityDescriptionText.text = "Combats won in Gladiator Peak: " + ObjectList.Instance.MainManager.CombatWonCity1 + "\nGladiator Peak Tournament wins: " + ObjectList.Instance.MainManager.FirstTournamentWins + "\nGladiator Peak Champion wins: " + ObjectList.Instance.MainManager.FirstCityChampionWins;
                         else
                             ObjectList.Instance.CityDescriptionText.text = "Combats gagnés dans Gladiator Peak: " + ObjectList.Instance.MainManager.CombatWonCity1 + "\nTournois gagnés dans Gladiator Peak: " + ObjectList.Instance.MainManager.FirstTournamentWins + "\nVictoires contre le Champion de Gladiator Peak: " + ObjectList.Instance.MainManager.FirstCityChampionWins;
                         break;
                     case e_CITIES.CITY2:
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.CityDescriptionText.text = "Combats won in Imperial City: " + ObjectList.Instance.MainManager.CombatWonCity2 + "\nImperial City Tournament wins: " + ObjectList.Instance.MainManager.SecondTournamentWins + "\nImperial City Champion wins: " + ObjectList.Instance.MainManager.SecondCityChampionWins;
                         else
                             ObjectList.Instance.CityDescriptionText.text = "Combats gagnés dans la Cité Impériale: " + ObjectList.Instance.MainManager.CombatWonCity2 + "\nTournois gagnés dans la Cité Impériale: " + ObjectList.Instance.MainManager.SecondTournamentWins + "\nVictoires contre le Champion de la Cité Impériale: " + ObjectList.Instance.MainManager.SecondCityChampionWins;
                         break;
                     case e_CITIES.CITY3:
-                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                        if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                             ObjectList.Instance.CityDescriptionText.text = "Combats won in Royal Capital: " + ObjectList.Instance.MainManager.CombatWonCity3 + "\nRoyal Capital Tournament wins: " + ObjectList.Instance.MainManager.ThirdTournamentWins + "\nRoyal Capital Champion wins: " + ObjectList.Instance.MainManager.ThirdCityChampionWins;
                         else
                             ObjectList.Instance.CityDescriptionText.text = "Combats gagnées dans la Capitale Royale: " + ObjectList.Instance.MainManager.CombatWonCity3 + "\nTournois gagnés dans la Capitale Royale: " + ObjectList.Instance.MainManager.ThirdTournamentWins + "\nVictoires contre le Champion de la Capitale Royale: " + ObjectList.Instance.MainManager.ThirdCityChampionWins;
@@ -104,7 +104,7 @@ namespace GladiatorGame.UI
             {
                 // City 2 stays locked until the first tournament has been won at least once,
                 // whatever the gold amount.
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.CityDescriptionText.text = "I can't bring you to Imperial City yet. You need to win the tournament from Gladiator Peak first!";
                 else
                     ObjectList.Instance.CityDescriptionText.text = "Je ne peux pas vous emener à la Cité Impériale. Vous devez d'abord gagner le tournoi de Gladiateur Peak!";
@@ -114,7 +114,7 @@ namespace GladiatorGame.UI
             {
                 // City 3 needs a second-tournament win. The first-tournament win is not checked
                 // here.
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.CityDescriptionText.text = "I can't bring you to the Royal Capital yet. You need to win the tournament from Imperial City first!";
                 else
                     ObjectList.Instance.CityDescriptionText.text = "Je ne peux pas vous emener à la Capitale Royale. Vous devez d'abord gagner le tournoi de la Cité Impériale!";
@@ -123,7 +123,7 @@ namespace GladiatorGame.UI
             else if (ObjectList.Instance.MainManager.GoldAmount >= m_travelCost)
             {
                 // Only an unlocked city other than the current one reaches the gold check.
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.CityDescriptionText.text = "Do you want to travel to this city? The cost for the expenses is " + m_travelCost + " golds.";
                 else
                     ObjectList.Instance.CityDescriptionText.text = "Voulez-vous voyager juqu'à cette ville? Le coût pour les dépenses est de " + m_travelCost + " pièces d'or.";
@@ -131,7 +131,7 @@ namespace GladiatorGame.UI
             }
             else
             {
-                if (ObjectList.Instance.TranslationManager.CurrentLanguage == 0)
+                if (ObjectList.Instance.TranslationManager.CurrentLanguage == e_Languages.ENGLISH)
                     ObjectList.Instance.CityDescriptionText.text = "You don't have enough golds to travel!";
                 else
                     ObjectList.Instance.CityDescriptionText.text = "Vous n'avez pas assez de pièces d'or pour voyager!";
