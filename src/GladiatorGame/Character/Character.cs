@@ -157,7 +157,7 @@ namespace GladiatorGame.Character
             if (m_currentStamina > 0)
             {
                 ObjectList.Instance.PlayerStaminaPercentageText.text = (int)(m_currentStamina /
-                    (float)m_totalStamina * 100.0f) + "%";
+                    m_totalStamina * 100.0f) + "%";
             }
             else
                 ObjectList.Instance.PlayerStaminaPercentageText.text = 0 + "%";
